@@ -1,0 +1,20 @@
+using vXML;
+
+namespace CyneDex
+{
+	/// <summary>
+	/// Power items raise switch events, matching the event type the panel sets on TechData.
+	/// </summary>
+	public class Ghost_TechData_power : Ghost_TechData
+	{
+		public Ghost_TechData_power(VXMLObjectDescriptor data) : base(data)
+		{
+			EveType = "switch";
+		}
+		
+		public Ghost_TechData_power(string tn, string t, int tID, int sID) : base(tn, t, tID, sID)
+		{
+			EveType = "switch";
+		}
+	}
+}

@@ -1,0 +1,58 @@
+using System;
+using vXML;
+
+namespace CyneDex {
+	/// <summary>
+	/// N.B. comportamento leggermente diverso dal Toggle
+	/// </summary>
+	public class KNX_TechData_power : KNX_TechData {
+		/// <summary>
+		/// Converts an "eib" definition into the newer format. "w" becomes the write address and
+		/// "r" the feedback address of the single val tag. Without "eib", nothing is converted.
+		/// </summary>
+		public KNX_TechData_power(VXMLObjectDescriptor data) : base(data) {
+			EveType = "switch";
+
+			if (data.GetTagValue("eib") != null) {
+				// r
+				VXMLObjectDescriptor knxdesc = new VXMLObjectDescriptor("knx");
+				knxdesc.SetTagAttribute("knx", "mid", "0");
+				VXMLObjectDescriptor desc = new VXMLObjectDescriptor("grp");
+				// obligatorio che se lo inserisca per non avere errore 60 nel controllo ed altri problemi
+				desc.AddTag("val", "");
+				String gadr = data.GetTagValue("r");
+				String gadr2 = data.GetTagValue("w");
+				// obligatorio che metta giù dpt
+				desc.SetTagAttribute("val", "dpt", CyneDex.EibDataPoint.GetDPT()[0].DPT);
+				desc.SetTagAttribute("val", "wrt", gadr2);
+				desc.SetTagAttribute("val", "fbk", gadr);
+
+				knxdesc.AddNode(desc.GetXmlData());
+
+				// ci salvo il rev
+				VXMLObjectDescriptor techdesc = new VXMLObjectDescriptor("wh");
+				// rev is carried over in the wh block so the value is not lost in the conversion.
+				techdesc.AddTag("rev", data.GetTagValue("rev"));
+
+				// param is the knx block followed directly by the wh block, joined as text.
+				param = knxdesc + techdesc.ToString();
+
+				desc = null;
+				knxdesc = null;
+				techdesc = null;
+				gadr = null;
+				gadr2 = null;
+			}
+		}
+		/// <summary>
+		/// Di solito chiamato dal ILE con iD e sID validi.
+		/// </summary>
+		/// <param name="tn">Technology Name</param>
+		/// <param name="t">Technology</param>
+		/// <param name="tID">Technology ID</param>
+		/// <param name="sID">System ID</param>
+		public KNX_TechData_power(string tn, string t, int tID, int sID) : base(tn, t, tID, sID) {
+			EveType = "switch";
+		}
+	}
+}

@@ -1,0 +1,338 @@
+namespace CyneDex
+{
+	partial class ODIC_gfxinfo
+	{
+		private System.ComponentModel.IContainer components = null;
+
+		protected override void Dispose(bool disposing)
+		{
+			if(disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		#region Windows Form Designer generated code
+		private void InitializeComponent()
+		{
+			this.lblVar = new System.Windows.Forms.Label();
+			this.cbVar = new System.Windows.Forms.ComboBox();
+			this.tbRawMax = new System.Windows.Forms.TextBox();
+			this.tbRawMin = new System.Windows.Forms.TextBox();
+			this.lblRaw = new System.Windows.Forms.Label();
+			this.lblType = new System.Windows.Forms.Label();
+			this.cbType = new System.Windows.Forms.ComboBox();
+			this.lblMin = new System.Windows.Forms.Label();
+			this.lblMax = new System.Windows.Forms.Label();
+			this.tbScaleMax = new System.Windows.Forms.TextBox();
+			this.tbScaleMin = new System.Windows.Forms.TextBox();
+			this.lblScale = new System.Windows.Forms.Label();
+			this.tbThresholdMax = new System.Windows.Forms.TextBox();
+			this.tbThresholdMin = new System.Windows.Forms.TextBox();
+			this.lblThreshold = new System.Windows.Forms.Label();
+			this.pictureBox1 = new System.Windows.Forms.PictureBox();
+			this.pictureBox2 = new System.Windows.Forms.PictureBox();
+			this.lblWhen1 = new System.Windows.Forms.Label();
+			this.lblWhen0 = new System.Windows.Forms.Label();
+			this.pbColor1 = new System.Windows.Forms.PictureBox();
+			this.lblColor = new System.Windows.Forms.Label();
+			this.pbColor0 = new System.Windows.Forms.PictureBox();
+			this.color = new System.Windows.Forms.ColorDialog();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pbColor1)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.pbColor0)).BeginInit();
+			this.SuspendLayout();
+			// 
+			// lblVar
+			// 
+			this.lblVar.Location = new System.Drawing.Point(21, 23);
+			this.lblVar.Name = "lblVar";
+			this.lblVar.Size = new System.Drawing.Size(111, 13);
+			this.lblVar.TabIndex = 23;
+			this.lblVar.Tag = "165";
+			this.lblVar.Text = "Variable ID";
+			// 
+			// cbVar
+			// 
+			this.cbVar.BackColor = System.Drawing.Color.FromArgb(229, 230, 232);
+			this.cbVar.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.cbVar.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.cbVar.FormattingEnabled = true;
+			this.cbVar.Location = new System.Drawing.Point(139, 20);
+			this.cbVar.Name = "cbVar";
+			this.cbVar.Size = new System.Drawing.Size(165, 21);
+			this.cbVar.TabIndex = 1;
+			// 
+			// tbRawMax
+			// 
+			this.tbRawMax.BackColor = System.Drawing.Color.FromArgb(229, 230, 232);
+			this.tbRawMax.Location = new System.Drawing.Point(224, 97);
+			this.tbRawMax.MaxLength = 12;
+			this.tbRawMax.Name = "tbRawMax";
+			this.tbRawMax.Size = new System.Drawing.Size(80, 20);
+			this.tbRawMax.TabIndex = 4;
+			this.tbRawMax.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+			this.tbRawMax.WordWrap = false;
+			// 
+			// tbRawMin
+			// 
+			this.tbRawMin.BackColor = System.Drawing.Color.FromArgb(229, 230, 232);
+			this.tbRawMin.Location = new System.Drawing.Point(139, 97);
+			this.tbRawMin.MaxLength = 12;
+			this.tbRawMin.Name = "tbRawMin";
+			this.tbRawMin.Size = new System.Drawing.Size(80, 20);
+			this.tbRawMin.TabIndex = 3;
+			this.tbRawMin.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+			this.tbRawMin.WordWrap = false;
+			// 
+			// lblRaw
+			// 
+			this.lblRaw.Location = new System.Drawing.Point(22, 100);
+			this.lblRaw.Name = "lblRaw";
+			this.lblRaw.Size = new System.Drawing.Size(111, 13);
+			this.lblRaw.TabIndex = 19;
+			this.lblRaw.Tag = "168";
+			this.lblRaw.Text = "Raw value";
+			// 
+			// lblType
+			// 
+			this.lblType.Location = new System.Drawing.Point(21, 50);
+			this.lblType.Name = "lblType";
+			this.lblType.Size = new System.Drawing.Size(111, 13);
+			this.lblType.TabIndex = 25;
+			this.lblType.Tag = "166";
+			this.lblType.Text = "Value type";
+			// 
+			// cbType
+			// 
+			this.cbType.BackColor = System.Drawing.Color.FromArgb(229, 230, 232);
+			this.cbType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+			this.cbType.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+			this.cbType.FormattingEnabled = true;
+			this.cbType.Location = new System.Drawing.Point(139, 47);
+			this.cbType.Name = "cbType";
+			this.cbType.Size = new System.Drawing.Size(165, 21);
+			this.cbType.TabIndex = 2;
+			// 
+			// lblMin
+			// 
+			this.lblMin.Location = new System.Drawing.Point(139, 81);
+			this.lblMin.Name = "lblMin";
+			this.lblMin.Size = new System.Drawing.Size(74, 13);
+			this.lblMin.TabIndex = 26;
+			this.lblMin.Tag = "169";
+			this.lblMin.Text = "Min";
+			this.lblMin.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			// 
+			// lblMax
+			// 
+			this.lblMax.Location = new System.Drawing.Point(224, 81);
+			this.lblMax.Name = "lblMax";
+			this.lblMax.Size = new System.Drawing.Size(74, 13);
+			this.lblMax.TabIndex = 27;
+			this.lblMax.Tag = "170";
+			this.lblMax.Text = "Max";
+			this.lblMax.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+			// 
+			// tbScaleMax
+			// 
+			this.tbScaleMax.BackColor = System.Drawing.Color.FromArgb(229, 230, 232);
+			this.tbScaleMax.Location = new System.Drawing.Point(224, 123);
+			this.tbScaleMax.MaxLength = 12;
+			this.tbScaleMax.Name = "tbScaleMax";
+			this.tbScaleMax.Size = new System.Drawing.Size(80, 20);
+			this.tbScaleMax.TabIndex = 6;
+			this.tbScaleMax.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+			this.tbScaleMax.WordWrap = false;
+			this.tbScaleMax.TextChanged += new System.EventHandler(this.tbScaleMax_TextChanged);
+			// 
+			// tbScaleMin
+			// 
+			this.tbScaleMin.BackColor = System.Drawing.Color.FromArgb(229, 230, 232);
+			this.tbScaleMin.Location = new System.Drawing.Point(139, 123);
+			this.tbScaleMin.MaxLength = 12;
+			this.tbScaleMin.Name = "tbScaleMin";
+			this.tbScaleMin.Size = new System.Drawing.Size(80, 20);
+			this.tbScaleMin.TabIndex = 5;
+			this.tbScaleMin.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+			this.tbScaleMin.WordWrap = false;
+			this.tbScaleMin.TextChanged += new System.EventHandler(this.tbScaleMin_TextChanged);
+			// 
+			// lblScale
+			// 
+			this.lblScale.Location = new System.Drawing.Point(22, 126);
+			this.lblScale.Name = "lblScale";
+			this.lblScale.Size = new System.Drawing.Size(111, 13);
+			this.lblScale.TabIndex = 29;
+			this.lblScale.Tag = "171";
+			this.lblScale.Text = "Scale value";
+			// 
+			// tbThresholdMax
+			// 
+			this.tbThresholdMax.BackColor = System.Drawing.Color.FromArgb(229, 230, 232);
+			this.tbThresholdMax.Location = new System.Drawing.Point(224, 149);
+			this.tbThresholdMax.MaxLength = 12;
+			this.tbThresholdMax.Name = "tbThresholdMax";
+			this.tbThresholdMax.Size = new System.Drawing.Size(80, 20);
+			this.tbThresholdMax.TabIndex = 8;
+			this.tbThresholdMax.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+			this.tbThresholdMax.WordWrap = false;
+			// 
+			// tbThresholdMin
+			// 
+			this.tbThresholdMin.BackColor = System.Drawing.Color.FromArgb(229, 230, 232);
+			this.tbThresholdMin.Location = new System.Drawing.Point(139, 149);
+			this.tbThresholdMin.MaxLength = 12;
+			this.tbThresholdMin.Name = "tbThresholdMin";
+			this.tbThresholdMin.Size = new System.Drawing.Size(80, 20);
+			this.tbThresholdMin.TabIndex = 7;
+			this.tbThresholdMin.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+			this.tbThresholdMin.WordWrap = false;
+			// 
+			// lblThreshold
+			// 
+			this.lblThreshold.Location = new System.Drawing.Point(22, 152);
+			this.lblThreshold.Name = "lblThreshold";
+			this.lblThreshold.Size = new System.Drawing.Size(111, 13);
+			this.lblThreshold.TabIndex = 32;
+			this.lblThreshold.Tag = "172";
+			this.lblThreshold.Text = "Threshold value";
+			// 
+			// pictureBox1
+			// 
+			this.pictureBox1.BackColor = System.Drawing.Color.DarkGray;
+			this.pictureBox1.Location = new System.Drawing.Point(1, 76);
+			this.pictureBox1.Name = "pictureBox1";
+			this.pictureBox1.Size = new System.Drawing.Size(328, 1);
+			this.pictureBox1.TabIndex = 83;
+			this.pictureBox1.TabStop = false;
+			// 
+			// pictureBox2
+			// 
+			this.pictureBox2.BackColor = System.Drawing.Color.DarkGray;
+			this.pictureBox2.Location = new System.Drawing.Point(1, 175);
+			this.pictureBox2.Name = "pictureBox2";
+			this.pictureBox2.Size = new System.Drawing.Size(328, 1);
+			this.pictureBox2.TabIndex = 85;
+			this.pictureBox2.TabStop = false;
+			// 
+			// lblWhen1
+			// 
+			this.lblWhen1.Location = new System.Drawing.Point(227, 179);
+			this.lblWhen1.Name = "lblWhen1";
+			this.lblWhen1.Size = new System.Drawing.Size(74, 26);
+			this.lblWhen1.TabIndex = 91;
+			this.lblWhen1.Tag = "83";
+			this.lblWhen1.Text = "When value is 1";
+			this.lblWhen1.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+			// 
+			// lblWhen0
+			// 
+			this.lblWhen0.Location = new System.Drawing.Point(142, 179);
+			this.lblWhen0.Name = "lblWhen0";
+			this.lblWhen0.Size = new System.Drawing.Size(74, 26);
+			this.lblWhen0.TabIndex = 90;
+			this.lblWhen0.Tag = "82";
+			this.lblWhen0.Text = "When value is 0";
+			this.lblWhen0.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
+			// 
+			// pbColor1
+			// 
+			this.pbColor1.BackColor = System.Drawing.Color.Green;
+			this.pbColor1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.pbColor1.Cursor = System.Windows.Forms.Cursors.Hand;
+			this.pbColor1.Location = new System.Drawing.Point(227, 208);
+			this.pbColor1.Name = "pbColor1";
+			this.pbColor1.Size = new System.Drawing.Size(80, 50);
+			this.pbColor1.TabIndex = 88;
+			this.pbColor1.TabStop = false;
+			this.pbColor1.DoubleClick += new System.EventHandler(this.pbColor_DoubleClick);
+			// 
+			// lblColor
+			// 
+			this.lblColor.AutoSize = true;
+			this.lblColor.Location = new System.Drawing.Point(25, 225);
+			this.lblColor.Name = "lblColor";
+			this.lblColor.Size = new System.Drawing.Size(31, 13);
+			this.lblColor.TabIndex = 87;
+			this.lblColor.Tag = "81";
+			this.lblColor.Text = "Color";
+			// 
+			// pbColor0
+			// 
+			this.pbColor0.BackColor = System.Drawing.Color.Red;
+			this.pbColor0.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			this.pbColor0.Cursor = System.Windows.Forms.Cursors.Hand;
+			this.pbColor0.Location = new System.Drawing.Point(142, 208);
+			this.pbColor0.Name = "pbColor0";
+			this.pbColor0.Size = new System.Drawing.Size(79, 50);
+			this.pbColor0.TabIndex = 86;
+			this.pbColor0.TabStop = false;
+			this.pbColor0.DoubleClick += new System.EventHandler(this.pbColor_DoubleClick);
+			// 
+			// ODIC_gfxinfo
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.BackColor = System.Drawing.Color.FromArgb(203, 204, 208);
+			this.Controls.Add(this.lblWhen1);
+			this.Controls.Add(this.lblWhen0);
+			this.Controls.Add(this.pbColor1);
+			this.Controls.Add(this.lblColor);
+			this.Controls.Add(this.pbColor0);
+			this.Controls.Add(this.pictureBox2);
+			this.Controls.Add(this.pictureBox1);
+			this.Controls.Add(this.tbThresholdMax);
+			this.Controls.Add(this.tbThresholdMin);
+			this.Controls.Add(this.lblThreshold);
+			this.Controls.Add(this.tbScaleMax);
+			this.Controls.Add(this.tbScaleMin);
+			this.Controls.Add(this.lblScale);
+			this.Controls.Add(this.lblMax);
+			this.Controls.Add(this.lblMin);
+			this.Controls.Add(this.lblType);
+			this.Controls.Add(this.cbType);
+			this.Controls.Add(this.lblVar);
+			this.Controls.Add(this.cbVar);
+			this.Controls.Add(this.tbRawMax);
+			this.Controls.Add(this.tbRawMin);
+			this.Controls.Add(this.lblRaw);
+			this.DoubleBuffered = true;
+			this.Name = "ODIC_gfxinfo";
+			this.Size = new System.Drawing.Size(330, 280);
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pictureBox2)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pbColor1)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.pbColor0)).EndInit();
+			this.ResumeLayout(false);
+			this.PerformLayout();
+		}
+		#endregion
+
+		private System.Windows.Forms.Label lblVar;
+		private System.Windows.Forms.ComboBox cbVar;
+		private System.Windows.Forms.TextBox tbRawMax;
+		private System.Windows.Forms.TextBox tbRawMin;
+		private System.Windows.Forms.Label lblRaw;
+		private System.Windows.Forms.Label lblType;
+		private System.Windows.Forms.ComboBox cbType;
+		private System.Windows.Forms.Label lblMin;
+		private System.Windows.Forms.Label lblMax;
+		private System.Windows.Forms.TextBox tbScaleMax;
+		private System.Windows.Forms.TextBox tbScaleMin;
+		private System.Windows.Forms.Label lblScale;
+		private System.Windows.Forms.TextBox tbThresholdMax;
+		private System.Windows.Forms.TextBox tbThresholdMin;
+		private System.Windows.Forms.Label lblThreshold;
+		private System.Windows.Forms.PictureBox pictureBox1;
+		private System.Windows.Forms.PictureBox pictureBox2;
+		private System.Windows.Forms.Label lblWhen1;
+		private System.Windows.Forms.Label lblWhen0;
+		private System.Windows.Forms.PictureBox pbColor1;
+		private System.Windows.Forms.Label lblColor;
+		private System.Windows.Forms.PictureBox pbColor0;
+		private System.Windows.Forms.ColorDialog color;
+	}
+}
