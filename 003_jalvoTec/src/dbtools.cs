@@ -1363,7 +1363,7 @@ namespace jalvoTec
 				new string[] { "@tableName" }, new object[] { tableName.ToUpper() });
 			if (obj != null)
 			{
-				if ((int)obj == 0)
+				if (Convert.ToInt32(obj) == 0)
 				{
 					obj = null;
 					return false;
@@ -1399,7 +1399,7 @@ namespace jalvoTec
 				new string[] { "@tableName", "@columnName" }, new object[] { tableName.ToUpper(), columnName.ToUpper() });
 			if (obj != null)
 			{
-				if ((int)obj == 0)
+				if (Convert.ToInt32(obj) == 0)
 				{
 					obj = null;
 					return false;
@@ -1434,7 +1434,7 @@ namespace jalvoTec
 				new string[] { "@constraint" }, new object[] { constraint.ToUpper() });
 			if (obj != null)
 			{
-				if ((int)obj == 0)
+				if (Convert.ToInt32(obj) == 0)
 				{
 					obj = null;
 					return false;
@@ -1470,6 +1470,35 @@ namespace jalvoTec
 				return s;
 			}	//	try
 		}
+
+		#endregion
+
+		#region Dichiarazioni campi
+
+		/// <summary>
+		/// Stringa di connessione al database
+		/// </summary>
+		private string connectionString;
+
+		/// <summary>
+		/// Reference alla connessione di Firebird
+		/// </summary>
+		private FbConnection conn;
+
+		/// <summary>
+		/// Variabile di stato
+		/// </summary>
+		private bool connectionStringChanged;
+
+		/// <summary>
+		/// Variabile di stato
+		/// </summary>
+		private bool connected;
+
+		/// <summary>
+		/// Eventuale descrizione dell'errore
+		/// </summary>
+		private string errorDescription;
 
 		#endregion
 	}

@@ -82,6 +82,18 @@ namespace vXML
         }
 
 		/// <summary>
+        /// Constructs a new instance of the VXMLObjectDescriptor class with the specified
+        /// root node name and one root node attribute
+		/// </summary>
+		/// <param name="rootName">Root node name</param>
+		/// <param name="attributeName">Root node attribute name</param>
+		/// <param name="attributeValue">Root node attribute value</param>
+        /// <returns></returns>
+		public VXMLObjectDescriptor(string rootName, string attributeName, string attributeValue)
+			: this (rootName, new string[] { attributeName }, new string[] { attributeValue }) {
+		}
+
+		/// <summary>
 		/// Constructor
         /// Initializes a new instance of the VXMLObjectDescriptor class
 		/// </summary>

@@ -1,7 +1,8 @@
-namespace WhiteHorn
+namespace CyneDex
 {
     public static class DelegateContainer
     {
+        public static CyneDex.Konnex.ImportedData KNX_DATA;
         private static Check f;
         private static KNXItems fun;
         public delegate bool Check();
