@@ -77,7 +77,8 @@ namespace vCommonTools
             DEFAULT = 0,                        // Numero così com'è...
             TIME,                               // Stile orologio
             PERCENTUAL,                         // In percentuale rispetto al massimo
-            NONE                                // Niente...
+            NONE,                               // Niente...
+            NUM_SLASH_NUM                       // Valore e massimo, "n/m"
         }
 
 		#endregion M e n b e r s
@@ -256,6 +257,9 @@ namespace vCommonTools
                         break;
                     case NUMBER_STYLE.NONE :
                         this.text = "";
+                        break;
+                    case NUMBER_STYLE.NUM_SLASH_NUM :
+                        this.text = this.value.ToString() + "/" + this.maxValue.ToString();
                         break;
                     default:
                         // Integer percentage, truncated; a zero maximum shows "100%".

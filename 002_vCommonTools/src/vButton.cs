@@ -1197,13 +1197,21 @@ namespace vCommonTools
 			TOP_RIGHT, 
 			BOTTOM_LEFT, 
 			BOTTOM_CENTER, 
-			BOTTOM_RIGHT
+			BOTTOM_RIGHT,
+			CENTER = MIDDLE_CENTER, TextCenter = MIDDLE_CENTER, MiddleCenter = MIDDLE_CENTER, MIDDLE = MIDDLE_CENTER, ALIGN_CENTER = MIDDLE_CENTER,
+			LEFT = MIDDLE_LEFT, RIGHT = MIDDLE_RIGHT
 		};
 
+		/// <summary>
+		/// The icon goes only left or right of the caption; the names that ask for no right-hand
+		/// place (CENTER, OVER_TEXT) get the left one, like any value other than RIGHT.
+		/// </summary>
 		public enum ICON_ALIGN
 		{
 			LEFT,
-			RIGHT
+			RIGHT,
+			IconToLeftOfText = LEFT, MiddleLeft = LEFT, BEFORE_TEXT = LEFT, BEFORE = LEFT, ALIGN_LEFT = LEFT,
+			FAR = RIGHT, OVER_TEXT = LEFT, CENTER = LEFT
 		}
 		private ICON_ALIGN iconAlign;
 		#endregion

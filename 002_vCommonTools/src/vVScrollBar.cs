@@ -1,0 +1,756 @@
+using System;
+using System.Drawing;
+using System.ComponentModel;
+using System.Windows.Forms;
+
+
+
+
+namespace vCommonTools
+{
+	/// <summary>
+	/// Image-drawn vertical scroll bar, the twin of vHScrollBar: a slider sized to the visible
+	/// share of the range is dragged or clicked into place and raises Scroll.
+	/// </summary>
+	public class vVScrollBar : System.Windows.Forms.Control
+	{
+        #region S t r u c t u r e s
+
+        public delegate void ScrollEvent(object sender, int value);
+
+        #endregion S t r u c t u r e s
+
+        #region M e n b e r s
+
+		#region Declarations
+
+		private System.ComponentModel.IContainer components = null;
+
+
+		/// <summary>
+		/// Slider pieces, top to bottom. The track caps start null, and then the track is drawn
+		/// from body tiles only.
+		/// </summary>
+		private System.Drawing.Bitmap bmpStart =	global::vCommonTools.RES.Vscrollbar_slider_start,
+									  bmpBody =		global::vCommonTools.RES.Vscrollbar_slider_body,
+									  bmpStop =		global::vCommonTools.RES.Vscrollbar_slider_stop;
+
+		private System.Drawing.Bitmap bmpStartBackground =null,
+									  bmpBodyBackground =	global::vCommonTools.RES.Vscrollbar_bg_body,
+									  bmpStopBackground =null;
+
+		private System.Drawing.Bitmap bmpSlider;
+		private Bitmap bmpBackground = null;
+		private System.Drawing.Bitmap bmpParentBackground = null;
+
+		private bool sliderVisible = false;
+		private bool sliderDrag = false;
+		private bool showBackground = true;
+
+		/// <summary>
+		/// Slider position and size in control pixels; only Y changes while scrolling.
+		/// </summary>
+		private Rectangle sliderBounds = new Rectangle();
+
+		/// <summary>
+		/// Last mouse point used during a drag; it moves only when the slider moves freely.
+		/// </summary>
+		private Point mdPoint;
+
+
+		private int maximum = 100;
+		private int minimum = 0;
+		private int value = 0;
+
+		/// <summary>
+		/// Value units per slider pixel, set in CreateSliderBitmap.
+		/// </summary>
+		private float ratio = 1.0f;
+
+        #endregion Declarations
+
+
+        #endregion M e n b e r s
+
+
+        #region C o n s t r u c t o r s
+
+        public vVScrollBar()
+        {
+            // This call is required by the Windows.Forms Designer.
+            InitializeComponent();
+
+            this.DoubleBuffered = true;
+
+            this.Value = this.value;
+            this.Maximum = this.maximum;
+            this.Size = new Size(10, 100);
+        }
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+
+			if (bmpStart != null)
+			{
+				bmpStart.Dispose();
+				bmpStart = null;
+			}
+
+			if (bmpBody != null)
+			{
+				bmpBody.Dispose();
+				bmpBody = null;
+			}
+
+			if (bmpStop != null)
+			{
+				bmpStop.Dispose();
+				bmpStop = null;
+			}
+
+			if (bmpStartBackground != null)
+			{
+				bmpStartBackground.Dispose();
+				bmpStartBackground = null;
+			}
+
+			if (bmpBodyBackground != null)
+			{
+				bmpBodyBackground.Dispose();
+				bmpBodyBackground = null;
+			}
+
+			if (bmpStopBackground != null)
+			{
+				bmpStopBackground.Dispose();
+				bmpStopBackground = null;
+			}
+
+			if (bmpSlider != null)
+			{
+				bmpSlider.Dispose();
+				bmpSlider = null;
+			}
+
+			if (bmpBackground !=  null)
+			{
+				bmpBackground.Dispose();
+				bmpBackground = null;
+			}
+
+			if (bmpParentBackground != null)
+			{
+				bmpParentBackground.Dispose();
+				bmpParentBackground = null;
+			}
+			
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			this.SuspendLayout();
+			// 
+			// vVScrollBar
+			// 
+			this.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+			this.LocationChanged += new System.EventHandler(this.vVScrollBar_LocationChanged);
+			this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.vVScrollBar_MouseMove);
+			this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.vVScrollBar_MouseDown);
+			this.Resize += new System.EventHandler(this.vVScrollBar_Resize);
+			this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.vVScrollBar_MouseUp);
+			this.ResumeLayout(false);
+
+		}
+
+        #endregion C o n s t r u c t o r s
+
+        #region P r o p e r t i e s
+
+        public int Maximum
+		{
+			get
+			{
+				return this.maximum;
+			}
+
+			set
+			{
+                // A maximum below the minimum becomes minimum + 1, so the range is never empty.
+                if (value < this.minimum)
+                    this.maximum = this.minimum + 1;
+                else
+                    this.maximum = value;
+
+                this.CreateSliderBitmap();
+				Application.DoEvents();
+			}
+		}
+
+
+		public int Value
+		{
+			get
+			{
+				return this.value;
+			}
+
+			set
+			{	
+				// The upper limit is the range less the visible height. Example: maximum 300,
+				// minimum 0, height 100 gives values 0..200.
+				if (value > (this.maximum - minimum - this.Height))
+					this.value = (this.maximum - minimum - this.Height);
+				else if (value < this.minimum)
+					this.value = this.minimum;
+				else
+					this.value = value;
+
+				// Turns the value into a slider pixel offset through ratio.
+				this.sliderBounds.Y = (int)(this.value/ratio);
+
+				Invalidate();
+				Application.DoEvents();
+			}
+		}
+
+		/// <summary>
+		/// When false only the parent background and the slider are drawn, without the track.
+		/// </summary>
+		public bool ShowBackground
+		{
+			set
+			{
+				this.showBackground = value;
+				this.Invalidate();
+			}
+		}
+
+		#region B a c k g r o u n d 	I m a g e s
+
+
+		[Category("Images")]
+		public Image	 BackgroundStartCapImage
+		{ 
+			get
+			{
+				return bmpStartBackground;
+			} 
+
+			set
+			{
+				if (bmpStartBackground != null)
+				{
+					bmpStartBackground.Dispose();
+					bmpStartBackground = null;
+				}
+
+                if (value != null)
+                {
+                    bmpStartBackground = new Bitmap(value.Width, value.Height);
+
+                    Graphics g = Graphics.FromImage(bmpStartBackground);
+                    g.DrawImageUnscaled(value, 0, 0);
+                    g.Dispose();
+                    g = null;
+                }
+
+				// Rebuilds the track, the height limits and the slider for the new image.
+				this.vVScrollBar_Resize(this, new System.EventArgs());
+			}
+		}
+
+		[Category("Images")]
+		public Image	 BackgroundBodyCapImage
+		{ 
+			get
+			{
+				return bmpBodyBackground;
+			} 
+
+			set
+			{
+				if (bmpBodyBackground != null)
+				{
+					bmpBodyBackground.Dispose();
+					bmpBodyBackground = null;
+				}
+
+                if (value != null)
+                {
+                    bmpBodyBackground = new Bitmap(value.Width, value.Height);
+
+                    Graphics g = Graphics.FromImage(bmpBodyBackground);
+                    g.DrawImageUnscaled(value, 0, 0);
+                    g.Dispose();
+                    g = null;
+                }
+
+				this.vVScrollBar_Resize(this, new System.EventArgs());
+			}
+		}
+
+		[Category("Images")]
+		public Image	 BackgroundStopCapImage
+		{ 
+			get
+			{
+				return bmpStopBackground;
+			} 
+
+			set
+			{
+				if (bmpStopBackground != null)
+				{
+					bmpStopBackground.Dispose();
+					bmpStopBackground = null;
+				}
+
+                if (value != null)
+                {
+                    bmpStopBackground = new Bitmap(value.Width, value.Height);
+
+                    Graphics g = Graphics.FromImage(bmpStopBackground);
+                    g.DrawImageUnscaled(value, 0, 0);
+                    g.Dispose();
+                    g = null;
+                }
+
+				this.vVScrollBar_Resize(this, new System.EventArgs());
+			}
+		}
+
+		#endregion B a c k g r o u n d 	I m a g e s
+
+
+		#region S l i d e r 	I m a g e s	
+
+		[Category("Images")]
+		public Image	 StartCapImage
+		{ 
+			get
+			{
+				return bmpStart;
+			} 
+
+			set
+			{
+				if (bmpStart != null)
+				{
+					bmpStart.Dispose();
+					bmpStart = null;
+				}
+
+                if (value != null)
+                {
+                    bmpStart = new Bitmap(value.Width, value.Height);
+
+                    Graphics g = Graphics.FromImage(bmpStart);
+
+                    g.DrawImageUnscaled(value, 0, 0);
+                    g.Dispose();
+                    g = null;
+                }
+
+				this.vVScrollBar_Resize(this, new System.EventArgs());
+			}
+		}
+
+		[Category("Images")]
+		public Image	 BodyCapImage
+		{ 
+			get
+			{
+				return bmpBody;
+			} 
+
+			set
+			{
+				if (bmpBody != null)
+				{
+					bmpBody.Dispose();
+					bmpBody = null;
+				}
+
+                if (value != null)
+                {
+                    bmpBody = new Bitmap(value.Width, value.Height);
+
+                    Graphics g = Graphics.FromImage(bmpBody);
+                    g.DrawImageUnscaled(value, 0, 0);
+                    g.Dispose();
+                    g = null;
+                }
+
+				this.vVScrollBar_Resize(this, new System.EventArgs());
+			}
+		}
+
+		[Category("Images")]
+		public Image	 StopCapImage
+		{ 
+			get
+			{
+				return bmpStop;
+			} 
+
+			set
+			{
+				if (bmpStop != null)
+				{
+					bmpStop.Dispose();
+					bmpStop = null;
+				}
+
+                if (value != null)
+                {
+                    bmpStop = new Bitmap(value.Width, value.Height);
+
+                    Graphics g = Graphics.FromImage(bmpStop);
+                    g.DrawImageUnscaled(value, 0, 0);
+                    g.Dispose();
+                    g = null;
+                }
+
+				this.vVScrollBar_Resize(this, new System.EventArgs());
+			}
+		}
+
+        #endregion S l i d e r 	I m a g e s	
+
+        /// <summary>
+        /// Hides Control.Visible: it only shows or hides the slider and never hides the control.
+        /// </summary>
+        public bool Visible
+        {
+            get { return sliderVisible; }
+            set
+            {
+                this.sliderVisible = value;
+                this.Invalidate();
+            }
+        }
+
+        #endregion P r o p e r t i e s
+
+        #region M e n b e r s
+
+
+        #region Private Members
+
+        /// <summary>
+        /// Builds the slider image. Example: range 300 over height 100 gives fRatio 3 and a slider
+        /// 33 pixels tall.
+        /// </summary>
+        private void CreateSliderBitmap()
+		{
+			int iDistance = this.maximum - this.minimum;
+			float fRatio = ((float)iDistance / this.Height);
+
+			// When the whole range fits in the height, there is nothing to scroll and no slider
+			// is shown.
+			if (fRatio <= 1.0f)
+			{
+				sliderVisible = false;
+				return;
+			}
+
+			int iSliderLen = this.bmpStart.Height + this.bmpStop.Height;
+
+			sliderVisible = true;
+
+			if (bmpSlider != null)
+			{
+				bmpSlider.Dispose();
+				bmpSlider = null;
+			}
+
+			int iH = (int)(Height / fRatio);
+
+			// The slider is never shorter than its two caps together.
+			if (iH < iSliderLen)
+				sliderBounds = new Rectangle(0, 0, bmpBody.Width, iSliderLen);
+			else
+				sliderBounds = new Rectangle(0, 0, bmpBody.Width, iH);
+
+			// The ratio is worked out here as well, so the value follows the slider travel
+			// without small errors.
+			ratio = (float)(iDistance - Height) / (float)(Height - sliderBounds.Height);
+
+			// Body tiles repeat until the stop cap fits; the last tile may run under the stop cap.
+			bmpSlider = new Bitmap(sliderBounds.Width, sliderBounds.Height);
+			Graphics g = Graphics.FromImage(bmpSlider);
+
+			g.DrawImageUnscaled(bmpStart, 0, 0);
+			
+			int iCurrentPosition = 0;
+			iCurrentPosition = bmpStart.Height;
+
+			while (iCurrentPosition < (sliderBounds.Height - this.bmpStop.Height))
+			{
+				g.DrawImageUnscaled(bmpBody, 0, iCurrentPosition);
+				iCurrentPosition += bmpBody.Height;
+			}
+
+			g.DrawImageUnscaled(bmpStop, 0, iCurrentPosition);
+
+			g.Dispose();
+			g = null;
+		}
+
+		/// <summary>
+		/// Same parent-background cache as vHScrollBar; it is cleared in the resize handler.
+		/// </summary>
+		private void CreateParentBackgroundBitmap()
+		{
+			if (this.Width <= 0 || this.Height <= 0 || bmpParentBackground != null)
+				return;
+
+			bmpParentBackground = new Bitmap(this.Width, this.Height);
+			bmpParentBackground.SetResolution(96, 96);
+
+			Graphics g = Graphics.FromImage(bmpParentBackground);
+
+			if (this.Parent != null)
+			{
+				SolidBrush sb = new SolidBrush(this.Parent.BackColor);
+				g.FillRectangle(sb, 0, 0, Width, Height);
+				sb.Dispose();
+				sb = null;
+
+				if (Parent.BackgroundImage != null)
+				{
+					// The control's bounds in parent coordinates select the matching piece of the
+					// parent's image.
+					Rectangle rSrc = Rectangle.FromLTRB(Left, Top, Right, Bottom);
+					Rectangle rDest = Rectangle.FromLTRB(0, 0, Width, Height);
+
+					g.DrawImage(Parent.BackgroundImage, rDest, rSrc, System.Drawing.GraphicsUnit.Pixel);
+				}
+			}
+			g.Dispose();
+			g = null;
+			Invalidate();
+			Application.DoEvents();
+		}
+
+		#endregion Private Members
+
+
+		#region Overriders
+
+		protected override void OnPaint(PaintEventArgs pe)
+		{
+			CreateParentBackgroundBitmap();
+			if (bmpParentBackground != null)
+				pe.Graphics.DrawImageUnscaled(bmpParentBackground, 0, 0);
+
+			// The track is drawn over the parent background, and the slider over the track.
+			if (this.showBackground)
+				pe.Graphics.DrawImageUnscaled(bmpBackground, 0, 0);
+
+			if (this.sliderVisible)
+			{
+                pe.Graphics.DrawImageUnscaled(bmpSlider, this.sliderBounds.X, this.sliderBounds.Y);
+			}
+
+			base.OnPaint(pe);
+		}
+
+
+		#endregion Overriders
+
+
+        #region E v e n t s
+
+        #region #-\  P U B L I C   S E C T I O N   E V E N T S  /-#
+
+
+        public event ScrollEvent Scroll;
+
+        #endregion #-\  P U B L I C   S E C T I O N   E V E N T S  /-#
+
+
+        #region #-\  P R O T E C T E D   E V E N T S  /-#
+
+        /// <summary>
+        /// Raises Scroll with the current field value; the argument is not used.
+        /// </summary>
+        protected virtual void OnScroll(int value)
+        {
+            if (Scroll != null)
+            {
+                Scroll(this, this.value);
+            }
+        }
+        #endregion #-\  P R O T E C T E D   E V E N T S  /-#
+
+        #region #-\  P R I V A T E   E V E N T S   H A N D L E R S  /-#
+
+		private void vVScrollBar_MouseDown(object sender, MouseEventArgs e)
+		{
+			if (e.Button == System.Windows.Forms.MouseButtons.Left)
+			{
+                if (this.sliderVisible)
+                {
+                    // A drag starts only when the press lands on the slider; a press elsewhere
+                    // counts as a jump on release.
+                    if (this.sliderBounds.Contains(e.Location))
+                    {
+                        this.sliderDrag = true;
+                        this.mdPoint = e.Location;
+                    }
+                }
+            }
+		}
+
+		private void vVScrollBar_MouseUp(object sender, MouseEventArgs e)
+		{
+			// A click outside a drag jumps the slider: above it, its top edge goes to the
+			// pointer; otherwise its bottom edge does.
+			if (!sliderDrag)
+			{
+                if (this.sliderVisible)
+                {
+                    if (e.Location.Y < this.sliderBounds.Y)
+                        this.sliderBounds.Y = e.Location.Y;
+                    else
+                        this.sliderBounds.Y = e.Location.Y - this.sliderBounds.Height;
+
+                    // The value is set straight from pixels, without the clamping in Value.
+                    this.value = (int)(sliderBounds.Y * ratio);
+                    this.Invalidate();
+                    Application.DoEvents();
+                    OnScroll(this.value);
+                }
+
+			}
+
+			this.sliderDrag = false;
+		}
+
+		private void vVScrollBar_MouseMove(object sender, MouseEventArgs e)
+		{
+			if (this.sliderDrag)
+			{
+                if (this.sliderVisible)
+                {
+                    int iDistance = e.Location.Y - this.mdPoint.Y;
+
+                    // The slider is kept between the minimum and the bottom edge; at a limit
+                    // mdPoint stays put, so the offset keeps adding up.
+                    if ((sliderBounds.Y + iDistance) < this.minimum)
+                        sliderBounds.Y = this.minimum;
+                    else if ((sliderBounds.Bottom + iDistance) > Height)
+                        sliderBounds.Y = Height - sliderBounds.Height;
+                    else
+                    {
+                        sliderBounds.Y = sliderBounds.Y + iDistance;
+                        mdPoint = e.Location;
+                    }
+
+                    value = (int)(sliderBounds.Y * ratio);
+                    Invalidate();
+
+                    Application.DoEvents();
+                    OnScroll(value);
+
+                }
+			}
+		}
+
+		/// <summary>
+		/// Rebuilds the width, the minimum height, the tiled track and the slider whenever the
+		/// size, location or images change.
+		/// </summary>
+		private void vVScrollBar_Resize(object sender, System.EventArgs e)
+		{
+			Width =  bmpBodyBackground.Width;
+
+			if ((bmpStartBackground != null) && (bmpStopBackground != null))
+			{
+				if (Height < bmpStartBackground.Height + bmpStopBackground.Height)
+					Height = bmpStartBackground.Height + bmpStopBackground.Height;
+			}
+			else
+			{
+				// Without track caps the height must be taller than the slider caps.
+				if (Height <= bmpStart.Height + bmpStop.Height)
+					Height = bmpStart.Height + bmpStop.Height + 1;
+			}
+
+			// The range is reset to the height, so any Maximum set before this is replaced.
+			maximum = Height;
+
+			if (bmpBackground != null)
+			{
+				bmpBackground.Dispose();
+				bmpBackground = null;
+			}
+
+			bmpBackground = new Bitmap(Width, Height);
+			bmpBackground.SetResolution(96, 96);
+
+			Graphics g = Graphics.FromImage(bmpBackground);
+
+			int iRepetitions = 0;
+
+			if ((bmpStartBackground != null) && (bmpStopBackground != null) && (bmpBodyBackground != null))
+				iRepetitions = (int)((this.Height - bmpStartBackground.Height - bmpStopBackground.Height) / bmpBodyBackground.Height);
+			else
+				iRepetitions = (int)(this.Height / bmpBodyBackground.Height);
+
+
+			int iCurrentPosition = 0;
+			if (bmpStartBackground != null)
+			{
+				iCurrentPosition = bmpStartBackground.Height;
+				g.DrawImageUnscaled(bmpStartBackground, 0, 0);
+			}
+
+
+			for (int i = 0; i < iRepetitions; i++)
+			{
+				g.DrawImageUnscaled(bmpBodyBackground, 0, iCurrentPosition);
+				iCurrentPosition += bmpBodyBackground.Height;
+			}
+
+			if (bmpStopBackground != null)
+				g.DrawImageUnscaled(bmpStopBackground, 0, iCurrentPosition);
+
+			g.Dispose();
+			g = null;
+
+
+			if (bmpParentBackground != null)
+			{
+				bmpParentBackground.Dispose();
+				bmpParentBackground = null;
+			}
+
+			CreateSliderBitmap();
+
+			// Reapplying Value clamps it and moves the slider to the new scale.
+			if (this.value > 0)
+				Value = this.value;
+
+			Invalidate();
+			Application.DoEvents();
+		}
+
+		private void vVScrollBar_LocationChanged(object sender, System.EventArgs e)
+		{
+			vVScrollBar_Resize(this, new System.EventArgs());
+		}
+
+
+        #endregion #-\  P R I V A T E   E V E N T S   H A N D L E R S  /-#
+
+        #endregion E v e n t s
+        #endregion M e n b e r s
+    }
+}
