@@ -84,7 +84,7 @@ namespace CyneDex
                     return (null);
 
                 uiChars = new string[] { "iid", "pid", "sid", "index", "color", "mode" };
-                c = Color.FromArgb(uiData.icon.color);
+                c = Color.FromArgb((int)uiData.icon.color);
                 cc = "0x" + c.R.ToString("X2") + c.G.ToString("X2") + c.B.ToString("X2");
                 uiParams = new string[] { iid.ToString(), pid.ToString(), tech.SID.ToString(), uiData.icon.index.ToString(), cc, "1" };
                 gui = new VXMLObjectDescriptor(UI_NAME, uiChars, uiParams);
@@ -100,7 +100,7 @@ namespace CyneDex
                 // *** only used if a scenario is added directly to a Component/Device and not as scenario step ***
 
                 uiChars = new string[] { "iid", "pid", "sid", "color" };
-                c = Color.FromArgb(uiData.icon.color);
+                c = Color.FromArgb((int)uiData.icon.color);
                 cc = "0x" + c.R.ToString("X2") + c.G.ToString("X2") + c.B.ToString("X2");
                 uiParams = new string[] { iid.ToString(), pid.ToString(), tech.SID.ToString(), cc };
                 gui = new VXMLObjectDescriptor(UI_NAME_BIS, uiChars, uiParams);

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Windows.Forms;
 using System.Xml;
 using CyneDex.Dialog;
+using Message = CyneDex.Dialog.Message;
 
 namespace CyneDex
 {

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Xml;
 using CyneDex.Dialog;
+using Message = CyneDex.Dialog.Message;
 
 namespace CyneDex
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml;
 using vXML;
-using Component;
 
 namespace CyneDex
 {

@@ -26,7 +26,7 @@ namespace CyneDex
 					String r = data.GetTagValue("r");
 					String w = data.GetTagValue("w");
 					// Entry 0 of the data point table gives the type for the single val group.
-					grp.SetTagAttribute("val", "dpt", this.EibDataPoint.GetDPT()[0].DPT);
+					grp.SetTagAttribute("val", "dpt", EibDataPoint.GetDPT()[0].DPT);
 					grp.SetTagAttribute("val", "wrt", w);
 					grp.SetTagAttribute("val", "fbk", r);
 					knx.AddNode(grp.GetXmlData());

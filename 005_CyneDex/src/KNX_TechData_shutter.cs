@@ -34,7 +34,7 @@ namespace CyneDex
 					if(syn.LoadDataFromXML(data.GetXmlNodes("value")[0])) {
                         r = syn.GetTagValue("r");
                         w = syn.GetTagValue("w");
-                        grp.SetTagAttribute("long", "dpt", this.EibDataPoint.GetDPT()[8].DPT);
+                        grp.SetTagAttribute("long", "dpt", EibDataPoint.GetDPT()[8].DPT);
                         grp.SetTagAttribute("long", "wrt", w);
                         grp.SetTagAttribute("long", "fbk", r);
                     }
@@ -43,7 +43,7 @@ namespace CyneDex
 					if(syn.LoadDataFromXML(data.GetXmlNodes("short")[0])) {
                         r = syn.GetTagValue("r");
                         w = syn.GetTagValue("w");
-					    grp.SetTagAttribute("short", "dpt", this.EibDataPoint.GetDPT()[8].DPT);
+					    grp.SetTagAttribute("short", "dpt", EibDataPoint.GetDPT()[8].DPT);
 					    grp.SetTagAttribute("short", "wrt", w);
 					    grp.SetTagAttribute("short", "fbk", r);
 					}

@@ -23,7 +23,7 @@ namespace CyneDex
                 grp.AddTag("val", "");
                 String r = data.GetTagValue("r");
                 String w = data.GetTagValue("w");
-                grp.SetTagAttribute("val", "dpt", this.EibDataPoint.GetDPT()[0].DPT);
+                grp.SetTagAttribute("val", "dpt", EibDataPoint.GetDPT()[0].DPT);
                 grp.SetTagAttribute("val", "wrt", w);
                 grp.SetTagAttribute("val", "fbk", r);
                 knx.AddNode(grp.GetXmlData());

@@ -2,6 +2,7 @@ using System ;
 using System.Windows.Forms ;
 using CyneDex.Konnex ;
 using CyneDex.Dialog ;
+using Message = CyneDex.Dialog.Message;
 
 namespace CyneDex
 {

@@ -6,6 +6,7 @@ using System.Xml;
 using vXML;
 using CyneDex.Dialog;
 using CyneDex.Konnex;
+using Message = CyneDex.Dialog.Message;
 
 namespace CyneDex {
 	public partial class KNX_hdscene : UserControl, IJalrovexComponent {

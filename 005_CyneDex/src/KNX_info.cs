@@ -150,7 +150,7 @@ namespace CyneDex
                     {
                         // Matches on SID; with no match referenceSelectedIndex stays -1 and no
                         // component is selected.
-                        if (Convert.ToInt32(ret) == ((IJalrovexComponent)alComponents[i]).TechData.SID)
+                        if (Convert.ToInt32(ret) == ((Component)alComponents[i]).TechData.SID)
                         {
                             referenceSelectedIndex = i;
                             break;
@@ -256,9 +256,9 @@ namespace CyneDex
                         {
                             for (int j = 0; j < myTrunk.Length; j++)
                             {
-                                // Every leaf Value is cast to IJalrovexComponent; only components
+                                // Every leaf Value is cast to Component; only components
                                 // on the knx bus are listed.
-                                if (((IJalrovexComponent)myTrunk[j].Value).TechData.BusType.ToLower().Equals("knx"))
+                                if (((Component)myTrunk[j].Value).TechData.BusType.ToLower().Equals("knx"))
                                 {
                                     string val = null;
                                     string extra = null;
@@ -267,20 +267,20 @@ namespace CyneDex
 
                                     // Display and composite types, and this component's own type,
                                     // cannot be referenced.
-                                    if (((IJalrovexComponent)myTrunk[j].Value).TechData.Type != "labelinfo" &&
-                                        ((IJalrovexComponent)myTrunk[j].Value).TechData.Type != "pwrcons" &&
-                                        ((IJalrovexComponent)myTrunk[j].Value).TechData.Type != "gfxinfo" &&
-                                        ((IJalrovexComponent)myTrunk[j].Value).TechData.Type != "thermoChronoWeek" &&
-                                        ((IJalrovexComponent)myTrunk[j].Value).TechData.Type != UI_NAME &&
-                                        ((IJalrovexComponent)myTrunk[j].Value).TechData.Type != "dropdown")
+                                    if (((Component)myTrunk[j].Value).TechData.Type != "labelinfo" &&
+                                        ((Component)myTrunk[j].Value).TechData.Type != "pwrcons" &&
+                                        ((Component)myTrunk[j].Value).TechData.Type != "gfxinfo" &&
+                                        ((Component)myTrunk[j].Value).TechData.Type != "thermoChronoWeek" &&
+                                        ((Component)myTrunk[j].Value).TechData.Type != UI_NAME &&
+                                        ((Component)myTrunk[j].Value).TechData.Type != "dropdown")
                                     {
                                         // alComponents and cbComponent.Items grow together, so a
                                         // combo index is also an index into alComponents;
                                         // TestValues relies on this.
                                         alComponents.Add(myTrunk[j].Value);
                                         val = myChildrenNodes[i].Value + ": ";
-                                        type = ((IJalrovexComponent)myTrunk[j].Value).TechData.BusType;
-                                        descr = ((IJalrovexComponent)myTrunk[j].Value).TechData.Type;
+                                        type = ((Component)myTrunk[j].Value).TechData.BusType;
+                                        descr = ((Component)myTrunk[j].Value).TechData.Type;
 
                                         // extra is always null here, so the item reads "<group>:
                                         // (knx - <type>)".
@@ -345,7 +345,7 @@ namespace CyneDex
                     vXML.VXMLObjectDescriptor grp = new vXML.VXMLObjectDescriptor("grp");
                     grp.AddTag("val", "");
 
-                    ArrayList addresses = ((KNX_TechData)((IJalrovexComponent)alComponents[cbComponent.SelectedIndex]).TechData).Addresses;
+                    ArrayList addresses = ((KNX_TechData)((Component)alComponents[cbComponent.SelectedIndex]).TechData).Addresses;
                     if (addresses != null)
                     {
                         ((KNX_TechData)techData).Addresses = new ArrayList();
@@ -366,10 +366,10 @@ namespace CyneDex
                     knx.AddNode(grp.GetXmlData());
 
                     vXML.VXMLObjectDescriptor wh = new vXML.VXMLObjectDescriptor("wh");
-                    wh.AddTag("linkedsid", ((IJalrovexComponent)alComponents[cbComponent.SelectedIndex]).TechData.SID.ToString());
+                    wh.AddTag("linkedsid", ((Component)alComponents[cbComponent.SelectedIndex]).TechData.SID.ToString());
 
                     techData.Param = knx.ToString() + wh.ToString();
-                    BuildAddressInfo(((IJalrovexComponent)alComponents[cbComponent.SelectedIndex]).TechData.Param);
+                    BuildAddressInfo(((Component)alComponents[cbComponent.SelectedIndex]).TechData.Param);
 
                     wh = null;
                     knx = null;

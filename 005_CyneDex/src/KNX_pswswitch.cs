@@ -5,6 +5,7 @@ using System.Collections;
 using vXML;
 using CyneDex.Dialog;
 using CyneDex.Konnex;
+using Message = CyneDex.Dialog.Message;
 
 namespace CyneDex
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using vXML;
-using Imports;
 
 using CyneDex.Dialog;
 using CyneDex.Konnex;

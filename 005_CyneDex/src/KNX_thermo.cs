@@ -1,4 +1,3 @@
-using Jalrovex;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -9,6 +8,7 @@ using System.Xml;
 using System.Collections;
 using CyneDex.Konnex;
 using System.Globalization;
+using Message = CyneDex.Dialog.Message;
 
 namespace CyneDex
 {

@@ -7,6 +7,7 @@ using System.Xml;
 using CyneDex.Konnex;
 using CyneDex.Dialog;
 using vXML;
+using Message = CyneDex.Dialog.Message;
 
 namespace CyneDex
 {

@@ -210,7 +210,7 @@ namespace CyneDex
 						{
                             VXMLObjectDescriptor sub = new VXMLObjectDescriptor();
                             sub.LoadDataFromXML(node);
-                            VXMLObjectDescriptor sub_tech = sub.GetXmlNodes("tech")[0];
+                            XmlNode sub_tech = sub.GetXmlNodes("tech")[0];
                             //
                             if (sub_tech != null)
                             {

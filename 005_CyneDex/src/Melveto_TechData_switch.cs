@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using vFrame_Common_Tools;
 using vXML;
 
 namespace CyneDex

@@ -5,6 +5,7 @@ using System.Xml;
 using vXML;
 using vCommonTools;
 using CyneDex.Dialog;
+using Message = CyneDex.Dialog.Message;
 
 namespace CyneDex
 {

@@ -7,6 +7,7 @@ using vXML;
 
 using CyneDex;
 using CyneDex.Dialog;
+using Message = CyneDex.Dialog.Message;
 
 namespace CyneDex
 {

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using CyneDex.Dialog;
 using System.Xml;
 using vXML;
+using Message = CyneDex.Dialog.Message;
 
 namespace CyneDex
 {

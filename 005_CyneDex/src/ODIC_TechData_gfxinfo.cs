@@ -1,5 +1,4 @@
 using vXML;
-using WhiteHornApp;
 using System.Windows.Forms;
 using vCommonTools;
 

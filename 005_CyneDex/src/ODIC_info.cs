@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Jalrovex.Remoting;
 using vXML;
 using vCommonTools;
 
@@ -13,6 +12,15 @@ namespace CyneDex
 		#region Constants
 
 		const string UI_NAME = "info";
+
+		/// <summary>
+		/// Value types, in the order of the cbType items.
+		/// </summary>
+		enum IODIC_TYPE
+		{
+			IODIC_INT = 0,
+			IODIC_FLOAT = 1
+		}
 
 		#endregion
 

@@ -3,9 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
-using JalrovexCommonItems;
 using vXML;
 using CyneDex.Dialog;
+using Message = CyneDex.Dialog.Message;
 
 namespace CyneDex
 {
@@ -19,6 +19,15 @@ namespace CyneDex
         /// GetXmlUIDescription.
         /// </summary>
         private const string UI_NAME = "power";
+
+        /// <summary>
+        /// Value types, in the order of the cbType items.
+        /// </summary>
+        private enum TYPE
+        {
+            VAR_TYPE_INT = 0,
+            VAR_TYPE_FLOAT = 1
+        }
 
         #endregion Defines
         //---------------------------------------------------------

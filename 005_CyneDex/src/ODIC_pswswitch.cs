@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using System.Xml;
 using vXML;
 using vCommonTools;
-using EveEditor;
-using UnitTest;
 
 namespace CyneDex
 {

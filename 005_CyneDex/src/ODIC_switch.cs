@@ -5,6 +5,7 @@ using System.Xml;
 using vCommonTools;
 using vXML;
 using CyneDex.Dialog;
+using Message = CyneDex.Dialog.Message;
 
 namespace CyneDex
 {

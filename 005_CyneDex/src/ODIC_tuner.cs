@@ -1,12 +1,12 @@
 using System;
 
 using System.Xml;
-using Plugin;
 using vXML;
 using System.Globalization;
 using System.Windows.Forms;
 
 using CyneDex.Dialog;
+using Message = CyneDex.Dialog.Message;
 
 namespace CyneDex
 {

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Xml;
 using vXML;
 using CyneDex.Dialog;
+using Message = CyneDex.Dialog.Message;
 
 namespace CyneDex
 {

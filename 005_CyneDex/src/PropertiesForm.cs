@@ -10,6 +10,7 @@ namespace CyneDex {
 
   using CyneDex.Dialog;
   using CyneDex.Konnex;
+  using Message = CyneDex.Dialog.Message;
 
   /// <summary>
   /// Properties panel for one component. The editor shown in pnlContainer is keyed by

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml;
 
-using vTablet;
-using vUtils;
 using vXML;
 
 namespace CyneDex

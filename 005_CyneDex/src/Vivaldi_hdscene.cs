@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Xml;
 using vXML;
-using JalroVexExe;
 using CyneDex.Dialog;
 using Message = CyneDex.Dialog.Message;
 

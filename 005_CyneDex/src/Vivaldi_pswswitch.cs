@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.Xml;
 using CyneDex.Dialog;
 using vXML;
-using vFrame_Common_Tools;
 using Message = CyneDex.Dialog.Message;
 
 namespace CyneDex

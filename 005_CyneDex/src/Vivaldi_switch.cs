@@ -11,7 +11,7 @@ namespace CyneDex
   /// <summary>
   /// Switch panel storing Giove ID, RC20 address and function block as XML in TechData.Param.
   /// </summary>
-  public class Vivaldi_switch : System.Windows.Forms.UserControl, IJalrovexComponent
+  public partial class Vivaldi_switch : System.Windows.Forms.UserControl, IJalrovexComponent
   {
     #region private constants
     private const int UNKNOWN_FID= 0;

@@ -6,6 +6,7 @@ using System.Drawing;
 using CyneDex.Dialog;
 
 using vXML;
+using Message = CyneDex.Dialog.Message;
 
 namespace CyneDex
 {

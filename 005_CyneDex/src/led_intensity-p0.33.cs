@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Xml;
 using CyneDex.Dialog;
 using vXML;
+using Message = CyneDex.Dialog.Message;
 
 namespace CyneDex
 {

@@ -8,6 +8,7 @@ using CyneDex.Dialog;
 using System.Collections;
 using System.Xml;
 using System.Globalization;
+using Message = CyneDex.Dialog.Message;
 
 namespace CyneDex
 {

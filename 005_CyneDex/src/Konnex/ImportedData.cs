@@ -18,7 +18,10 @@ namespace CyneDex.Konnex
 		{
 			ALL = 0,
 			USED = 1,
-			NOT_USED = 2
+			NOT_USED = 2,
+			// Other names the panels use for the same filters.
+			OK = USED, CONFIGURED = USED,
+			EMPTY = ALL, BOTH = ALL
 		}
 		
 		public struct COMPONENT

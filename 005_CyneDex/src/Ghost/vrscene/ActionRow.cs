@@ -27,7 +27,7 @@ namespace CyneDex.Ghost.vrscene
     private bool settingAction = false;
     private CyneDex.Actions.ActionInfo selectedActionInfo;
     
-    private Actions.Component component;
+    private CyneDex.Component component;
     private string actionValue;
 
     private Hashtable componentsActions;
@@ -41,7 +41,7 @@ namespace CyneDex.Ghost.vrscene
     /// compsActions maps a component type to an ArrayList of ActionInfo. Without a component or its
     /// TechData, the action list stays unbound.
     /// </summary>
-    public ActionRow(int uniqueID, string catName, Actions.Component comp, ActionInfo selectedAction, string actionVal, Hashtable compsActions)
+    public ActionRow(int uniqueID, string catName, CyneDex.Component comp, ActionInfo selectedAction, string actionVal, Hashtable compsActions)
     {
       InitializeComponent();
 
