@@ -9,7 +9,7 @@ using vCommonTools;
 using vXML;
 using jalvoTec;
 using CyneDex;
-using CyneDex.Konnex.ImportedData;
+using static CyneDex.Konnex.ImportedData;
 
 namespace WhiteHorn
 {

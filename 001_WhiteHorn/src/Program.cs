@@ -3,6 +3,8 @@ using System.Windows.Forms;
 using System.IO;
 using vCommonTools;
 using WhiteHorn.Dialog;
+using jalvoTec;
+using Message = WhiteHorn.Dialog.Message;
 
 namespace WhiteHorn
 {
@@ -44,7 +46,7 @@ namespace WhiteHorn
 				{
 					// %s receives the driver's error text.
 					String mess = LANGUAGES.GetTranslation("1098") != null ? LANGUAGES.GetTranslation("1098") : "Can't run Eve Manager\r\n%s\r\nVerify that the program Firebird is installed and its services are working.";
-					Message.Show(mess, Message.MessageButtons.M_OK, firebird.ErrorDescription);
+					Message.Show(mess, Message.MessageButtons.OK, firebird.ErrorDescription);
 					firebird.Dispose();
 					firebird = null;
 					return;
@@ -61,7 +63,7 @@ namespace WhiteHorn
                 if (!firebird.Open())
 				{
 					String mess = LANGUAGES.GetTranslation("1098") != null ? LANGUAGES.GetTranslation("1098") : "Can't run Eve Manager\r\n%s\r\nVerify that the program Firebird is installed and its services are working.";
-					Message.Show(mess, Message.MessageButtons.M_OK, firebird.ErrorDescription);
+					Message.Show(mess, Message.MessageButtons.OK, firebird.ErrorDescription);
 					firebird.Dispose();
 					firebird = null;
 					return;

@@ -7,11 +7,7 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 
-using DrivingCommon;
-using ItemsManager;
 
-using WHI_Drawings;
-using WhiteHornDrawing;
 
 #endregion
 namespace WhiteHorn

@@ -292,7 +292,7 @@ namespace WhiteHorn
 
             EveProject ep = new EveProject (eve, transferUserLogin, true);
             ep.ShowDialog ();
-            if (ep.GetAction == EveProject.ProjectActions.CANCEL)
+            if (ep.GetAction == EveProject.ACTION.CANCEL)
                 return;
             User transferUser = new User (ep.GetUserID, ep.GetUserPassword);
             transferUserLogin = transferUser.Login;
@@ -551,7 +551,7 @@ namespace WhiteHorn
 
             EveProject ep = new EveProject (eve, transferUserLogin);
             ep.ShowDialog ();
-            if (ep.GetAction == EveProject.ProjectActions.CANCEL)
+            if (ep.GetAction == EveProject.ACTION.CANCEL)
                 return;
             eve = null;
             eve = new WhiteHorn.Data.Eve (ep.GetEveIP, ep.GetEveName, ep.GetEveDBLocalPort, ep.GetEveDBRemotePort);
@@ -626,7 +626,7 @@ namespace WhiteHorn
 
             NewProject np = new NewProject ();
             np.ShowDialog ();
-            if (np.GetAction != Action.CANCEL)
+            if (np.GetAction != NewProject.ACTION.CANCEL)
             {
                 KNXImportedItems = null;
                 DelegateContainer.CallKNXItemsDelegate (KNXImportedItems);

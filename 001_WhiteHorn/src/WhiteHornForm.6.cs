@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using WhiteHorn.Data;
 using WhiteHorn.Dialog;
 using CyneDex.Konnex;
-using WhiteHorn.Data.ImportedData;
+using static WhiteHorn.Data.ImportedData;
 
 
 namespace WhiteHorn
@@ -154,7 +154,7 @@ namespace WhiteHorn
                     bus = "opc";
                     // OPC items are handed on through the delegate, not through
                     // importedComponentsData or importedScenesData.
-                    DelegateContainer.CallKNXItemsDelegate(KNXImportedItems);
+                    CyneDex.DelegateContainer.CallKNXItemsDelegate(KNXImportedItems);
                 }
             }
 

@@ -5,27 +5,8 @@ using vCommonTools;
 using vXML;
 using jalvoTec;
 using Timers = System.Timers;
-using WhiteHorn.Dialog.Konnex;
-using WhiteHorn.Dialog.Physic;
-using WhiteHorn.Dialog.Dimension;
-using WhiteHorn.Dialog.Edit;
-using WhiteHorn.Operations;
-using WhiteHorn.Dialog.Operations.Lighting;
-using WhiteHorn.Dialog.Operations.Play;
-using WhiteHorn.Dialog.Operations.Time;
-using WhiteHorn.Dialog.Operations.Visual;
-using WhiteHorn.Dialog.UPGRADE;
-using WhiteHorn.Dialog.User;
-using WhiteHorn.Dialog.ImportExportFolders;
 using CyneDex;
 using CyneDex.Konnex;
-using CyneDex.Operations;
-using CyneDex.Operations.Lighting;
-using CyneDex.Operations.Play;
-using CyneDex.Operations.Time;
-using CyneDex.Operations.Visual;
-using WhiteHorn.Project;
-using WhiteHorn.Project.Areas;
 
 namespace WhiteHorn
 {

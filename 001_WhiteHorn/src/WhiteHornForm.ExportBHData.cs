@@ -100,6 +100,15 @@ namespace WhiteHorn
 					if( data != null )
 					{
 						CyneDex.Component[] components = null;
+						components = data.GetComponentsByClasses( new string[] { "konnex", "knx" } );
+						if( components != null )
+						{
+							for( int c = 0; c < components.Length; c++ )
+							{
+								if( !allComponents_1.ContainsKey( components[c].TechData.SID ) )
+									allComponents_1.Add( components[c].TechData.SID, components[c] );
+							}
+						}
 						components = data.GetComponentsNotInClasses( new string[] { "none" } );
 						if( components != null )
 						{

@@ -123,13 +123,9 @@ namespace WhiteHorn
 		public static string Password;
 		public static string ConnectionString;
 
-		/// <summary>
-		/// Unlike the other definitions, this one uses the process current directory rather than
-		/// EM_DIRECTORY's root.
-		/// </summary>
 		static EXPORT_DB_DEFINE_TMP() {
 			DataSource = RES.WH_DATASOURCE;
-			Database   = Environment.CurrentDirectory + RES.WH_EXPORT_TMP;
+			Database   = EM_DIRECTORY.GetRoot() + RES.WH_EXPORT_TMP;
 			UserID     = RES.WH_USER;
 			Password   = RES.WH_PSW;
 			ConnectionString = "Data Source=" + DataSource + ";Database=" + Database + ";User Id=" + UserID + ";Password=" + Password;

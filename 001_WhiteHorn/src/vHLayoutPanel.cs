@@ -28,7 +28,7 @@ namespace WhiteHorn
 
         System.Collections.ArrayList controls = new System.Collections.ArrayList();
 
-        WhiteHorn.vCommonTools.vHScrollBar hsb = new WhiteHorn.vCommonTools.vHScrollBar();
+        vCommonTools.vHScrollBar hsb = new vCommonTools.vHScrollBar();
 
         bool drag = false;
         Point dragPoint;
@@ -91,7 +91,7 @@ namespace WhiteHorn
             hsb.Top = this.Height - hsb.Height;
             hsb.Width = this.Width;
             hsb.Visible = false;
-            this.hsb.Scroll += new WhiteHorn.vCommonTools.vHScrollBar.ScrollEvent(hsb_Scroll);
+            this.hsb.Scroll += new vCommonTools.vHScrollBar.ScrollEvent(hsb_Scroll);
             this.Controls.Add(hsb);
 
             hit.index = -1;
@@ -1066,8 +1066,8 @@ namespace WhiteHorn
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(vHLayoutPanel));
             this.tmrAutoscroll = new System.Windows.Forms.Timer(this.components);
-            this.btnRemove = new WhiteHorn.vCommonTools.vButton();
-            this.btnProperties = new WhiteHorn.vCommonTools.vButton();
+            this.btnRemove = new vCommonTools.vButton();
+            this.btnProperties = new vCommonTools.vButton();
             this.SuspendLayout();
 
             this.tmrAutoscroll.Interval = 25;
@@ -1081,7 +1081,7 @@ namespace WhiteHorn
             this.btnRemove.ClickColor = System.Drawing.Color.Azure;
             this.btnRemove.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnRemove.Icon = null;
-            this.btnRemove.IconAlign = WhiteHorn.vCommonTools.vButton.ICON_ALIGN.LEFT;
+            this.btnRemove.IconAlign = vCommonTools.vButton.ICON_ALIGN.LEFT;
             this.btnRemove.IconPadding = new System.Drawing.Size(0, 0);
             this.btnRemove.Location = new System.Drawing.Point(0, 0);
             this.btnRemove.MouseDownColor = System.Drawing.Color.Azure;
@@ -1091,7 +1091,7 @@ namespace WhiteHorn
             this.btnRemove.Size = new System.Drawing.Size(24, 24);
             this.btnRemove.TabIndex = 0;
             this.btnRemove.Text = " ";
-            this.btnRemove.TextAlign = WhiteHorn.vCommonTools.vButton.TEXT_ALIGN.LEFT;
+            this.btnRemove.TextAlign = vCommonTools.vButton.TEXT_ALIGN.LEFT;
             this.btnRemove.Tooltip = null;
             this.btnRemove.TooltipBackColor = System.Drawing.SystemColors.Info;
             this.btnRemove.TooltipForeColor = System.Drawing.SystemColors.InfoText;
@@ -1106,7 +1106,7 @@ namespace WhiteHorn
             this.btnProperties.ClickColor = System.Drawing.Color.Azure;
             this.btnProperties.Cursor = System.Windows.Forms.Cursors.Hand;
             this.btnProperties.Icon = null;
-            this.btnProperties.IconAlign = WhiteHorn.vCommonTools.vButton.ICON_ALIGN.LEFT;
+            this.btnProperties.IconAlign = vCommonTools.vButton.ICON_ALIGN.LEFT;
             this.btnProperties.IconPadding = new System.Drawing.Size(0, 0);
             this.btnProperties.Location = new System.Drawing.Point(0, 0);
             this.btnProperties.MouseDownColor = System.Drawing.Color.Azure;
@@ -1116,7 +1116,7 @@ namespace WhiteHorn
             this.btnProperties.Size = new System.Drawing.Size(24, 24);
             this.btnProperties.TabIndex = 0;
             this.btnProperties.Text = " ";
-            this.btnProperties.TextAlign = WhiteHorn.vCommonTools.vButton.TEXT_ALIGN.LEFT;
+            this.btnProperties.TextAlign = vCommonTools.vButton.TEXT_ALIGN.LEFT;
             this.btnProperties.Tooltip = null;
             this.btnProperties.TooltipBackColor = System.Drawing.SystemColors.Info;
             this.btnProperties.TooltipForeColor = System.Drawing.SystemColors.InfoText;
@@ -1139,8 +1139,8 @@ namespace WhiteHorn
         }
 
         private System.Windows.Forms.Timer tmrAutoscroll;
-        private WhiteHorn.vCommonTools.vButton btnRemove;
-        private WhiteHorn.vCommonTools.vButton btnProperties;
+        private vCommonTools.vButton btnRemove;
+        private vCommonTools.vButton btnProperties;
 
         #endregion
     }

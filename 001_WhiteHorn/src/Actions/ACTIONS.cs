@@ -2,7 +2,6 @@ using System;
 using CyneDex.Actions;
 using jalvoTec;
 using System.Data;
-using WhiteHorn.Events;
 using System.Collections;
 
 namespace WhiteHorn.Actions

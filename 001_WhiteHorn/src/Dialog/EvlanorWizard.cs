@@ -54,7 +54,7 @@ namespace WhiteHorn.Dialog
 			if (tbAddress == null || "".Equals(tbAddress.Text.Trim()))
 			{
 				msg = LANGUAGES.GetTranslation("1051") != null ? LANGUAGES.GetTranslation("1051") : "Invalid data value!\r\nAccepted values:\r\n%s";
-				Message.Show(msg, Message.MessageButtons.mbOk, "0..249");
+				Message.Show(msg, Message.MessageButtons.OK, "0..249");
 				msg = null;
 				tbAddress.Focus();
 				return;
@@ -73,7 +73,7 @@ namespace WhiteHorn.Dialog
 			catch (Exception)
 			{
 				sql = LANGUAGES.GetTranslation("1051") != null ? LANGUAGES.GetTranslation("1051") : "Invalid data value!\r\nAccepted values:\r\n%s";
-				Message.Show(sql, Message.MessageButtons.mbOk, "0..249");
+				Message.Show(sql, Message.MessageButtons.OK, "0..249");
 				sql = null;
 				tbAddress.Focus();
 				return;

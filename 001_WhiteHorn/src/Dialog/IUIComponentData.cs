@@ -5,7 +5,6 @@ using WhiteHorn.Dialog;
 using jalvoTec;
 using CyneDex.Konnex;
 using CyneDex;
-using CyneDex.Operations.Lighting;
 
 namespace WhiteHorn.Dialog
 {

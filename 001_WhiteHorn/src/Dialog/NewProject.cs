@@ -3,7 +3,6 @@ namespace WhiteHorn.Dialog
     using System;
     using System.Net;
     using System.Windows.Forms;
-    using WhiteHorn.Items;
     
     /// <summary>
     /// Dialog that collects a project name, device address and name, and database ports. Results

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using jalvoTec;
 using vCommonTools;
 using vXML;
+using WhiteHorn.Calendar;
 
 namespace WhiteHorn.Timer
 {

@@ -59,6 +59,17 @@ namespace WhiteHorn.Timer
 			}
 		}
 
+		/// <summary>
+		/// TIMER.RepetitionID values, as read by GetCronData
+		/// </summary>
+		public enum REPETITION
+		{
+			None = 0,
+			Weekly = 1,
+			Monthly = 2,
+			SelectedDays = 3
+		}
+
 		string		errorMsg;
 		bool		dirty;
 		Hashtable	projects = new Hashtable();		//Hashtable key: ProjectID, value: SortedList( key: ID, value: TIMER)

@@ -1,19 +1,19 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using ZenveLia.Dialog;
-using ZenveLia.Data;
+using WhiteHorn.Dialog;
+using WhiteHorn.Data;
 using CyneDex;
 
-namespace ZenveLia
+namespace WhiteHorn
 {
-	public class FormComponent : System.Windows.Forms.Form, ZenveLia.Dialog.IUIComponentData
+	public class FormComponent : System.Windows.Forms.Form, WhiteHorn.Dialog.IUIComponentData
 	{
         private const byte VERTICAL_OFFSET = 6;
         private const float PROPERTIES_FORM_ICON_SCALE_FACTOR = 1.5f;
 
         private IComponentTechData techData = null;
-        private Component.ICON iconData = null;
+        private Component.ICON iconData;
         private Component comp = null;
         private Eve eve = null;
         private Bitmap originalBmp = null;
@@ -128,7 +128,7 @@ namespace ZenveLia
         /// <summary>
         /// Setta l'Eve da modificare
         /// </summary>
-        public ZenveLia.Data.Eve Eve
+        public WhiteHorn.Data.Eve Eve
         {
             set 
             {
@@ -181,7 +181,7 @@ namespace ZenveLia
 		{
 			if(this.tbName.Text == null)
 			{
-                ZenveLia.Dialog.Message.Show(LANGUAGES.GetTranslation("1013") != null ? LANGUAGES.GetTranslation("1013") : "Invalid component name!", ZenveLia.Dialog.Message.MessageButtons.OK);
+                WhiteHorn.Dialog.Message.Show(LANGUAGES.GetTranslation("1013") != null ? LANGUAGES.GetTranslation("1013") : "Invalid component name!", WhiteHorn.Dialog.Message.MessageButtons.OK);
 				this.tbName.Focus();
 				return;
 			}
@@ -199,12 +199,12 @@ namespace ZenveLia
                         this.tbNewPassword.Text.Equals(this.tbConfirmNewPassword.Text) && 
                         this.tbCurrentPassword.Text.Equals(this.currentPassword))
                     {
-                        ZenveLia.Dialog.Message.Show(LANGUAGES.GetTranslation("1014") != null ? LANGUAGES.GetTranslation("1014") : "New password has been set!", ZenveLia.Dialog.Message.MessageButtons.OK);
+                        WhiteHorn.Dialog.Message.Show(LANGUAGES.GetTranslation("1014") != null ? LANGUAGES.GetTranslation("1014") : "New password has been set!", WhiteHorn.Dialog.Message.MessageButtons.OK);
                         this.currentPassword = this.tbNewPassword.Text;
                     } 
                     else 
                     {
-                        ZenveLia.Dialog.Message.Show(LANGUAGES.GetTranslation("1015") != null ? LANGUAGES.GetTranslation("1015") : "Password doesn't match!", ZenveLia.Dialog.Message.MessageButtons.OK);
+                        WhiteHorn.Dialog.Message.Show(LANGUAGES.GetTranslation("1015") != null ? LANGUAGES.GetTranslation("1015") : "Password doesn't match!", WhiteHorn.Dialog.Message.MessageButtons.OK);
                         this.tbCurrentPassword.Focus();
                         return;
                     }
@@ -214,7 +214,7 @@ namespace ZenveLia
                     (this.tbNewPassword.Text != null && !"".Equals(this.tbNewPassword.Text) ||
                     this.tbConfirmNewPassword.Text != null && !"".Equals(this.tbConfirmNewPassword.Text)))
                 {
-                    ZenveLia.Dialog.Message.Show(LANGUAGES.GetTranslation("1016") != null ? LANGUAGES.GetTranslation("1016") : "To change password you must specify 'current password'!", ZenveLia.Dialog.Message.MessageButtons.OK);
+                    WhiteHorn.Dialog.Message.Show(LANGUAGES.GetTranslation("1016") != null ? LANGUAGES.GetTranslation("1016") : "To change password you must specify 'current password'!", WhiteHorn.Dialog.Message.MessageButtons.OK);
                     this.tbCurrentPassword.Focus();
                     return;
                 }
@@ -232,11 +232,11 @@ namespace ZenveLia
 						// The new password is applied without checking the old one, because this
 						// branch is only reachable when the current-password field is hidden.
 						this.currentPassword = this.tbNewPassword.Text;
-                        ZenveLia.Dialog.Message.Show(LANGUAGES.GetTranslation("1014") != null ? LANGUAGES.GetTranslation("1014") : "New password has been set!", ZenveLia.Dialog.Message.MessageButtons.OK);
+                        WhiteHorn.Dialog.Message.Show(LANGUAGES.GetTranslation("1014") != null ? LANGUAGES.GetTranslation("1014") : "New password has been set!", WhiteHorn.Dialog.Message.MessageButtons.OK);
 					} 
 					else 
 					{
-                        ZenveLia.Dialog.Message.Show(LANGUAGES.GetTranslation("1015") != null ? LANGUAGES.GetTranslation("1015") : "Password doesn't match!", ZenveLia.Dialog.Message.MessageButtons.OK);
+                        WhiteHorn.Dialog.Message.Show(LANGUAGES.GetTranslation("1015") != null ? LANGUAGES.GetTranslation("1015") : "Password doesn't match!", WhiteHorn.Dialog.Message.MessageButtons.OK);
 						this.tbCurrentPassword.Focus();
 						return;
 					}

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.Drawing.Imaging;
 
-namespace ZenveLia.Calendar
+namespace WhiteHorn.Calendar
 {
     /// <summary>
     /// One calendar cell. It holds its own number, status flags, colours and drawing objects. A

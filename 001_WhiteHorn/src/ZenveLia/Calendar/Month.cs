@@ -3,7 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-namespace ZenveLia.Calendar
+namespace WhiteHorn.Calendar
 {
     /// <summary>
     /// A month grid of 42 cells (6 rows of 7, Monday first) drawn over a background bitmap. Leading
@@ -137,9 +137,49 @@ namespace ZenveLia.Calendar
             RefreshBackground();
         }
 
+        /// <summary>
+        /// Builds the given month with the days of a day mask selected. hexDays holds a year: 12
+        /// months of 8 hex digits, January first, and bit d-1 of a month's value is day d (the
+        /// layout GetCronData reads). A string too short for this month selects no day.
+        /// </summary>
+        public Month(MONTHS_AND_DAYS.MONTH month, int year, bool selected, string hexDays) : this()
+        {
+            this.monthNumber = (byte)month;
+            this.year = year;
+            CreateCalendar();
+
+            this.selected = selected;
+            RefreshBackground();
+
+            if (hexDays.Length >= (int)month * 8)
+            {
+                long mask = Convert.ToInt64(hexDays.Substring(((int)month - 1) * 8, 8), 16);
+                for (int i = 0; i < days.Length; i++)
+                    if ((days[i].Number > 0) && (days[i].Number < 32))
+                        days[i].Selected = (mask & (1L << (days[i].Number - 1))) != 0;
+            }
+        }
+
         #endregion
 
         #region METODI
+        /// <summary>
+        /// The selected days as a day mask of 8 hex digits: bit d-1 is day d.
+        /// </summary>
+        public string GetSelectedDays()
+        {
+            long mask = 0;
+            for (int i = 0; i < days.Length; i++)
+                if (days[i].Selected && (days[i].Number > 0) && (days[i].Number < 32))
+                    mask |= 1L << (days[i].Number - 1);
+            return String.Format("{0:x8}", mask);
+        }
+
+        public MONTHS_AND_DAYS.MONTH GetMonth()
+        {
+            return (MONTHS_AND_DAYS.MONTH)monthNumber;
+        }
+
         /// <summary>
         /// A selected control is brought to the front and keeps its day. An unselected one drops
         /// its selected cell, resets the day to 0 and goes to the back.

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using vCommonTools;
 
-namespace ZenveLia.Dialog {
+namespace WhiteHorn.Dialog {
     /// <summary>
     /// Borderless message form that draws its own text in OnPaint and frames itself with eight
     /// corner and edge images positioned by CalculateNewHeightAndPosition.

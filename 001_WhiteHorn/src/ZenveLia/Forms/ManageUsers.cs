@@ -5,12 +5,12 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using vCommonTools;
-using ZenveLia.Data;
-using ZenveLia.Dialog;
-using Message = ZenveLia.Dialog.Message;
+using WhiteHorn.Data;
+using WhiteHorn.Dialog;
+using Message = WhiteHorn.Dialog.Message;
 
 
-namespace ZenveLia.Forms
+namespace WhiteHorn.Forms
 {
 	public class ManageUsers : System.Windows.Forms.Form
 	{
