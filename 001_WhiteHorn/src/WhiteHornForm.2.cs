@@ -506,7 +506,7 @@ namespace WhiteHorn
                         values = null;
                         fields = new string[] { "@name", "@pass", "@descr" };
                         values = new string[] { eve.Users[i].Login, eve.Users[i].Password, eve.Users[i].Description };
-                        if (num != null && (int)num == 0)
+                        if (num != null && Convert.ToInt32(num) == 0)
                         {
                             projectQry = null;
                             if (!dtBase.ExistColumnInTable("USR_STATUS", "USERS"))

@@ -218,7 +218,8 @@ namespace WhiteHorn
 				{
 					// Creamos la tabla de arbol de dispositivos
 					sql = "CREATE TABLE WH_COMPONENTS_TREE ";
-					sql += "(LAST_UPDATE TIMESTAMP NOT NULL,";
+					// PROJECT_ID only locally, like DT: the device's copy is written without it (ExportBHData).
+					sql += (useLocalConnectionString ? "(PROJECT_ID INTEGER NOT NULL, " : "(") + "LAST_UPDATE TIMESTAMP NOT NULL,";
 					sql += "COMP_DATA BLOB SUB_TYPE 0 SEGMENT SIZE 80);";
 					if (!db.ExecuteNonQuery(sql))
 					{
@@ -243,7 +244,7 @@ namespace WhiteHorn
 				if (!db.ExistTable("WH_SCENARIES_TREE"))
 				{
 					sql = "CREATE TABLE WH_SCENARIES_TREE ";
-					sql += "(LAST_UPDATE TIMESTAMP NOT NULL,";
+					sql += (useLocalConnectionString ? "(PROJECT_ID INTEGER NOT NULL, " : "(") + "LAST_UPDATE TIMESTAMP NOT NULL,";
 					sql += "SCENE_DATA BLOB SUB_TYPE 0 SEGMENT SIZE 80);";
 					if (!db.ExecuteNonQuery(sql))
 					{
@@ -269,9 +270,9 @@ namespace WhiteHorn
 				if (!db.ExistTable("WH_USER_INTERFACE"))
 				{
 					sql = "CREATE TABLE WH_USER_INTERFACE ";
-					sql += "(USR_NAME VARCHAR(16) CHARACTER SET UTF8 NOT NULL COLLATE UTF8, ";
+					sql += (useLocalConnectionString ? "(PROJECT_ID INTEGER NOT NULL, " : "(") + "USR_NAME VARCHAR(16) CHARACTER SET UTF8 NOT NULL COLLATE UTF8, ";
 					sql += "USR_DATA BLOB SUB_TYPE 0 SEGMENT SIZE 80,";
-					sql += "CONSTRAINT PK_WH_USER_INTERFACE PRIMARY KEY (USR_NAME));";
+					sql += "CONSTRAINT PK_WH_USER_INTERFACE PRIMARY KEY (" + (useLocalConnectionString ? "PROJECT_ID, " : "") + "USR_NAME));";
 
 					if (!db.ExecuteNonQuery(sql))
 					{

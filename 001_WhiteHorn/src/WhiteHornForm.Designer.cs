@@ -322,8 +322,8 @@ namespace WhiteHorn
             // 
             // WhiteHornForm
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            // No font scaling: mainPanel1 lays itself out at a fixed size.
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.FromArgb(202, 204, 208);
             this.ClientSize = new System.Drawing.Size(1023, 685);
             this.Controls.Add(this.grpProjects);

@@ -1101,7 +1101,7 @@ namespace WhiteHorn
 							queryParams = new string[] { "@name", "@pass", "@descr" } ;
 							queryValues = new string[] { this.eve.Users[u].Login, this.eve.Users[u].Password, this.eve.Users[u].Description };
 
-							if( dTable != null && (int)dTable == 0 ) // 0 non presente, 1 già presente
+							if( dTable != null && Convert.ToInt32(dTable) == 0 ) // 0 non presente, 1 già presente
 							{
 								query = null;
 								if( !dt.ExistColumnInTable( "USR_STATUS", "USERS" ) )

@@ -478,7 +478,7 @@ namespace WhiteHorn
                 object resultNPID = dbUPDATE.ExecuteScalar(query);                    
                 // The shipped file may arrive with NEXT_PROJECT_ID empty. It is seeded with ID 1
                 // and a new GUID only when the count is exactly zero.
-                if ( resultNPID != null && (int)resultNPID == 0)
+                if ( resultNPID != null && Convert.ToInt32(resultNPID) == 0)
                 {
                     query = null;
                     query = "INSERT INTO NEXT_PROJECT_ID(ID, GUID) VALUES (1, '" + Guid.NewGuid() + "');";

@@ -333,7 +333,7 @@ namespace WhiteHorn
 					// never ends the loop.
 					while(true) {
 						rowCount = dt.ExecuteScalar("select count(PROJECT_ID) from WH_PROJECTS where PROJECT_ID=" + v);
-						if(rowCount != null  &&  (int)rowCount == 0)
+						if(rowCount != null  &&  Convert.ToInt32(rowCount) == 0)
 							break;
 
 						// ID exists in DB, let's jump to next value
@@ -344,7 +344,7 @@ namespace WhiteHorn
 					// Inserts the single counter row when the table is empty, otherwise overwrites
 					// ID in place; the GUID is kept alongside.
 					rowCount = dt.ExecuteScalar("select count(ID) from NEXT_PROJECT_ID");
-					if(rowCount != null  &&  (int)rowCount == 0)
+					if(rowCount != null  &&  Convert.ToInt32(rowCount) == 0)
 						dt.ExecuteNonQuery("insert into NEXT_PROJECT_ID (ID, GUID) values (" + v + ",'" + GUID.Value + "')");
 					else
 						dt.ExecuteNonQuery("update NEXT_PROJECT_ID set ID=" + v);
