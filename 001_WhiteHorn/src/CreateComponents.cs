@@ -65,6 +65,7 @@ namespace WhiteHorn
 			{
 				LoadComponentsLibraryFromDB(db);
 			}
+			db.Dispose();
 
 			selectedComponent.catID=null;
             selectedComponent.itID=null;

@@ -42,6 +42,7 @@ namespace WhiteHorn
 			{
 				this.LoadScenariesIconsFromDB(db);
 			}
+			db.Dispose();
 			
 			this.selectedScene.catID = null;
 			this.selectedScene.itID = null;
