@@ -28,7 +28,9 @@ namespace WhiteHorn.Tests
 			Environment.CurrentDirectory = Root;
 			CreateDatabase(UPGRADE_DB_DEFINE.Database, "Projects.sql", "WhiteHorn.sql");
 			CreateDatabase(EXPORT_DB_DEFINE.Database, "Projects.sql");
-			AppDomain.CurrentDomain.DomainUnload += (s, e) => { try { Directory.Delete(Root, true); } catch { } };
+			EventHandler clean = (s, e) => { try { Directory.Delete(Root, true); } catch { } };
+			AppDomain.CurrentDomain.DomainUnload += clean;
+			AppDomain.CurrentDomain.ProcessExit += clean;
 		}
 
 		/// <summary>Makes sure the static constructor has run.</summary>
