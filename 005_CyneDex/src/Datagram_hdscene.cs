@@ -250,7 +250,7 @@ namespace CyneDex
             }
             catch
             {
-                Dialog.Message.Show((LANGUAGES.GetTranslation("1242") != null) ? LANGUAGES.GetTranslation("1188") : "Wrong 'port value'.\r\nAccepted values 0..65536", Dialog.Message.MessageButtons.OK);
+                Dialog.Message.Show((LANGUAGES.GetTranslation("1242") != null) ? LANGUAGES.GetTranslation("1242") : "Wrong 'port value'.\r\nAccepted values 0..65536", Dialog.Message.MessageButtons.OK);
                 return tbPort;
             }
 

@@ -18,9 +18,9 @@ namespace CyneDex
                 param.SetTagAttribute("knx","mid","0");
 				VXMLObjectDescriptor group = new VXMLObjectDescriptor("grp");
 				group.AddTag("val", data.GetTagValue("scene"));
-				// Scenes always use the fixed table entry 169, not a value from the source
-				// description.
-				group.SetTagAttribute("val","dpt",EibDataPoint.GetDPT()[169].DPT);
+				// Scenes always use the fixed table entry 170 (DPT_SceneNumber), not a value from
+				// the source description.
+				group.SetTagAttribute("val","dpt",EibDataPoint.GetDPT()[170].DPT);
 				// The scene number goes in as the tag value and the "w" tag as the write
 				// attribute.
 				group.SetTagAttribute("val", "wrt", data.GetTagValue("w"));

@@ -188,9 +188,8 @@ namespace CyneDex
 
         private bool ParseParameter(string param)
 		{
-            // Sync the filter before filling the combos. The field starts as NOT_USED while the
-            // designer starts cbUsed checked.
-            filter = cbUsed.Checked ? ImportedData.USED.USED : ImportedData.USED.NOT_USED;
+            // Sync the filter with cbUsed before filling the combos.
+            filter = cbUsed.Checked ? ImportedData.USED.NOT_USED : ImportedData.USED.USED;
             FillCombo();
 			valuesGrid.Rows.Clear() ;
 			cbDataType.SelectedIndex = 0 ;
@@ -778,7 +777,7 @@ namespace CyneDex
 
         private void cbUsed_CheckedChanged(object sender, EventArgs e)
         {
-            filter = cbUsed.Checked ? ImportedData.USED.USED : ImportedData.USED.NOT_USED;
+            filter = cbUsed.Checked ? ImportedData.USED.NOT_USED : ImportedData.USED.USED;
             FillCombo();
         }
 		

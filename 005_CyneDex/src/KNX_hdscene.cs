@@ -150,7 +150,7 @@ namespace CyneDex {
 		/// therefore leaves empty fields and returns false.
 		/// </summary>
 		private bool ParseParameter(String param) {
-			filter = cbUsed.Checked ? ImportedData.USED.USED : ImportedData.USED.NOT_USED;
+			filter = cbUsed.Checked ? ImportedData.USED.NOT_USED : ImportedData.USED.USED;
 			FillCombo();
 			tbScene.Text = "";
 			tbW1.Text = "";
@@ -560,7 +560,7 @@ namespace CyneDex {
 		/// Reloads the list only; the address boxes keep their values.
 		/// </summary>
 		private void cbUsed_CheckedChanged(object sender, EventArgs e) {
-			filter = cbUsed.Checked ? ImportedData.USED.USED : ImportedData.USED.NOT_USED;
+			filter = cbUsed.Checked ? ImportedData.USED.NOT_USED : ImportedData.USED.USED;
 			FillCombo();
 		}
 	}

@@ -117,7 +117,7 @@ namespace CyneDex
         /// </summary>
         private bool ParseParameter(string param)
         {
-            filter = cbUsed.Checked ? ImportedData.USED.USED : ImportedData.USED.NOT_USED;
+            filter = cbUsed.Checked ? ImportedData.USED.NOT_USED : ImportedData.USED.USED;
             FillCombo();
             referenceSelectedIndex = -1;
             dptSelectedIndex = -1;
@@ -961,7 +961,7 @@ namespace CyneDex
         private void cbUsed_CheckedChanged(object sender, EventArgs e)
         {
             // Refilling the list clears the current feedback selection.
-            this.filter = cbUsed.Checked ? ImportedData.USED.USED : ImportedData.USED.NOT_USED;
+            this.filter = cbUsed.Checked ? ImportedData.USED.NOT_USED : ImportedData.USED.USED;
             FillCombo();
         }
     }

@@ -208,7 +208,7 @@ namespace CyneDex
         {
             // The designer sets cbUsed.Checked before wiring its handler, so the filter field
             // still holds NOT_USED until this line copies the checkbox state.
-            this.filter = ( cbUsed.Checked ) ? CyneDex.Konnex.ImportedData.USED.USED : CyneDex.Konnex.ImportedData.USED.NOT_USED;
+            this.filter = ( cbUsed.Checked ) ? CyneDex.Konnex.ImportedData.USED.NOT_USED : CyneDex.Konnex.ImportedData.USED.USED;
             FillCombo();
            
             // With the index at -1, the block below clears the selection and falls back to
@@ -843,7 +843,7 @@ namespace CyneDex
 
         private void cbUsed_CheckedChanged(object sender, EventArgs e)
         {
-            this.filter = ( cbUsed.Checked ) ? CyneDex.Konnex.ImportedData.USED.USED : CyneDex.Konnex.ImportedData.USED.NOT_USED;
+            this.filter = ( cbUsed.Checked ) ? CyneDex.Konnex.ImportedData.USED.NOT_USED : CyneDex.Konnex.ImportedData.USED.USED;
             FillCombo();
         }
         #endregion

@@ -151,9 +151,8 @@ namespace CyneDex {
 		#region PRIVATE METHODS
 
 		private bool ParseParameter(string param) {
-			// The designer starts cbUsed checked while the field starts as NOT_USED, so the filter
-			// is synced with the checkbox before the lists are filled.
-			this.filter = this.cbUsed.Checked ? ImportedData.USED.OK : ImportedData.USED.NOT_USED;
+			// The filter is synced with the checkbox before the lists are filled.
+			this.filter = this.cbUsed.Checked ? ImportedData.USED.NOT_USED : ImportedData.USED.OK;
 		    // The lists must be refreshed even when param is null, because that branch returns
 		    // early.
 		    FillCombo(); // Must be before null check
@@ -677,7 +676,7 @@ namespace CyneDex {
         #endregion
 
         private void cbUsed_CheckedChanged(object sender, EventArgs e) {
-            this.filter = this.cbUsed.Checked ? ImportedData.USED.OK : ImportedData.USED.NOT_USED;
+            this.filter = this.cbUsed.Checked ? ImportedData.USED.NOT_USED : ImportedData.USED.OK;
             FillCombo();
         }
 

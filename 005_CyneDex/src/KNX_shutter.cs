@@ -302,9 +302,8 @@ namespace CyneDex
         /// </summary>
         private bool ParseParameter(String param)
 		{
-            // The filter follows the checkbox here because the field starts as NOT_USED while the
-            // designer leaves the box checked.
-            filter = cbUsed.Checked ? USED.ALL : USED.NOT_USED;
+            // The filter follows the checkbox before the lists are filled.
+            filter = cbUsed.Checked ? USED.NOT_USED : USED.ALL;
             FillCombo();
 
             // No parameter: every address box is emptied and the run time reset to DEFAULT_TIME.
@@ -1062,7 +1061,7 @@ namespace CyneDex
         /// </summary>
         private void cbUsed_CheckedChanged(object sender, EventArgs e)
         {
-            filter = this.cbUsed.Checked ? USED.ALL : USED.NOT_USED;
+            filter = this.cbUsed.Checked ? USED.NOT_USED : USED.ALL;
             FillCombo();
         }
 

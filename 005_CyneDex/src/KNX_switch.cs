@@ -106,7 +106,7 @@ namespace CyneDex
         private bool ParseParameter(string param) {
             // The filter is resynced from the checkbox and the lists are refilled before the
             // stored values are parsed.
-            filter = cbUsed.Checked ? ImportedData.USED.USED : ImportedData.USED.NOT_USED;
+            filter = cbUsed.Checked ? ImportedData.USED.NOT_USED : ImportedData.USED.USED;
             FillCombo();
 
             if (param == null)  {
@@ -431,7 +431,7 @@ namespace CyneDex
         private void cbUsed_CheckedChanged(object sender, EventArgs e) {
             // Changing the filter refills both lists and clears their selection. The address boxes
             // are left unchanged.
-            filter = cbUsed.Checked ? ImportedData.USED.USED : ImportedData.USED.NOT_USED;
+            filter = cbUsed.Checked ? ImportedData.USED.NOT_USED : ImportedData.USED.USED;
             FillCombo();
         }
     }

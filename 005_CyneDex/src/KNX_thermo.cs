@@ -104,7 +104,7 @@ namespace CyneDex
 			{
                 // The filter follows the checkbox before the combos are refilled. FillCombo runs
                 // even when param is null.
-                filter = (cbUsed.Checked ? ImportedData.USED.USED : ImportedData.USED.NOT_USED);
+                filter = (cbUsed.Checked ? ImportedData.USED.NOT_USED : ImportedData.USED.USED);
                 FillCombo();
                 if (param == null)
                 {
@@ -375,7 +375,7 @@ namespace CyneDex
             }
             void cbUsed_CheckedChanged(object sender, EventArgs e)
             {
-                filter = (cbUsed.Checked ? ImportedData.USED.USED : ImportedData.USED.NOT_USED);
+                filter = (cbUsed.Checked ? ImportedData.USED.NOT_USED : ImportedData.USED.USED);
                 FillCombo();
             }
         #endregion

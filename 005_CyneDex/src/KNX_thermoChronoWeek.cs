@@ -166,7 +166,7 @@ namespace CyneDex
             // The combos are refilled and deselected before the fields are set. Only a null param
             // returns false; unreadable or unknown parameters clear the fields and still return
             // true.
-            filter = cbUsed.Checked ? ImportedData.USED.USED : ImportedData.USED.NOT_USED;
+            filter = cbUsed.Checked ? ImportedData.USED.NOT_USED : ImportedData.USED.USED;
             FillCombo();
 
             if (param == null)
@@ -614,7 +614,7 @@ namespace CyneDex
         private void cbUsed_CheckedChanged(object sender, System.EventArgs e)
         {
             // Reloads and deselects both lists. The text boxes keep their values.
-            filter = cbUsed.Checked ? ImportedData.USED.USED : ImportedData.USED.NOT_USED;
+            filter = cbUsed.Checked ? ImportedData.USED.NOT_USED : ImportedData.USED.USED;
             FillCombo();
         }
 

@@ -179,7 +179,7 @@ namespace CyneDex
 		{
 			// The filter must be set before FillCombo, because FillCombo builds both lists from
 			// the current filter.
-			filter = cbUsed.Checked ? Konnex.ImportedData.USED.CONFIGURED : Konnex.ImportedData.USED.NOT_USED;
+			filter = cbUsed.Checked ? Konnex.ImportedData.USED.NOT_USED : Konnex.ImportedData.USED.CONFIGURED;
 			FillCombo();
 
 			// A null parameter resets the panel to defaults and returns false; every other path
@@ -727,7 +727,7 @@ namespace CyneDex
 
 		void cbUsed_CheckedChanged( object sender, EventArgs e )
 		{
-			filter = ( cbUsed.Checked ? Konnex.ImportedData.USED.CONFIGURED : Konnex.ImportedData.USED.NOT_USED );
+			filter = ( cbUsed.Checked ? Konnex.ImportedData.USED.NOT_USED : Konnex.ImportedData.USED.CONFIGURED );
 			FillCombo();
 		}
 
