@@ -233,12 +233,12 @@ namespace WhiteHorn.Data {
                         // retrieves all used data
                         q = null;
                         q = "SELECT USERS.USR_NAME, USERS.USR_PWS, USERS.USR_DESCR, USERS.USR_LEVEL, WH_USER_INTERFACE.USR_DATA ";
-                        q += " FROM USERS LEFT JOIN WH_USER_INTERFACE ON USERS.USR_NAME=WH_USER_INTERFACE.USR_NAME ";
+                        q += " FROM USERS LEFT JOIN WH_USER_INTERFACE ON USERS.USR_NAME=WH_USER_INTERFACE.USR_NAME " + (useProjectID ? "AND WH_USER_INTERFACE.PROJECT_ID=" + projectID + " " : "");
                         q += " WHERE USERS.USR_NAME<>'__eve_event__' AND USERS.USR_NAME<>'root' AND USERS.USR_NAME<>'__energy_user__' ";
                         // Only an ADMIN-level login sees the 'admin' account in the list.
                         if(Convert.ToInt32(usrLevel) != USER_LEVEL.ADMIN) { q += "AND USERS.USR_NAME<>'admin' "; }
                         if(useProjectID) {
-                            q += " AND USERS.PROJECT_ID=" + projectID + " AND (WH_USER_INTERFACE.PROJECT_ID=" + projectID + " OR WH_USER_INTERFACE.PROJECT_ID is null) ";
+                            q += " AND USERS.PROJECT_ID=" + projectID + " ";
                         }
                         q += " ORDER BY USERS.USR_NAME";
                         // If the logged user is not among the listed rows, the first user is

@@ -1008,6 +1008,13 @@ namespace WhiteHorn.Dialog
                         return;
                     }
 
+                    if (DBSrc != null)
+                    {
+                        DBSrc.Close();
+                        DBSrc.Dispose();
+                        DBSrc = null;
+                    }
+
                     if (DBDest != null)
                     {
                         DBDest.Close();

@@ -326,6 +326,12 @@ namespace WhiteHorn.Dialog
         #region IDisposable custom...
         protected override void Dispose(bool disposing)
         {
+            // From the finalizer the controls are not touched (their windows belong to the UI thread).
+            if (!disposing)
+            {
+                base.Dispose(disposing);
+                return;
+            }
             #region In-house disposings...
             if (this.BackgroundImage != null)
             {

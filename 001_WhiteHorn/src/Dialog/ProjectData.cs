@@ -169,7 +169,7 @@ namespace WhiteHorn.Dialog
             this.lblProjectName.Text = "Project Name *";
             this.tbName.BackColor = System.Drawing.Color.FromArgb(229, 230, 232);
             this.tbName.Location = new System.Drawing.Point(131, 14);
-            this.tbName.MaxLength = 100;
+            this.tbName.MaxLength = 60;
             this.tbName.Name = "tbName";
             this.tbName.Size = new System.Drawing.Size(278, 20);
             this.tbName.TabIndex = 0;
