@@ -274,6 +274,10 @@ namespace WhiteHorn
                 projectName = pd.GetProjectName;
                 projectRevMajor = pd.GetProjectRevMajor;
                 projectRevMinor = pd.GetProjectRevMinor;
+                // Timers and events made before the first upload move to the new ID with the project.
+                mainPanel1.ChangeTimedEventsProjectID (eve.ProjectID, projectID);
+                mainPanel1.ChangeTimersProjectID (eve.ProjectID, projectID);
+                eve.ProjectID = projectID;
                 if (pd != null)
                 {
                     pd.Dispose ();
