@@ -186,13 +186,19 @@ namespace WhiteHorn.Tests
 		public static void Reset(string model, string version)
 		{
 			Ui.Reset();
+			NewDatabase();
+			File.WriteAllText(Path.Combine(ProgramRoot.Root, "RELOAD_BH.ini"), "MODEL=" + model + "\nVERSION=" + version + "\n");
+			File.Delete(Path.Combine(ProgramRoot.Root, "RELOAD_BH.log"));
+		}
+
+		/// <summary>A new Eve database from stubs/eve/Eve.sql at the path the program reaches.</summary>
+		public static void NewDatabase()
+		{
 			string path = new WhiteHorn.Data.Eve("127.0.0.1").DB.Database;
 			FbConnection.ClearAllPools();
 			try { ProgramRoot.Isql("localhost:" + path, "drop database;"); } catch (InvalidOperationException) { }
 			ProgramRoot.Isql("", "create database 'localhost:" + path + "' user 'SYSDBA' password 'masterkey' page_size 8192 default character set UTF8;");
 			ProgramRoot.Isql("localhost:" + path, File.ReadAllText(Path.Combine(ProgramRoot.Repo, "stubs", "eve", "Eve.sql")));
-			File.WriteAllText(Path.Combine(ProgramRoot.Root, "RELOAD_BH.ini"), "MODEL=" + model + "\nVERSION=" + version + "\n");
-			File.Delete(Path.Combine(ProgramRoot.Root, "RELOAD_BH.log"));
 		}
 
 		/// <summary>A value read from the Eve's database, as the program reaches it at 127.0.0.1.</summary>
@@ -331,16 +337,7 @@ namespace WhiteHorn.Tests
 		/// </summary>
 		public static void CleanUp()
 		{
-			foreach (Form f in new ArrayList(Application.OpenForms))
-			{
-				if (f is WhiteHornForm && Ui.Get<Form>(f, "progressDialog") != null)
-					Ui.Get<Form>(f, "progressDialog").Dispose();
-				f.Dispose();
-			}
-			System.Reflection.FieldInfo cached = typeof(WhiteHorn.Dialog.Message).GetField("mBox", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
-			if (cached.GetValue(null) != null)
-				((Form)cached.GetValue(null)).Dispose();
-			cached.SetValue(null, null);
+			ProjectsUi.CleanUp();
 			File.Copy(Path.Combine(ProgramRoot.Repo, "stubs", "RELOAD_BH", "RELOAD_BH.ini"), Path.Combine(ProgramRoot.Root, "RELOAD_BH.ini"), true);
 		}
 

@@ -224,18 +224,8 @@ namespace WhiteHorn.Tests
 		/// </summary>
 		public static void LoadFromNewEve(WhiteHornForm form)
 		{
-			string path = new WhiteHorn.Data.Eve("127.0.0.1").DB.Database;
-			FbConnection.ClearAllPools();
-			try { ProgramRoot.Isql("localhost:" + path, "drop database;"); } catch (InvalidOperationException) { }
-			ProgramRoot.Isql("", "create database 'localhost:" + path + "' user 'SYSDBA' password 'masterkey' page_size 8192 default character set UTF8;");
-			ProgramRoot.Isql("localhost:" + path, File.ReadAllText(Path.Combine(ProgramRoot.Repo, "stubs", "eve", "Eve.sql")));
-			Ui.Expect<WhiteHorn.Dialog.EveProject>(ep =>
-			{
-				Ui.Get<TextBox>(ep, "tbIP").Text = "127.0.0.1";
-				Ui.Get<TextBox>(ep, "tbUserID").Text = "admin";
-				Ui.Get<TextBox>(ep, "tbUserPassword").Text = "password";
-				Ui.Click(ep, "btnOk_Click");
-			});
+			EveStandIn.NewDatabase();
+			Ui.Expect<WhiteHorn.Dialog.EveProject>(ep => EveStandIn.Answer(ep, "admin", "password"));
 			Ui.Click(form, "btnEve_Click");
 		}
 
