@@ -152,8 +152,10 @@ namespace WhiteHorn
                 else
                 {
                     bus = "opc";
-                    // OPC items are handed on through the delegate, not through
-                    // importedComponentsData or importedScenesData.
+                    // OPC items are handed on through the delegate; no components or scenes
+                    // come with them, so those of an earlier import are not added again.
+                    this.importedComponentsData = null;
+                    this.importedScenesData = null;
                     CyneDex.DelegateContainer.CallKNXItemsDelegate(KNXImportedItems);
                 }
             }

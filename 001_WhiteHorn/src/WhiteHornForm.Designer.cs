@@ -69,7 +69,7 @@ namespace WhiteHorn
             this.btnLoadLocal.RolloverColor = System.Drawing.Color.LightSteelBlue;
             this.btnLoadLocal.Size = new System.Drawing.Size(80, 24);
             this.btnLoadLocal.TabIndex = 1;
-            this.btnLoadLocal.Tag = "-1";
+            this.btnLoadLocal.Tag = "1";
             this.btnLoadLocal.Text = "Open";
             this.btnLoadLocal.TextAlign = vCommonTools.vButton.TEXT_ALIGN.MIDDLE_CENTER;
             this.btnLoadLocal.Tooltip = "Open project";
@@ -120,7 +120,7 @@ namespace WhiteHorn
             this.btnLoadEve.RolloverColor = System.Drawing.Color.LightSteelBlue;
             this.btnLoadEve.Size = new System.Drawing.Size(80, 24);
             this.btnLoadEve.TabIndex = 4;
-            this.btnLoadEve.Tag = "-1";
+            this.btnLoadEve.Tag = "11";
             this.btnLoadEve.Text = "Eve";
             this.btnLoadEve.TextAlign = vCommonTools.vButton.TEXT_ALIGN.MIDDLE_CENTER;
             this.btnLoadEve.Tooltip = "Load from eve";

@@ -17,7 +17,7 @@ namespace WhiteHorn.Tests
 
 		static ProgramRoot()
 		{
-			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			string dir = Path.GetDirectoryName(typeof(ProgramRoot).Assembly.Location);
 			while (!File.Exists(Path.Combine(dir, "WhiteHorn.sln")))
 				dir = Path.GetDirectoryName(dir);
 			Repo = dir;
