@@ -174,10 +174,10 @@ namespace WhiteHorn.Tests
 			foreach (Control c in Ui.Get<Panel>(properties, "pnlContainer").Controls)
 				if (c is KNX_switch)
 					knxPanel = (KNX_switch)c;
-			// The panel's filter box switches its lists between used (checked) and free addresses of its size (1 bit).
+			// The panel's filter box, "Not used", switches its lists between free (checked) and used addresses of its size (1 bit).
 			ComboBox write = Ui.Get<ComboBox>(knxPanel, "cbWrite");
-			CheckBox used = Ui.Get<CheckBox>(knxPanel, "cbUsed");
-			used.Checked = false;
+			CheckBox notUsed = Ui.Get<CheckBox>(knxPanel, "cbUsed");
+			notUsed.Checked = true;
 			Assert.Equal(new[] { "1/1/1" }, Values(write));
 			write.SelectedIndex = 0;
 			Ui.Click(properties, "btnApply_Click");
@@ -185,9 +185,9 @@ namespace WhiteHorn.Tests
 
 			// Taken, it is listed among the used addresses of the panel and no longer among the free ones.
 			Assert.True(knx.GetByAddress("1/1/1").used);
-			used.Checked = true;
+			notUsed.Checked = false;
 			Assert.Equal(new[] { "1/1/1" }, Values(write));
-			used.Checked = false;
+			notUsed.Checked = true;
 			Assert.Empty(Values(write));
 
 			// Saved in WH_IMPORTED_KNX and back, with its use, when the project is opened again.
