@@ -533,16 +533,16 @@ namespace WhiteHorn
 					
 					if (propertiesForm != null) 
 					{
+                        // The KNX delegate is wired and fed the imported items before the bus
+                        // panel loads (ComponentProtocol), so its address lists hold them.
+                        DelegateContainer.SetKNXItemsDelegate(new DelegateContainer.KNXItems(((PropertiesForm)propertiesForm).KNXItemsDelegate));
+                        DelegateContainer.CallKNXItemsDelegate(WhiteHornForm.KNXImportedItems);
 						((PropertiesForm)propertiesForm).Location=new Point(670, 43);
 						((PropertiesForm)propertiesForm).ShowUsableBitmap=!comp.IsUsable;
 						((PropertiesForm)propertiesForm).ComponentDataChanged+=new PropertiesForm.ComponentDataChangedEvent(Components_ComponentDataChanged);
 						((PropertiesForm)propertiesForm).Tag=this.componentsToolboxTree;
 						((PropertiesForm)propertiesForm).ComponentProtocol=comp.TechData.BusType;
                         
-                        // The KNX delegate is wired and fed the imported items before the form
-                        // joins Controls.
-                        DelegateContainer.SetKNXItemsDelegate(new DelegateContainer.KNXItems(((PropertiesForm)propertiesForm).KNXItemsDelegate));
-                        DelegateContainer.CallKNXItemsDelegate(WhiteHornForm.KNXImportedItems);
                         
                         Controls.Add(propertiesForm);
 						propertiesForm.BringToFront();

@@ -499,12 +499,11 @@ namespace WhiteHorn
 							paramsRef.Add(Textures.GetTexturesHashtable());
 							c.Tag = paramsRef;
 						
-							((PropertiesForm)c).ComponentProtocol = data.TechData.BusType;
-							
 							// The KNX delegate is bound and fed imported items only when a form is
-							// created. Reused forms keep their first binding.
+							// created, before the bus panel loads. Reused forms keep their first binding.
 							DelegateContainer.SetKNXItemsDelegate(new DelegateContainer.KNXItems(((PropertiesForm)c).KNXItemsDelegate));
 							DelegateContainer.CallKNXItemsDelegate(WhiteHornForm.KNXImportedItems);
+							((PropertiesForm)c).ComponentProtocol = data.TechData.BusType;
 							
 							this.Controls.Add(c);
 							c.BringToFront();
