@@ -70,5 +70,22 @@ namespace WhiteHorn.Tests
 			Ui.Click(form, "btnClose_Click");
 			Ui.PumpUntil(() => form.IsDisposed);
 		}
+
+		[Fact]
+		public void CloseAsksFirstWhenTheProjectIsNotSaved()
+		{
+			WhiteHornForm form = Ui.StartMainWindow();
+			Ui.NewProject(form, "Dirty " + System.Guid.NewGuid().ToString("N").Substring(0, 8));
+			ProjectsUi.AddGroup(form, "Garden");
+			Ui.MessageAnswer = DialogResult.No;
+			Ui.Click(form, "btnClose_Click");
+			Assert.Contains("The project has not been saved.\r\nAre you sure you want to proceed?", Ui.Messages);
+			Assert.False(form.IsDisposed);
+
+			Ui.MessageAnswer = DialogResult.Yes;
+			Ui.Click(form, "btnClose_Click");
+			Ui.PumpUntil(() => form.IsDisposed);
+			ProjectsUi.CleanUp();
+		}
 	}
 }
