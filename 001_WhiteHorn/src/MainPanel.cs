@@ -322,7 +322,9 @@ namespace WhiteHorn
                             // remove other occurrences of this component in the UI
                             if (this.eve.CurrentUser.Login.Equals(this.eve.Users[i].Login))
                             {
-                                interface1.RemoveRange(removeUI);
+                                // The shown tree is the current user's: UINode is only set on save
+                                // or load (null before), and a reorder replaces the shown tree.
+                                interface1.RemoveRange(interface1.FindNodes(sid));
                             }
                             else
                             {
