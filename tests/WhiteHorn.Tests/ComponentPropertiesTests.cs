@@ -70,6 +70,22 @@ namespace WhiteHorn.Tests
 		}
 
 		[Fact]
+		public void PropertiesFormAndSideBarTabsStayInsideTheirWindows()
+		{
+			// The forms scale by their font ("Microsoft Sans Serif", Liberation Sans here); a wider stand-in font
+			// grows them past their parents.
+			WhiteHornForm form = Editor.NewProject(out MainPanel panel, out string name);
+			CreateComponents cc = Editor.Components(panel);
+			PropertiesForm pf = Editor.Select(cc, Editor.DropLibraryItem(cc, "switch_1", Editor.AddGroup(cc, "Hall")));
+			Control apply = Ui.Get<Control>(pf, "btnApply");
+			Assert.True(cc.RectangleToScreen(cc.ClientRectangle).Contains(apply.RectangleToScreen(apply.ClientRectangle)));
+			Interface ui = Editor.Layout(panel);
+			Control scenarios = Ui.Get<Control>(Ui.Get<ComponentsSideBar>(ui, "componentsSideBar1"), "btnScenarios");
+			Assert.True(form.RectangleToScreen(form.ClientRectangle).Contains(scenarios.RectangleToScreen(scenarios.ClientRectangle)));
+			form.Close();
+		}
+
+		[Fact]
 		public void EditsOnKnxEvlanorAndMelvetoPanelsAreStoredInParamAndReachTheTile()
 		{
 			WhiteHornForm form = Editor.NewProject(out MainPanel panel, out string name);
