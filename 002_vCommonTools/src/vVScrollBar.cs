@@ -187,7 +187,6 @@ namespace vCommonTools
                     this.maximum = value;
 
                 this.CreateSliderBitmap();
-				Application.DoEvents();
 			}
 		}
 
@@ -214,7 +213,6 @@ namespace vCommonTools
 				this.sliderBounds.Y = (int)(this.value/ratio);
 
 				Invalidate();
-				Application.DoEvents();
 			}
 		}
 
@@ -535,7 +533,6 @@ namespace vCommonTools
 			g.Dispose();
 			g = null;
 			Invalidate();
-			Application.DoEvents();
 		}
 
 		#endregion Private Members
@@ -739,7 +736,6 @@ namespace vCommonTools
 				Value = this.value;
 
 			Invalidate();
-			Application.DoEvents();
 		}
 
 		private void vVScrollBar_LocationChanged(object sender, System.EventArgs e)

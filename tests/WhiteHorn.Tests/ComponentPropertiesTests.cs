@@ -86,6 +86,24 @@ namespace WhiteHorn.Tests
 		}
 
 		[Fact]
+		public void ClickOnAComponentRunsNoPendingInputWhileItsFormIsBuilt()
+		{
+			// A quick click's button release waits in the queue while the press builds the form; run inside, it
+			// started a second click and a drag that waited for a release already gone.
+			WhiteHornForm form = Editor.NewProject(out MainPanel panel, out string name);
+			CreateComponents cc = Editor.Components(panel);
+			Component sw = Editor.DropLibraryItem(cc, "switch_1", Editor.AddGroup(cc, "Hall"));
+			bool building = true, ranInside = false;
+			cc.BeginInvoke((MethodInvoker)delegate { ranInside = building; });
+			PropertiesForm pf = Editor.Select(cc, sw);
+			building = false;
+			Application.DoEvents();
+			Assert.NotNull(pf);
+			Assert.False(ranInside);
+			form.Close();
+		}
+
+		[Fact]
 		public void EditsOnKnxEvlanorAndMelvetoPanelsAreStoredInParamAndReachTheTile()
 		{
 			WhiteHornForm form = Editor.NewProject(out MainPanel panel, out string name);
