@@ -1160,6 +1160,10 @@ namespace WhiteHorn {
         /// load are not kept.
         /// </summary>
         public bool SetUserInterfaceTree( VXMLObjectDescriptor ui, ProgressDialog progress, bool showGfx ) {
+            // The rows' controls measure and draw their text, so a call from the worker runs on the UI thread.
+            if( InvokeRequired ) {
+                return ( bool )Invoke( new Func<VXMLObjectDescriptor, ProgressDialog, bool, bool>( SetUserInterfaceTree ), ui, progress, showGfx );
+            }
             int currentDepth = 1;
             this.iid = 0;
             if( showGfx ) {

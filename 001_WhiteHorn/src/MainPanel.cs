@@ -469,6 +469,9 @@ namespace WhiteHorn
         /// <returns></returns>
         public bool BuildComponentsToolbox(VXMLObjectDescriptor cc, ProgressDialog progress)
         {
+            // Toolbox items measure their text, so a call from the worker is run on the UI thread.
+            if (InvokeRequired)
+                return (bool)Invoke(new Func<VXMLObjectDescriptor, ProgressDialog, bool>(BuildComponentsToolbox), cc, progress);
             // The tree is cleared in place rather than replaced, so every control already holding
             // this Node sees the rebuilt content.
             this.componentsToolboxTree.ClearAllChildren();
@@ -555,6 +558,8 @@ namespace WhiteHorn
 
         public bool BuildScenariesToolbox(Eve eve, ProgressDialog progress)
         {
+            if (InvokeRequired)
+                return (bool)Invoke(new Func<Eve, ProgressDialog, bool>(BuildScenariesToolbox), eve, progress);
             this.scenariesToolboxTree.ClearAllChildren();
 
             VXMLObjectDescriptor desc = null;

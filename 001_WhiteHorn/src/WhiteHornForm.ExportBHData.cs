@@ -566,7 +566,8 @@ namespace WhiteHorn
 			{
 				if( ( this.eve.ProjectID != storedProjectID && storedProjectID != 0 ) || ( this.eve.ProjectGUID != null && !this.eve.ProjectGUID.Equals( projectGUID ) ) )
 				{
-					if( Dialog.Message.Show( LANGUAGES.GetTranslation( "1122" ) != null ? LANGUAGES.GetTranslation( "1122" ) : "Project GUID is not compatible!\r\nContinuing with the upgrade all existing data will be deleted and replaced with new ones.\r\nContinue?", Dialog.Message.MessageButtons.YesNo ) == System.Windows.Forms.DialogResult.No )
+					// The question is asked on the UI thread: this runs on the progress dialog's worker.
+					if( ( System.Windows.Forms.DialogResult )this.Invoke( new Func<string, Dialog.Message.MessageButtons, System.Windows.Forms.DialogResult>( Dialog.Message.Show ), LANGUAGES.GetTranslation( "1122" ) != null ? LANGUAGES.GetTranslation( "1122" ) : "Project GUID is not compatible!\r\nContinuing with the upgrade all existing data will be deleted and replaced with new ones.\r\nContinue?", Dialog.Message.MessageButtons.YesNo ) == System.Windows.Forms.DialogResult.No )
 					{
 						return false;
 					}

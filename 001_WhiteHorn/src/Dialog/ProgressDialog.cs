@@ -143,6 +143,13 @@ namespace WhiteHorn.Dialog
         {
             set
             {
+                // A message set from the worker is measured and laid out on the UI thread, as
+                // ShowAnimation does.
+                if (InvokeRequired)
+                {
+                    Invoke((MethodInvoker)delegate { Message = value; });
+                    return;
+                }
                 this.message = value;
 
                 CalculateNewHeightAndPosition();
