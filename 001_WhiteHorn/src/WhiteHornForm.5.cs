@@ -888,7 +888,6 @@ namespace WhiteHorn
                 if (result)
                 {
                     eve.IP = lp.GetEveIP;
-                    eve.DB.DataSource = lp.GetEveIP;
                     eve.DB.Database = RES.DEFAULT_DB_PATH;
                     eve.DB.Password = RES.DEFAULT_PASSWORD;
                     eve.DB.UserID = RES.DEFAULT_USER;

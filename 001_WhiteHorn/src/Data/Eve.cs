@@ -843,9 +843,14 @@ namespace WhiteHorn.Data {
 			get { return address; }
 			set {
 				address = value;
-				// The data source gets the address exactly as given, without the port stripping
-				// done in the constructor.
-				db.DataSource = address;
+				// The data source gets the address with the port stripped, as done in the
+				// constructor.
+				string dBAddress = address;
+				if(dBAddress != null) {
+					int p = dBAddress.LastIndexOf(RES.URL_PORT_SEPARATOR);
+					if(p != -1) { dBAddress = dBAddress.Substring(0, p); }
+				}
+				db.DataSource = dBAddress;
 			}
 		}
 
@@ -963,7 +968,8 @@ namespace WhiteHorn.Data {
 						    users = tmp;
 
 						    // manages logged user
-						    if(i < loggedUserIndex) { loggedUserIndex--; }
+						    if(i < loggedUserIndex) { loggedUserIndex--; } else if(i == loggedUserIndex) { loggedUserIndex = -1; }
+						    if(i < currentUserIndex) { currentUserIndex--; } else if(i == currentUserIndex) { currentUserIndex = -1; }
 
                             // saves removed users during this session
                             if(removedUsers == null) {
@@ -978,6 +984,7 @@ namespace WhiteHorn.Data {
 					}
 				}
                 
+                if(users.Length == 0 || !id.Equals(users[0].Login)) { return false; }
                 // there was only one user; there are no users;
                 loggedUserIndex = -1;
                 currentUserIndex = -1;
