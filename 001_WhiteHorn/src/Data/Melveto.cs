@@ -433,8 +433,7 @@ namespace WhiteHorn.Data
 										{
 											// The continue here sits inside the try and skips only
 											// this SceneGroupIndex. Without subsystem "1" every
-											// entry is skipped, so the scene is still added below
-											// with a null array.
+											// entry is skipped, so the scene is not stored below.
 											if(subSystems[Melveto.BY_ME_SUBSYSTEM_ID] == null)
 												continue;
 
@@ -475,12 +474,9 @@ namespace WhiteHorn.Data
 						textAttributes = null;
 					}
 					nodeRoot = null;
-					// This runs even when the node failed to load or no entry was parsed. In that
-					// case scenario holds the ID from an earlier node, or is null, and scene is
-					// null. A null key throws here. A null array reaches CreateSceneTree, which
-					// reads sceneApp.Length and [0], so a scene with no usable entries cannot be
-					// handled there.
-					if(!xmlSCENES.ContainsKey(scenario))
+					// A scene is stored only when at least one entry was parsed from this node,
+					// because CreateSceneTree reads sceneApp.Length and [0].
+					if(scene != null && !xmlSCENES.ContainsKey(scenario))
 						xmlSCENES.Add(scenario, scene);
 				}
 			}
@@ -973,12 +969,12 @@ namespace WhiteHorn.Data
 					
 					
 				{
-					// One category descriptor is reused for all keys. Each pass adds more nodes
-					// and overwrites the id and name, so every category added later also holds the
-					// nodes of the earlier categories.
+					// A fresh category descriptor is made for each key, so every category holds
+					// only its own nodes.
 					vXML.VXMLObjectDescriptor tempCat = new vXML.VXMLObjectDescriptor("category");
 					foreach(string catId in compCategories.Keys)
 					{
+						tempCat = new vXML.VXMLObjectDescriptor("category");
 						ArrayList components = (ArrayList)compCategories[catId];
 						if(components != null)
 						{
@@ -998,6 +994,7 @@ namespace WhiteHorn.Data
 					tempCat = new vXML.VXMLObjectDescriptor("category");
 					foreach(string catId in scenCategories.Keys)
 					{
+						tempCat = new vXML.VXMLObjectDescriptor("category");
 						ArrayList scenaries = (ArrayList)scenCategories[catId];
 						if(scenaries != null)
 						{
@@ -1364,7 +1361,10 @@ namespace WhiteHorn.Data
 										// Group fids that already exist are skipped one by one.
 										// The next fid is still tried.
 										if(currentTree != null && compTech.GetTagValue("param") != null && currentTree.ToString().IndexOf(compTech.GetTagValue("param")) != -1)
+										{
+											recordAdded = true;
 											continue;
+										}
 
 										COMPONENT.INFO componentInfo =  COMPONENT.GetBasicInfo(((ArticleInfo)art[j]).Type);
 										if(componentInfo.type != null && !"".Equals(componentInfo.type) && componentInfo.description != null && !"".Equals(componentInfo.description) && componentInfo.typeID != -1 && componentInfo.textureID != -1 && componentInfo.textureIndex != -1 && componentInfo.textureScaleFactor != -1)
@@ -1420,7 +1420,7 @@ namespace WhiteHorn.Data
 						}
 						// When no group-fid component was added for this article, one plain
 						// component is built. This covers a null fid, a fid with no functional
-						// block, an existing fid and an exception.
+						// block and an exception.
 						if(!recordAdded)
 						{
 
