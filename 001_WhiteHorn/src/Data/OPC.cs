@@ -155,8 +155,8 @@ namespace WhiteHorn.Data
             {
                 return null;
             }
-            // The first line is the project name. The loop also stops before the last element, so
-            // that element is never read.
+            // The first line is the project name. A blank last element, left by a trailing
+            // newline, is not read.
             this.projName = lines[0];
             this.knx = new KnxData();
             group_name = null;
@@ -164,8 +164,12 @@ namespace WhiteHorn.Data
             group_type = null;
             bits = -1;
             bitSeparatorAt = -1;
-            for (int i = 1; i < (lines.Length - 1); i++)
+            for (int i = 1; i < lines.Length; i++)
             {
+                if ((i == (lines.Length - 1)) && (lines[i].Trim() == ""))
+                {
+                    break;
+                }
                 if (i == 0x293)
                 {
                     Console.WriteLine("indice: " + i);
