@@ -334,6 +334,14 @@ namespace WhiteHorn.Dialog
                     parameters = null;
                     Values = null;
                 }
+                else
+                {
+                    Message.Show((LANGUAGES.GetTranslation("1053") != null ? LANGUAGES.GetTranslation("1053") : "Can't open DB"), Message.MessageButtons.OK);
+                    db.Close();
+                    db.Dispose();
+                    db = null;
+                    return;
+                }
                 if (db != null)
                 {
                     db.Close();
@@ -432,6 +440,14 @@ namespace WhiteHorn.Dialog
                         return;
                     }
 
+                }
+                else
+                {
+                    Message.Show((LANGUAGES.GetTranslation("1053") != null ? LANGUAGES.GetTranslation("1053") : "Can't open DB"), Message.MessageButtons.OK);
+                    db.Close();
+                    db.Dispose();
+                    db = null;
+                    return;
                 }
                 if (db != null)
                 {
@@ -933,6 +949,11 @@ namespace WhiteHorn.Dialog
                                         // Store data in DB2
                                         if (DBSrc.ExecuteNonQueryWithParameters(sql, ColNames, Values) == false)
                                         {
+                                            // Remove the rows already stored for the new project.
+                                            for (int delI = i; delI >= 0; delI--)
+                                            {
+                                                DBSrc.ExecuteNonQueryWithParameters("delete from " + TableList[delI] + " where PROJECT_ID=@projectID", new string[] { "@projectID" }, new object[] { projectID });
+                                            }
                                             if (TablesName != null)
                                             {
                                                 TablesName.Dispose();
