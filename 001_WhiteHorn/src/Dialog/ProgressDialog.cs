@@ -283,9 +283,9 @@ namespace WhiteHorn.Dialog
         {
             // This must be set before Close, or FormClosing cancels the close.
             this.canClose = true;
-            // The value returned by the work procedure is cast to bool. True gives OK, anything
+            // The value returned by the work procedure is read as a bool. True gives OK, anything
             // else gives No.
-            DialogResult = (bool)e.Result ? DialogResult.OK : DialogResult.No;
+            DialogResult = (e.Error == null && !e.Cancelled && e.Result is bool && (bool)e.Result) ? DialogResult.OK : DialogResult.No;
             Close();
         }
         private void bkw_DoWork(object sender, DoWorkEventArgs e)
