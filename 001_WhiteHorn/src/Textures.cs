@@ -44,8 +44,9 @@ namespace WhiteHorn
 
                             info = (byte[])textureRow["IMG_DATA"];
                             mems = new MemoryStream(info);
-                            // The bitmap is used after its stream is closed here.
-                            texture_info.bmp = new Bitmap(mems);
+                            // The bitmap is copied so its stream can be closed here.
+                            using (Bitmap streamBmp = new Bitmap(mems))
+                                texture_info.bmp = new Bitmap(streamBmp);
                             // A duplicate ID throws and empties the whole table via the catch.
                             textures.Add(Convert.ToInt32(textureRow["ID"]), texture_info);
                             mems.Close();
