@@ -370,6 +370,8 @@ namespace WhiteHorn.Timer
                 string tType = component.TechData.Type;
                 selectedActionInfo = ((ActionInfo)WhiteHorn.Actions.ACTIONS.GetActions(tType)[cbAction.SelectedIndex]);
                 string inputMask = selectedActionInfo.InputMask;
+                cbValue.Visible = false;
+                tbValue.Visible = true;
 
                 if (inputMask != null && !inputMask.Trim().Equals(""))
                 {
