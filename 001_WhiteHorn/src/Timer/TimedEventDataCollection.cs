@@ -379,11 +379,11 @@ namespace WhiteHorn.Timer {
                                 currList = new SortedList();
                             }
                             currID = Convert.ToInt32(row["EVENT_ID"]);
-                            currDescr = (string)row["DESCRIPTION"];
+                            currDescr = Convert.ToString(row["DESCRIPTION"]);
                             currTimerId = Convert.ToInt32(row["TIMER_ID"]);
                             if (!(row["ACTION_ID"] is System.DBNull)) {
                                 COMPONENT_ACTION act = new COMPONENT_ACTION(Convert.ToInt32(row["ACTION_ORDER"]), Convert.ToInt32(row["SID"]),
-                                    Convert.ToInt32(row["ACTION_ID"]), (string)row["ACTION_VALUE"]);
+                                    Convert.ToInt32(row["ACTION_ID"]), Convert.ToString(row["ACTION_VALUE"]));
                                 // A repeated ACTION_ORDER inside one event makes SortedList.Add
                                 // throw, and the catch below then skips that row.
                                 currList.Add(act.ID, act);
@@ -392,7 +392,7 @@ namespace WhiteHorn.Timer {
                             // same event - event without actions created by previous operations
                             if (!(row["ACTION_ID"] is System.DBNull)) {
                                 COMPONENT_ACTION act = new COMPONENT_ACTION(Convert.ToInt32(row["ACTION_ORDER"]), Convert.ToInt32(row["SID"]),
-                                    Convert.ToInt32(row["ACTION_ID"]), (string)row["ACTION_VALUE"]);
+                                    Convert.ToInt32(row["ACTION_ID"]), Convert.ToString(row["ACTION_VALUE"]));
                                 currList.Add(act.ID, act);
                             }
                         }
