@@ -159,15 +159,13 @@ namespace WhiteHorn.Timer
         }
 
         /// <summary>
-        /// Drops the previous Month controls and lays out twelve new ones for the given year. Only
-        /// the arrow button at the current bound gets disabled here.
+        /// Drops the previous Month controls and lays out twelve new ones for the given year. Each
+        /// arrow button is enabled unless the current year sits at its bound.
         /// </summary>
         private void BuildCalendar(int year, string daysData)
         {
-            if (this.year == yearMin)
-                btnPrevYear.Enabled = false;
-            else if (this.year == yearMax)
-                btnNextYear.Enabled = false;
+            btnPrevYear.Enabled = this.year != yearMin;
+            btnNextYear.Enabled = this.year != yearMax;
 
             // delete months control to allow program adding new ones
             for (int i = 0; i < pnlCalendar.Controls.Count; i++)
