@@ -312,18 +312,18 @@ namespace WhiteHorn.Timer
 				{
 					try
 					{
-						// A NULL MEMO becomes an empty string. A NULL DESCRIPTION or REP_DATA, or
-						// a time value above 255, throws, and that row is skipped with no error
+						// A NULL DESCRIPTION, MEMO or REP_DATA becomes an empty string. A time
+						// value above 255 throws, and that row is skipped with no error
 						// message.
 						tmp = new TIMER(projID,
 							Convert.ToInt32(row["TIMER_ID"]),
-							(string)row["DESCRIPTION"],
+							String.Concat(row["DESCRIPTION"]),
 							String.Concat(row["MEMO"]),
 							Convert.ToByte(row["TIME_HH"]),
 							Convert.ToByte(row["TIME_MM"]),
 							Convert.ToByte(row["TIME_SS"]),
 							Convert.ToInt32(row["REP_ID"]),
-							(string)row["REP_DATA"]);
+							String.Concat(row["REP_DATA"]));
 						Add(tmp);
 					}
 					catch {}
@@ -507,14 +507,18 @@ namespace WhiteHorn.Timer
 			retval = data.Substring(ptr, dataLen);
 			ptr += dataLen;
 
-			// Blocks are scanned in stored order, and the first whose year is not below year wins;
-			// otherwise the last block read is returned. The result is always 96 chars.
-			while(Convert.ToInt32(tmp, 16)<year && ptr<data.Length)
+			// Blocks are scanned in stored order, and the first whose year equals year wins;
+			// otherwise an empty string is returned.
+			while(Convert.ToInt32(tmp, 16)!=year && ptr<data.Length)
 			{
 				tmp = data.Substring(ptr, yearLen);
 				ptr += yearLen;
 				retval = data.Substring(ptr, dataLen);
 				ptr += dataLen;
+			}
+			if(Convert.ToInt32(tmp, 16)!=year)
+			{
+				retval = "";
 			}
 
 			return retval;
