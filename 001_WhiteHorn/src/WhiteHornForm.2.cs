@@ -42,7 +42,7 @@ namespace WhiteHorn
                             else
                             {
                                 string key = null;
-                                string forgottenKey = r["ID"].ToString() + "_" + ETSInfo.TYPE.BUILDING;
+                                string forgottenKey = r["ID"].ToString() + "_" + (r["Type"].ToString().Equals("B") ? ETSInfo.TYPE.BUILDING : ETSInfo.TYPE.FUNCTION);
                                 ETSInfo.DATA datum;
                                 datum.Type = r["Type"].ToString().Equals("B") ? ETSInfo.TYPE.BUILDING : ETSInfo.TYPE.FUNCTION;
                                 key = r["Type"].ToString().Equals("B") ? r["RID"].ToString() + "_" + ETSInfo.TYPE.BUILDING : r["RID"].ToString() + "_" + ETSInfo.TYPE.FUNCTION;
@@ -55,7 +55,11 @@ namespace WhiteHorn
                                     project.GetNode(key).AddChild(node);
                                 }
                                 else
-                                    forgotten.Add(key, node);
+                                {
+                                    if (!forgotten.ContainsKey(key))
+                                        forgotten.Add(key, new List<ETSNode>());
+                                    ((List<ETSNode>)forgotten[key]).Add(node);
+                                }
                             }
                         }
                         catch(Exception ex)
@@ -231,7 +235,8 @@ namespace WhiteHorn
                     {
                         if (graph.GetNode(k) != null)
                         {
-                            graph.GetNode(k).AddChild((ETSNode)forgotten[k]);
+                            foreach (ETSNode child in (List<ETSNode>)forgotten[k])
+                                graph.GetNode(k).AddChild(child);
                             forgotten.Remove(k);
                             break;
                         }
