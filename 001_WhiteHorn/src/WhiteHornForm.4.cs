@@ -863,6 +863,12 @@ namespace WhiteHorn
 					paramNames = null;
 					paramValues = null;
 
+					if (!saved)
+					{
+						globalErrorMessage = (LANGUAGES.GetTranslation("1152") != null ? LANGUAGES.GetTranslation("1152") : "Can't save KNX data:") + "\r\n" + db.ErrorDescription;
+						return false;
+					}
+
 					if (saved)
 					{
 						// Guardamos direcciones en COMPONENTS_EIB
