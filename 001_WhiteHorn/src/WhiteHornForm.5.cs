@@ -336,11 +336,11 @@ namespace WhiteHorn
             progressDialog.EnableAbortButton = true;
             progressDialog.WorkProcedureParameters = new object[] { transferUser };
             Boolean result = (progressDialog.ShowDialog () == DialogResult.OK);
-            // A failure without an error message (for example an abort) still falls through to the
-            // success message.
-            if ((!result) && (globalErrorMessage != null))
+            // A failure without an error message (for example an abort) shows no message.
+            if (!result)
             {
-                Message.Show (globalErrorMessage, Message.MessageButtons.OK);
+                if (globalErrorMessage != null)
+                    Message.Show (globalErrorMessage, Message.MessageButtons.OK);
             }
             else
             {
