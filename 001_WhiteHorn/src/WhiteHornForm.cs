@@ -248,11 +248,11 @@ namespace WhiteHorn
                 String vdb = DB_MAJOR + "." + DB_MINOR;
                 String vupd = UPD_DB_MAJOR + "." + UPD_DB_MINOR;
 
-                // The local and shipped versions are compared as text built from "MAJOR.MINOR", so
-                // "1.2" against "1.3" gives a negative result and starts the copy into the shipped
+                // The local and shipped versions are compared as numbers, major first and then
+                // minor, so 1.2 against 1.3 is older and starts the copy into the shipped
                 // database. If either VERSION row was missing or not exactly one row, that side
                 // stays "-1.-1".
-                if (String.Compare(vdb, vupd) < 0)
+                if (DB_MAJOR < UPD_DB_MAJOR || (DB_MAJOR == UPD_DB_MAJOR && DB_MINOR < UPD_DB_MINOR))
                 {
                     // UpdateDB writes into the shipped file, not the local one. The local data is
                     // only read from dbDT.
@@ -377,8 +377,8 @@ namespace WhiteHorn
         /// local database (db) and inserting them into the same table of the shipped one. Each rule
         /// gives a TABLE_NAME and an optional WHERE_CLAUSOLE. Afterwards it makes sure
         /// NEXT_PROJECT_ID has a row and the PROJECT_ID foreign keys exist in the shipped file. If
-        /// the shipped database cannot be opened, nothing is migrated and the method still returns
-        /// true.
+        /// the shipped database cannot be opened, nothing is migrated and the method returns
+        /// false.
         /// </summary>
         private bool UpdateDB(FirebirdDT db)
         {    
@@ -591,6 +591,16 @@ namespace WhiteHorn
                 Application.DoEvents();
                 #endregion
                 #endregion
+            }
+            else
+            {
+                String msg = LANGUAGES.GetTranslation("1104") != null ?
+                    LANGUAGES.GetTranslation("1104") : "Can't update database infos.\r\n%s";
+                Message.Show(msg, Message.MessageButtons.OK, dbUPDATE.ErrorDescription);
+                dbUPDATE.Close();
+                dbUPDATE.Dispose();
+                dbUPDATE = null;
+                return false;
             }
 
             if (dbUPDATE != null)
