@@ -49,7 +49,7 @@ namespace WhiteHorn.Calendar
             get { return (MONTH)monthNumber; }
             // Re-applying the current day clamps it to the new month's length, through the
             // CalendarDay setter.
-            set { monthNumber = (byte)value; CalendarDay = day; }
+            set { monthNumber = (byte)value; CreateCalendar(); CalendarDay = day; }
         }
 
         [Category("MONTH")]
