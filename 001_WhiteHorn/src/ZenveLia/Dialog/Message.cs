@@ -330,7 +330,7 @@ namespace WhiteHorn.Dialog {
             return Show(message, null);
         }
         public static void ShowNotModal(String message) {
-            if (mBoxNotModal == null) {
+            if (mBoxNotModal == null || mBoxNotModal.IsDisposed) {
                 mBoxNotModal = new Message(message, null);
                 // Centred by hand on the primary screen, because a non-modal Show has no parent
                 // for CenterParent.
