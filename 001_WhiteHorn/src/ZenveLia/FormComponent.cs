@@ -179,7 +179,7 @@ namespace WhiteHorn
 		/// </summary>
 		private void btnOk_Click(object sender, System.EventArgs e)
 		{
-			if(this.tbName.Text == null)
+			if(this.tbName.Text == null || "".Equals(this.tbName.Text))
 			{
                 WhiteHorn.Dialog.Message.Show(LANGUAGES.GetTranslation("1013") != null ? LANGUAGES.GetTranslation("1013") : "Invalid component name!", WhiteHorn.Dialog.Message.MessageButtons.OK);
 				this.tbName.Focus();
