@@ -217,6 +217,12 @@ namespace WhiteHorn.Forms
 					LANGUAGES.GetTranslation("1030") : "You must select an user!", Message.MessageButtons.OK);
 				return;
 			}
+			// Arrow keys move the selection without a cell click, so the rights that users_CellClick
+			// gives btnDelete are checked again for the selected row.
+			if (this.eveData.LoggedUser.Level >= Convert.ToInt16(this.users.SelectedRows[0].Cells["Level"].Value.ToString()))
+			{
+				return;
+			}
 			// This counts only the rows listed for the logged user, not every stored user.
 			if (this.users.Rows.Count == 1)
 			{
@@ -244,9 +250,9 @@ namespace WhiteHorn.Forms
 			}
 			try
 			{
-				// The login comes from tbUserID, which the last cell click filled from the
-				// selected row. The grid row is removed only when the store reports success.
-				if (this.eveData.RemoveUser(this.tbUserID.Text))
+				// The login comes from the selected row. The grid row is removed only when the
+				// store reports success.
+				if (this.eveData.RemoveUser(this.users.SelectedRows[0].Cells["userID"].Value.ToString()))
 				{
 					this.users.Rows.RemoveAt(this.users.SelectedRows[0].Index);
 					this.users.ClearSelection();
@@ -288,13 +294,20 @@ namespace WhiteHorn.Forms
 					LANGUAGES.GetTranslation("1030") : "You must select an user!", Message.MessageButtons.OK);
 				return;
 			}
+			// The rights that users_CellClick gives btnClone, checked for the selected row as in btnDelete_Click.
+			short user_level = Convert.ToInt16(this.users.SelectedRows[0].Cells["Level"].Value.ToString());
+			if (!(this.eveData.LoggedUser.Level < user_level || this.eveData.LoggedUser.Level == USER_LEVEL.ADMIN))
+			{
+				return;
+			}
 			if (Message.Show(LANGUAGES.GetTranslation("1036") != null ?
 				LANGUAGES.GetTranslation("1036") : "Clone selected user '%s'?", Message.MessageButtons.YesNo, new object[] { this.users.SelectedRows[0].Cells["userID"].Value.ToString() }) == DialogResult.No)
 			{
 				return;
 			}
 			// Works on a copy, so the stored user is unchanged until Apply adds a new one.
-			this.clonedUser = this.eveData.GetUser(this.tbUserID.Text) != null ? this.eveData.GetUser(this.tbUserID.Text).Clone() : null;
+			string login = this.users.SelectedRows[0].Cells["userID"].Value.ToString();
+			this.clonedUser = this.eveData.GetUser(login) != null ? this.eveData.GetUser(login).Clone() : null;
 			if (this.clonedUser == null)
 			{
 				Message.Show(LANGUAGES.GetTranslation("1037") != null ?
@@ -438,6 +451,10 @@ namespace WhiteHorn.Forms
 
 		private void users_CellClick(object sender, DataGridViewCellEventArgs e)
 		{
+			if (this.users.SelectedRows.Count == 0)
+			{
+				return;
+			}
 			this.newUser = false;
 			bool admin_user = eveData.LoggedUser.Level == USER_LEVEL.ADMIN;
 			bool master_user = eveData.LoggedUser.Level == USER_LEVEL.MASTER;
@@ -682,12 +699,12 @@ namespace WhiteHorn.Forms
 			this.users.Enabled = true;
 			this.users.Rows[this.users.SelectedRows[0].Index].Cells["UserID"].Value = this.tbUserID.Text;
 			this.users.Rows[this.users.SelectedRows[0].Index].Cells["Description"].Value = this.tbDescription.Text;
-			this.users.Rows[this.users.SelectedRows[0].Index].Cells["Level"].Value = this.eveData.CurrentUser.Level.ToString();
+			this.users.Rows[this.users.SelectedRows[0].Index].Cells["Level"].Value = this.eveData.GetUser(this.tbUserID.Text).Level.ToString();
 
 			bool admin_user = eveData.LoggedUser.Level == USER_LEVEL.ADMIN;
 			bool master_user = eveData.LoggedUser.Level == USER_LEVEL.MASTER;
 			bool logged_user = this.users.SelectedRows[0].Cells["UserID"].Value.ToString().Equals(eveData.LoggedUser.Login);
-			short user_level = (short)eveData.CurrentUser.Level;
+			short user_level = Convert.ToInt16(this.users.SelectedRows[0].Cells["Level"].Value.ToString());
 			bool other_master_user = USER_LEVEL.MASTER == user_level && !logged_user;
 
 			this.lblDescription.Text = this.tbDescription.Text;
