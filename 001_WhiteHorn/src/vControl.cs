@@ -97,9 +97,9 @@ namespace WhiteHorn
                 }
             }
 
-            if (this.text != null)
+            if (this.text != null && this.opacity == 255)
             {
-                // The brush alpha follows opacity, so the caption fades together with the image.
+                // Below full opacity the caption is already drawn, faded, into gfxAlpha.
                 SolidBrush foreBrush = new SolidBrush(Color.FromArgb(this.opacity, this.foreColor.R, this.foreColor.G, this.foreColor.B));
                 g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
                 g.DrawString(this.text, this.font, foreBrush, this.textBounds, this.textFormat);
@@ -142,7 +142,7 @@ namespace WhiteHorn
                 {
                     SolidBrush foreBrush = new SolidBrush(Color.FromArgb(opacity, this.foreColor.R, this.foreColor.G, this.foreColor.B));
                     g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
-                    g.DrawString(this.text, this.font, foreBrush, this.textBounds, this.textFormat);
+                    g.DrawString(this.text, this.font, foreBrush, new Rectangle(this.textBounds.X - this.location.X, this.textBounds.Y - this.location.Y, this.textBounds.Width, this.textBounds.Height), this.textFormat);
                     foreBrush.Dispose();
                     foreBrush = null;
                 }
@@ -537,12 +537,10 @@ namespace WhiteHorn
                             float imgRatio = (float)w / (float)h;
                             Rectangle dest = new Rectangle();
 
-                            // This fits by height when control and image are both landscape or
-                            // both portrait, and otherwise fits by width; a square control always
-                            // takes the width branch. Example: control 84x133, image 200x100
+                            // This fits by height when the image is relatively taller than the
+                            // control, and otherwise fits by width. Example: control 84x133, image 200x100
                             // (ratio 2) gives 84x42 at Y = (133 - 42) >> 1 = 45.
-                            if ((this.bounds.Width > this.bounds.Height && imgRatio > 1) ||
-                                (this.bounds.Width < this.bounds.Height && imgRatio < 1))
+                            if (imgRatio < (float)this.bounds.Width / (float)this.bounds.Height)
                             {
                                 dest.Height = this.bounds.Height;
                                 dest.Width = (int)(dest.Height * imgRatio);
