@@ -205,11 +205,11 @@ namespace WhiteHorn
 
         /// <summary>
         /// Appends a tile, lays the strip out again, and selects the new tile by hit testing at its
-        /// new Location. Returns false without adding when the Contains check matches.
+        /// new Location. Returns false without adding when a tile with the same ID is already there.
         /// </summary>
         public bool AddControl(vControl ctrl)
         {
-            if (controls.Contains(ctrl.ID))
+            if (GetElementIndex(ctrl.ID) != -1)
                 return false;
 
             controls.Add(ctrl);
@@ -414,6 +414,7 @@ namespace WhiteHorn
                 if (hit.index != -1 && Math.Abs(p.X - mouseDownPoint.X) > dragDeltaValue && e.Button == MouseButtons.Left)
                 {
                     drag = true;
+                    dragOldHit = hit;
                     if (dragBmp != null)
                     {
                         dragBmp.Dispose();
