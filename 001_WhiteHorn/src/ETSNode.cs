@@ -156,8 +156,9 @@ namespace WhiteHorn
 			if (node == null)
 				return null;
 
-			// Every node reached must have a non-null ID; a node after Clean() throws here.
-			if (node.id.Equals(id))
+			// A node cleared by Clean() has a null ID and never matches, but its children are
+			// still searched.
+			if (string.Equals(node.id, id))
 				return node;
 
             for (int i = 0; i < node.children.Count; ++i)

@@ -148,9 +148,9 @@ namespace vCommonTools
 				{
 					return null;
 				}
-				// Every node reached must have a non-null id, since Equals is called on it; a node
-				// cleared by Clean is not skipped.
-				if(node.id.Equals(id))
+				// A node cleared by Clean has a null id and never matches, but its children are
+				// still searched.
+				if(string.Equals(node.id, id))
 				{
 					return node;
 				}
