@@ -114,6 +114,15 @@ namespace vCommonTools
 			{
 				components.Dispose();
 			}
+
+			if (disposing)
+			{
+				foreach (IDisposable d in new IDisposable[] { bmpStart, bmpBody, bmpStop, bmpStartBackground, bmpBodyBackground, bmpStopBackground, bmpBackground, bmpParentBackground, brush })
+					if (d != null)
+						d.Dispose();
+				bmpStart = bmpBody = bmpStop = bmpStartBackground = bmpBodyBackground = bmpStopBackground = bmpBackground = bmpParentBackground = null;
+				brush = null;
+			}
 			
 			base.Dispose(disposing);
 		}
@@ -237,9 +246,9 @@ namespace vCommonTools
 				else
 					this.value = value;
 
-				// Tile count is body width times ratio times value. Example: 1 × 0.9 × 50 = 45
+				// Tile count is ratio times value divided by body width. Example: 0.9 × 50 / 1 = 45
 				// tiles.
-				this.iBmpBodyRepetition = (int)(this.bmpBodyWidth * this.ratio * this.value);
+				this.iBmpBodyRepetition = (int)(this.ratio * this.value / this.bmpBodyWidth);
 
 
                 // Imposta il testo da visualizzare. 
