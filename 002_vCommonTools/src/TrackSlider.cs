@@ -410,7 +410,7 @@ namespace vCommonTools
 					//Start Slider
 					if ( startBmp == null)
 					{
-						g.DrawLine( startPen, bounding.X, startPosition, size.Width, startPosition);
+						g.DrawLine( startPen, bounding.X, startPosition, bounding.X + size.Height-1, startPosition);
 					}
 					else
 					{
@@ -435,7 +435,7 @@ namespace vCommonTools
 					//Stop Slider
 					if ( stopBmp == null)
 					{
-						g.DrawLine( stopPen, bounding.X, stopPosition, this.size.Width, stopPosition);
+						g.DrawLine( stopPen, bounding.X, stopPosition, bounding.X + this.size.Height-1, stopPosition);
 					}
 					else
 					{
@@ -721,6 +721,7 @@ namespace vCommonTools
 			}
 			set
 			{
+				int logicalStart=StartPosition;
 				verticalMovement=value;
 				if (value == true)
 				{
@@ -742,9 +743,9 @@ namespace vCommonTools
 					CreateFillBitmap();
 				}
 				
-				// Passing the padded internal value through the setter adds padding again. Since
+				// The logical start taken before the padding change goes back through the setter. Since
 				// padding may have changed, this re-applies wrap and flip and rebuilds the box.
-				StartPosition=startPosition;
+				StartPosition=logicalStart;
 			}
 		}
 		
@@ -1002,7 +1003,13 @@ namespace vCommonTools
 		public Font Font
 		{
 			get{ return innerTextFont;}
-			set{ innerTextFont=value;}
+			set
+			{
+				Font old=innerTextFont;
+				innerTextFont=(value == null) ? null : (Font)value.Clone();
+				if (old != null)
+					old.Dispose();
+			}
 		}
 		
 		public Color FontColor
