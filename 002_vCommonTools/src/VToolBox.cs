@@ -610,9 +610,16 @@ namespace vCommonTools
             if(categories.Count > 0)
             {
                 int n = categories.Count - 1;
-                while(!((vToolboxCategory)categories.GetByIndex(n)).Visible)
+                while(n >= 0 && !((vToolboxCategory)categories.GetByIndex(n)).Visible)
                 {
                     n--;
+                }
+                if (n < 0)
+                {
+                    vsb.Value = 0;
+                    vsb.Visible = false;
+                    this.Invalidate();
+                    return;
                 }
                 int HEIGHT = ((vToolboxCategory)categories.GetByIndex(n)).Bounds.Bottom;
                 if(((vToolboxCategory)categories.GetByIndex(n)).Expanded)
@@ -628,7 +635,7 @@ namespace vCommonTools
                 }
                 HEIGHT -= ((vToolboxCategory)categories.GetByIndex(n)).Bounds.Y;
 
-                // Only the maximum and visibility change here; the scroll value is left as it was.
+                // The scroll value is reset to the top when the scrollbar is hidden.
                 if (HEIGHT > Height)
                 {
                     vsb.Maximum = HEIGHT;
@@ -639,6 +646,7 @@ namespace vCommonTools
                 }
                 else
                 {
+                    vsb.Value = 0;
                     vsb.Visible = false;
                 }
                 this.Invalidate();
