@@ -670,10 +670,10 @@ namespace vCommonTools
 						bh = backgroundBitmap.Height;
 						float bwh = (float)bw/(float)bh;
 						destRect = new Rectangle();
-						// When the control and the image share the same orientation the image
-						// fills the height and is centred horizontally; otherwise it fills the
-						// width and is centred vertically.
-						if ((this.Bounds.Width > this.Bounds.Height)&&(bwh > 1.0f) || (this.Bounds.Width < this.Bounds.Height)&&(bwh < 1.0f))
+						// When the image ratio is below the control's ratio the image fills the
+						// height and is centred horizontally; otherwise it fills the width and is
+						// centred vertically.
+						if (bwh < (float)this.Bounds.Width/(float)this.Bounds.Height)
 						{
 							// landscape
 							destRect.Height = this.Bounds.Height;
