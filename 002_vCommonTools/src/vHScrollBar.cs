@@ -434,7 +434,7 @@ namespace vCommonTools
 
 			// When the whole range fits in the width, there is nothing to scroll and no slider is
 			// shown.
-			if (fRatio <= 1.0f)
+			if (fRatio <= 1.0f || bmpStart == null || bmpStop == null)
 			{
 				sliderVisible = false;
 				return;
@@ -656,7 +656,8 @@ namespace vCommonTools
 		/// </summary>
 		private void vHScrollBar_Resize(object sender, System.EventArgs e)
 		{
-			Height =  bmpBodyBackground.Height;
+			if (bmpBodyBackground != null)
+				Height =  bmpBodyBackground.Height;
 
 			if ((bmpStartBackground != null) && (bmpStopBackground != null))
 			{
@@ -666,12 +667,13 @@ namespace vCommonTools
 			else
 			{
 				// Without track caps the width must be wider than the slider caps.
-				if (Width <= bmpStart.Width + bmpStop.Width)
+				if ((bmpStart != null) && (bmpStop != null) && (Width <= bmpStart.Width + bmpStop.Width))
 					Width = bmpStart.Width + bmpStop.Width + 1;
 			}
 
-			// The range is reset to the width, so any Maximum set before this is replaced.
-			maximum = Width;
+			// The range is never narrower than the width.
+			if (maximum < Width)
+				maximum = Width;
 
 			if (bmpBackground != null)
 			{
@@ -688,7 +690,7 @@ namespace vCommonTools
 
 			if ((bmpStartBackground != null) && (bmpStopBackground != null) && (bmpBodyBackground != null))
 				iRepetitions = (int)((this.Width - bmpStartBackground.Width - bmpStopBackground.Width) / bmpBodyBackground.Width);
-			else
+			else if (bmpBodyBackground != null)
 				iRepetitions = (int)(this.Width / bmpBodyBackground.Width);
 
 

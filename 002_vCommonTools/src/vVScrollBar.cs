@@ -451,7 +451,7 @@ namespace vCommonTools
 
 			// When the whole range fits in the height, there is nothing to scroll and no slider
 			// is shown.
-			if (fRatio <= 1.0f)
+			if (fRatio <= 1.0f || bmpStart == null || bmpStop == null)
 			{
 				sliderVisible = false;
 				return;
@@ -666,7 +666,8 @@ namespace vCommonTools
 		/// </summary>
 		private void vVScrollBar_Resize(object sender, System.EventArgs e)
 		{
-			Width =  bmpBodyBackground.Width;
+			if (bmpBodyBackground != null)
+				Width =  bmpBodyBackground.Width;
 
 			if ((bmpStartBackground != null) && (bmpStopBackground != null))
 			{
@@ -676,7 +677,7 @@ namespace vCommonTools
 			else
 			{
 				// Without track caps the height must be taller than the slider caps.
-				if (Height <= bmpStart.Height + bmpStop.Height)
+				if ((bmpStart != null) && (bmpStop != null) && (Height <= bmpStart.Height + bmpStop.Height))
 					Height = bmpStart.Height + bmpStop.Height + 1;
 			}
 
@@ -698,7 +699,7 @@ namespace vCommonTools
 
 			if ((bmpStartBackground != null) && (bmpStopBackground != null) && (bmpBodyBackground != null))
 				iRepetitions = (int)((this.Height - bmpStartBackground.Height - bmpStopBackground.Height) / bmpBodyBackground.Height);
-			else
+			else if (bmpBodyBackground != null)
 				iRepetitions = (int)(this.Height / bmpBodyBackground.Height);
 
 
