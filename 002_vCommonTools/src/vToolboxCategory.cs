@@ -357,12 +357,13 @@ namespace vCommonTools
 			{
 				// The category owns its font: the old font is disposed, and the header is resized
 				// to the new one.
+				Font newFont = value != null ? (Font)value.Clone() : null;
 				if (font != null)
 				{
 					font.Dispose();
 					font = null;
 				}
-				font = value;
+				font = newFont;
 				SetBounds();
 			}
 		}
