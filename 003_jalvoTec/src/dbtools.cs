@@ -127,6 +127,8 @@ namespace jalvoTec
 			// ErrorDescription.
 			try
 			{
+				if (conn.State != ConnectionState.Closed)
+					conn.Close();
 				// impostazione dei parametri di connessione all'oggetto
 				conn.ConnectionString = connectionString;
 				// apertura della connessione
@@ -182,7 +184,7 @@ namespace jalvoTec
 			bool error = false;
 	
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
-			if (conn == null || !connected)
+			if (conn == null || !connected || connectionStringChanged)
 			{
 				bool vOK = Open();
 				if (!vOK)
@@ -276,7 +278,7 @@ namespace jalvoTec
 			bool Error = false;
 	
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
-			if (conn == null || !connected)
+			if (conn == null || !connected || connectionStringChanged)
 			{
 				bool vOK = Open();
 				if (!vOK)
@@ -339,7 +341,7 @@ namespace jalvoTec
 		public DataTable ExecuteReader(string query)
 		{
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
-			if (conn == null || !connected)
+			if (conn == null || !connected || connectionStringChanged)
 			{
 				bool vOK = Open();
 				if (!vOK)
@@ -382,7 +384,10 @@ namespace jalvoTec
 						// match what the query actually returned.
 						flagCreateTable = CreateDataTable(ref dataTable, reader);
 						if (!flagCreateTable)
+						{
+							dataTable = null;
 							break;
+						}
 					}
 	
 					DataRow row = dataTable.NewRow();
@@ -447,9 +452,10 @@ namespace jalvoTec
 					column = null;
 				}
 			}
-			catch
+			catch (Exception exp)
 			{
 				// A failure leaves the columns added so far and tells the caller to stop reading.
+				errorDescription = exp.Message;
 				return false;
 			}
 	
@@ -464,7 +470,7 @@ namespace jalvoTec
 		public object ExecuteScalar(string query)
 		{
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
-			if (conn == null || !connected)
+			if (conn == null || !connected || connectionStringChanged)
 			{
 				bool vOK = Open();
 				if (!vOK)
@@ -798,6 +804,8 @@ namespace jalvoTec
 			// starts from a new object.
 			try
 			{
+				if (conn.State != ConnectionState.Closed)
+					conn.Close();
 				// impostazione dei parametri di connessione all'oggetto
 				conn.ConnectionString = connectionString;
 				// apertura della connessione
@@ -864,7 +872,7 @@ namespace jalvoTec
 			bool error = false;
 	
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
-			if (conn == null || !connected)
+			if (conn == null || !connected || connectionStringChanged)
 			{
 				// Opens the connection before checking the list, so a null or empty list still
 				// leaves it open.
@@ -958,7 +966,7 @@ namespace jalvoTec
 			bool error = false;
 	
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
-			if (conn == null || !connected)
+			if (conn == null || !connected || connectionStringChanged)
 			{
 				bool vOK = Open();
 				if (!vOK)
@@ -1018,7 +1026,7 @@ namespace jalvoTec
 			bool error = false;
 	
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
-			if (conn == null || !connected)
+			if (conn == null || !connected || connectionStringChanged)
 			{
 				bool vOK = Open();
 				if (!vOK)
@@ -1088,7 +1096,7 @@ namespace jalvoTec
 		public DataTable ExecuteReader(string query)
 		{
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
-			if (conn == null || !connected)
+			if (conn == null || !connected || connectionStringChanged)
 			{
 				bool vOK = Open();
 				if (!vOK)
@@ -1153,7 +1161,7 @@ namespace jalvoTec
 		public DataTable ExecuteReaderWithParameters(string query, string[] parametersName, object[] parametersValue)
 		{
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
-			if (conn == null || !connected)
+			if (conn == null || !connected || connectionStringChanged)
 			{
 				bool vOK = Open();
 				if (!vOK)
@@ -1225,7 +1233,7 @@ namespace jalvoTec
 		public object ExecuteScalar(string query)
 		{
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
-			if (conn == null || !connected)
+			if (conn == null || !connected || connectionStringChanged)
 			{
 				bool vOK = Open();
 				if (!vOK)
@@ -1281,23 +1289,23 @@ namespace jalvoTec
 		public object ExecuteScalarWithParameters(string query, string[] parametersName, object[] parametersValue)
 		{
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
-			if (conn == null || !connected)
+			if (conn == null || !connected || connectionStringChanged)
 			{
 				bool vOK = Open();
 				if (!vOK)
-					return false;
+					return null;
 			}
 	
 			if (query == null || query.Trim().Equals(""))
 			{
 				errorDescription = "Query non valida";
-				return false;
+				return null;
 			}
 			// Names and values are paired by index; the arrays must have the same length.
 			if (parametersName == null || parametersValue == null || parametersValue.Length != parametersName.Length)
 			{
 				errorDescription = "Parametri non validi";
-				return false;
+				return null;
 			}
 	
 			object retObj = null;
@@ -1350,7 +1358,7 @@ namespace jalvoTec
 				return false;
 	
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
-			if (conn == null || !connected)
+			if (conn == null || !connected || connectionStringChanged)
 			{
 				bool vOK = Open();
 				if (!vOK)
@@ -1361,6 +1369,8 @@ namespace jalvoTec
 			// quoted mixed-case names would not match. System tables are excluded by the flag.
 			object obj = ExecuteScalarWithParameters("SELECT count(DISTINCT RDB$RELATION_NAME) FROM RDB$RELATION_FIELDS WHERE RDB$SYSTEM_FLAG=0 AND RDB$RELATION_NAME=@tableName",
 				new string[] { "@tableName" }, new object[] { tableName.ToUpper() });
+			if (obj == null)
+				return false;
 			if (obj != null)
 			{
 				if (Convert.ToInt32(obj) == 0)
@@ -1386,7 +1396,7 @@ namespace jalvoTec
 				return false;
 	
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
-			if (conn == null || !connected)
+			if (conn == null || !connected || connectionStringChanged)
 			{
 				bool vOK = Open();
 				if (!vOK)
@@ -1397,6 +1407,8 @@ namespace jalvoTec
 			// tables are excluded.
 			object obj = ExecuteScalarWithParameters("SELECT count(RDB$FIELD_NAME) FROM RDB$RELATION_FIELDS WHERE RDB$SYSTEM_FLAG=0 AND RDB$RELATION_NAME=@tableName AND RDB$FIELD_NAME=@columnName",
 				new string[] { "@tableName", "@columnName" }, new object[] { tableName.ToUpper(), columnName.ToUpper() });
+			if (obj == null)
+				return false;
 			if (obj != null)
 			{
 				if (Convert.ToInt32(obj) == 0)
@@ -1421,7 +1433,7 @@ namespace jalvoTec
 				return false;
 	
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
-			if (conn == null || !connected)
+			if (conn == null || !connected || connectionStringChanged)
 			{
 				bool vOK = Open();
 				if (!vOK)
@@ -1432,6 +1444,8 @@ namespace jalvoTec
 			// upper-cased the same way.
 			object obj = ExecuteScalarWithParameters("SELECT count(RDB$CONSTRAINT_NAME) FROM RDB$CHECK_CONSTRAINTS WHERE RDB$CONSTRAINT_NAME=@constraint",
 				new string[] { "@constraint" }, new object[] { constraint.ToUpper() });
+			if (obj == null)
+				return false;
 			if (obj != null)
 			{
 				if (Convert.ToInt32(obj) == 0)
