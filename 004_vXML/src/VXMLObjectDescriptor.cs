@@ -353,7 +353,9 @@ namespace vXML
 		            // The leaf becomes the first child of the matched node. If the node is empty,
 		            // FirstChild is null and InsertBefore then appends.
 		            node.InsertBefore(tagNameEl, node.FirstChild);
-		            info.DocumentElement.InsertBefore(node, nodesList.Item(i));
+		            if (node.ParentNode == info.DocumentElement) {
+		                info.DocumentElement.InsertBefore(node, nodesList.Item(i));
+		            }
                     node = null;
                     tagValueText = null;
                     tagNameEl = null;
@@ -430,7 +432,9 @@ namespace vXML
                     XmlNode cloneChild = info.ImportNode(child, true);
 		            // The copy becomes the first child of each matched node.
 		            node.InsertBefore(cloneChild, node.FirstChild);		            
-		            info.DocumentElement.InsertBefore(node, nodesList.Item(i));
+		            if (node.ParentNode == info.DocumentElement) {
+		                info.DocumentElement.InsertBefore(node, nodesList.Item(i));
+		            }
                     node = null;
                     cloneChild = null;
                 }
@@ -496,7 +500,8 @@ namespace vXML
             try {
                 // A null list throws inside the try and returns false. If an import fails partway,
                 // the nodes already appended stay in place.
-                for (int i = 0; i < nodeList.Count; i++) {
+                int total = nodeList.Count;
+                for (int i = 0; i < total; i++) {
                     XmlNode imported = info.ImportNode(nodeList.Item(i), true);
 			        info.DocumentElement.AppendChild(imported);
                     imported = null;
@@ -594,8 +599,8 @@ namespace vXML
                 return true;
             }
             try {
-                foreach (XmlNode node in nodesList) {
-                    info.DocumentElement.RemoveChild(node);
+                for (int i = nodesList.Count - 1; i >= 0; i--) {
+                    info.DocumentElement.RemoveChild(nodesList[i]);
                 }
             }
             catch {
@@ -1212,7 +1217,11 @@ namespace vXML
                 TextWriter text1 = new StreamWriter(memStr, encoding);
                 
                 // this string begins the xml string and has the root element of your xml strin
-                text1.WriteLine("<" + this.info.FirstChild.Name + ">");
+                string rootStart = "<" + this.info.DocumentElement.Name;
+                foreach (XmlAttribute rootAtt in this.info.DocumentElement.Attributes) {
+                    rootStart += " " + rootAtt.OuterXml;
+                }
+                text1.WriteLine(rootStart + ">");
                 
                 // Now we generate a look for adding all the other blocks to the root node
                 // Check for the child nodes
@@ -1237,7 +1246,7 @@ namespace vXML
                 }
 
                 // this ends the root node
-                text1.WriteLine("</"+ this.info.FirstChild.Name +">");
+                text1.WriteLine("</"+ this.info.DocumentElement.Name +">");
 
                 // this command ends the document
                 text1.Flush();
@@ -1312,12 +1321,13 @@ namespace vXML
                 // Only element children of the root are listed, in order of first appearance, one
                 // entry per name. Repeats are detected by substring search in the accumulated
                 // text.
-                if ((elementTextTotal.IndexOf(node.Name) == -1)&&(node.NodeType == XmlNodeType.Element)) {
+                if ((("\n" + elementTextTotal).IndexOf("\n" + node.Name + "\n") == -1)&&(node.NodeType == XmlNodeType.Element)) {
                     elementTextTotal=elementTextTotal+node.Name+"\n";
                 }
             }
             // The trailing separator is cut off before splitting. For example, "Name\nAge\n"
             // becomes {"Name","Age"}.
+            if (elementTextTotal.Length == 0) return new string[0];
             elementTextTotal = elementTextTotal.Substring(0,elementTextTotal.LastIndexOf("\n"));
             return elementTextTotal.Split('\n');
         }
