@@ -138,8 +138,9 @@ namespace CyneDex
                             // Drops the "000" that TestValues appends, e.g. "5000" becomes "5". A
                             // missing ms_time, or one shorter than three characters, throws and
                             // falls back to the defaults in the catch.
-                            tbWaitingSeconds.Text = contr.Substring(0, contr.Length - 3);
+                            string seconds = contr.Substring(0, contr.Length - 3);
                             cbSafeRelease.Checked = true;
+                            tbWaitingSeconds.Text = seconds;
                         }
                         catch
                         {

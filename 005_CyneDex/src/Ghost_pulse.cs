@@ -110,8 +110,9 @@ namespace CyneDex
 								// Strips the "000" that TestValues appends, so "5000" becomes "5".
 								// A null time or one shorter than three characters throws and is
 								// handled by the reset below.
-								this.tbWaitingSeconds.Text = time.Substring(0, (time.Length - 3));
+								string seconds = time.Substring(0, (time.Length - 3));
 								this.cbSafeRelease.Checked = true;
+								this.tbWaitingSeconds.Text = seconds;
 							}
 							catch
 							{

@@ -208,8 +208,9 @@ namespace CyneDex {
 							// "000", so dropping the last three characters gives seconds back,
 							// e.g. "5000" gives "5". A missing tag (null) or a value shorter than
 							// three characters throws, and the catch turns auto release off.
-							this.tbWaitingSeconds.Text = sVal.Substring(0, sVal.Length - 3);
+							string seconds = sVal.Substring(0, sVal.Length - 3);
 							this.cbSafeRelease.Checked = true;
+							this.tbWaitingSeconds.Text = seconds;
 						}
 						catch {
 							this.tbWaitingSeconds.Text = "0";
@@ -284,8 +285,9 @@ namespace CyneDex {
 						this.tbWaitingSeconds.Enabled = true;
 
 						try {
-							this.tbWaitingSeconds.Text = sVal.Substring(0, sVal.Length - 3);
+							string seconds = sVal.Substring(0, sVal.Length - 3);
 							this.cbSafeRelease.Checked = true;
+							this.tbWaitingSeconds.Text = seconds;
 						}
 						catch {
 							this.tbWaitingSeconds.Text = "0";

@@ -197,8 +197,9 @@ namespace CyneDex
                             // into milliseconds, so "5000" becomes "5". A value shorter than three
                             // characters, or a missing ms_time (tmp is null here), throws and
                             // lands in the catch, which restores the disabled default.
-                            this.tbWaitingSeconds.Text = (tmp.Substring(0, tmp.Length - 3));
+                            string seconds = (tmp.Substring(0, tmp.Length - 3));
                             this.cbSafeRelease.Checked = true;
+                            this.tbWaitingSeconds.Text = seconds;
                         }
                         catch
                         {

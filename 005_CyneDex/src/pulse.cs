@@ -147,8 +147,9 @@ namespace CyneDex
                          // Drop the three trailing zeros TestValues appended, e.g. "5000" -> "5".
                          // If the value is null or shorter than three characters, this throws and
                          // the catch turns auto release off.
-                         tbWaitingSeconds.Text = tmp.Substring(0, tmp.Length - 3);
+                         string seconds = tmp.Substring(0, tmp.Length - 3);
                          cbSafeRelease.Checked = true;
+                         tbWaitingSeconds.Text = seconds;
                      }
                      catch
                      {
