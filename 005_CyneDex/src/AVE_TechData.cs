@@ -139,13 +139,8 @@ namespace CyneDex
 
                                 if (dataSubComponent != null)
                                 {
-                                    // The slot is added before the class lookup, so a class that
-                                    // cannot be resolved leaves a null entry.
-                                    if (subComponents == null)
-                                        subComponents = new IComponentTechData[1];
-                                    else
-                                        Array.Resize<IComponentTechData>(ref subComponents, subComponents.Length + 1);
-
+                                    // The slot is added only after the class is resolved and
+                                    // constructed.
                                     // The class name is built from the assembly name plus the bus
                                     // and type tags. For example, bus "AVE" and type "hdscene"
                                     // give "<assembly>.AVE_TechData_hdscene". The lookup ignores
@@ -155,7 +150,16 @@ namespace CyneDex
                                     type = System.Reflection.Assembly.GetExecutingAssembly().GetType(typeName, false, true);
 
                                     if (type != null)
-                                        subComponents[subComponents.Length - 1] = (IComponentTechData)Activator.CreateInstance(type, new object[] { dataSubComponent });
+                                    {
+                                        IComponentTechData subComponent = (IComponentTechData)Activator.CreateInstance(type, new object[] { dataSubComponent });
+
+                                        if (subComponents == null)
+                                            subComponents = new IComponentTechData[1];
+                                        else
+                                            Array.Resize<IComponentTechData>(ref subComponents, subComponents.Length + 1);
+
+                                        subComponents[subComponents.Length - 1] = subComponent;
+                                    }
 
                                     typeName = null;
                                 }
