@@ -105,9 +105,10 @@ namespace CyneDex
                 if (data.GetTagValue("ave") != null)
                 {
                     tbAddress.Text = data.GetNodeAttributes("ave")["adr"] != null ? data.GetNodeAttributes("ave")["adr"].Value : "";
-                    // An ave tag must carry a pid attribute. Unlike adr, its absence is not
-                    // checked.
-                    techData.PID = data.GetNodeAttributes("ave")["pid"].Value;
+                    // Like adr, a missing pid attribute is tolerated: techData.PID then keeps its
+                    // current value.
+                    if (data.GetNodeAttributes("ave")["pid"] != null)
+                        techData.PID = data.GetNodeAttributes("ave")["pid"].Value;
                 }
                 else
                 {

@@ -151,9 +151,9 @@ namespace CyneDex
             {
                 if (vxd.GetTagValue("ave") != null)
                 {
-                    // The pid stored in the parameter replaces techData.PID, and the branch below
-                    // follows that stored value.
-                    techData.PID = vxd.GetNodeAttributes("ave")["pid"].Value;
+                    // The pid stored in the parameter, if any, replaces techData.PID, and the branch
+                    // below follows the resulting value.
+                    if (vxd.GetNodeAttributes("ave")["pid"] != null) techData.PID = vxd.GetNodeAttributes("ave")["pid"].Value;
                     if (techData.PID == "8006")
                     {
                         int n = -1;

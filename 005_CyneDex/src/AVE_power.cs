@@ -98,7 +98,10 @@ namespace CyneDex
                     cbReversed.Checked = val != null && "1".Equals(val);
                     val = null;
                     //get the PID, if missing:
-                    techData.PID = data.GetNodeAttributes("ave")["pid"].Value;
+                    if (data.GetNodeAttributes("ave")["pid"] != null)
+                    {
+                        techData.PID = data.GetNodeAttributes("ave")["pid"].Value;
+                    }
                 }
                 else
                 {

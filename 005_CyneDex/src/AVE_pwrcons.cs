@@ -103,7 +103,7 @@ namespace CyneDex
 
                     tbAddress.Text = vxd.GetNodeAttributes("ave")["adr"] != null ? vxd.GetNodeAttributes("ave")["adr"].Value : "";
                     // The stored pid replaces techData.PID, and TestValues writes it back out.
-                    techData.PID = vxd.GetNodeAttributes("ave")["pid"].Value;
+                    if (vxd.GetNodeAttributes("ave")["pid"] != null) techData.PID = vxd.GetNodeAttributes("ave")["pid"].Value;
 
                     // A missing or non-numeric fid gives -1 (no selection). An index beyond the
                     // list also clears the selection.

@@ -95,7 +95,10 @@ namespace CyneDex
                     tim = null;
                     tbAddress.Text = data.GetNodeAttributes("ave")["adr"] != null ? data.GetNodeAttributes("ave")["adr"].Value.ToString() : "";
                     //get the PID, if missing:
-                    techData.PID = data.GetNodeAttributes("ave")["pid"].Value;
+                    if (data.GetNodeAttributes("ave")["pid"] != null)
+                    {
+                        techData.PID = data.GetNodeAttributes("ave")["pid"].Value;
+                    }
                 }
                 else
                 {

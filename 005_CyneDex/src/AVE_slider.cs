@@ -74,7 +74,7 @@ namespace CyneDex
 
                     tbAddress.Text = vxd.GetNodeAttributes("ave")["adr"] != null ? vxd.GetNodeAttributes("ave")["adr"].Value : "";
                     // The stored pid replaces techData.PID, and TestValues writes it back out.
-                    techData.PID = vxd.GetNodeAttributes("ave")["pid"].Value;
+                    if (vxd.GetNodeAttributes("ave")["pid"] != null) techData.PID = vxd.GetNodeAttributes("ave")["pid"].Value;
                 }
                 else
                 {

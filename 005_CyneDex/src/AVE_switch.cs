@@ -115,7 +115,8 @@ namespace CyneDex
 
                     // PID is written back into techData, so techData must be assigned before this
                     // runs.
-                    techData.PID = po.GetNodeAttributes("ave")["pid"].Value;
+                    if (po.GetNodeAttributes("ave")["pid"] != null)
+                        techData.PID = po.GetNodeAttributes("ave")["pid"].Value;
                 }
                 else
                 {
