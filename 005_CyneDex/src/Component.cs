@@ -394,6 +394,7 @@ namespace CyneDex
 			  VXMLObjectDescriptor tex = new VXMLObjectDescriptor();
 			  if (tex.LoadDataFromXML (textures[0]))
 			  {
+				  uiPassword = tex.GetTagValue ("uipsw");
 				  int tx_id;
 				  int tx_index;
 				  int tx_scale;
