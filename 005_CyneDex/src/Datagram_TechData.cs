@@ -169,11 +169,6 @@ namespace CyneDex
                                 // create component tech data
                                 if (vxd != null)
                                 {
-                                    if (subComponents == null)
-                                        subComponents = new IComponentTechData[1];
-                                    else
-                                        Array.Resize(ref subComponents, subComponents.Length + 1);
-
                                     // Bus "Datagram" with type "hdscene" gives the assembly name,
                                     // a dot, then "Datagram_TechData_hdscene". The lookup ignores
                                     // case, and it finds a class only if the class's namespace
@@ -186,7 +181,14 @@ namespace CyneDex
 
                                     Type classType = Assembly.GetExecutingAssembly().GetType(s_classType, false, true);
                                     if (classType is Type)
-                                        subComponents[subComponents.Length - 1] = (IComponentTechData)Activator.CreateInstance(classType, new object[] { vxd });
+                                    {
+                                        IComponentTechData newSub = (IComponentTechData)Activator.CreateInstance(classType, new object[] { vxd });
+                                        if (subComponents == null)
+                                            subComponents = new IComponentTechData[1];
+                                        else
+                                            Array.Resize(ref subComponents, subComponents.Length + 1);
+                                        subComponents[subComponents.Length - 1] = newSub;
+                                    }
 
                                     s_classType = null;
                                 }
@@ -332,7 +334,7 @@ namespace CyneDex
                 {
                     VXMLObjectDescriptor xd = new VXMLObjectDescriptor();
 
-                    if (xd.LoadDataFromString("sub", subComponents[i].GetSerializedInfo().GetXmlData().OuterXml))
+                    if ((subComponents[i] != null) && xd.LoadDataFromString("sub", subComponents[i].GetSerializedInfo().GetXmlData().OuterXml))
                         data.AddNode(xd.GetXmlData());
                 }
             }
