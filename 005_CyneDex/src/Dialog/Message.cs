@@ -235,7 +235,7 @@ namespace CyneDex.Dialog
 			var point = new Point( HORIZONTAL_PADDING, VERTICAL_PADDING );
 
 			if( height < this.MinimumSize.Height )
-				point.Y = VERTICAL_PADDING + ( ( btn1.Top - VERTICAL_PADDING - size.Height ) >> 1 );
+				point.Y = VERTICAL_PADDING + ( ( this.MinimumSize.Height - VERTICAL_PADDING - btn1.Height - VERTICAL_PADDING - size.Height ) >> 1 );
 			else
 				point.Y = VERTICAL_PADDING;
 
