@@ -695,7 +695,7 @@ namespace CyneDex
 				dataPoint = new EIB_DATA(dp, "DPT_Alarm_Reaction", "23.002", 23, 2, 2);
 				return;
 			case EEibDataPoint.DPT_UpDown_Action:
-				dataPoint = new EIB_DATA(dp, "DPT_UpDown_Action", "23.003", 23, 3, 3);
+				dataPoint = new EIB_DATA(dp, "DPT_UpDown_Action", "23.003", 23, 3, 2);
 				return;
 			case EEibDataPoint.DPT_HVAC_PB_Action:
 				dataPoint = new EIB_DATA(dp, "DPT_HVAC_PB_Action", "23.102", 23, 102, 2);
