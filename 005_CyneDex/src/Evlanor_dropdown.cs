@@ -182,7 +182,7 @@ namespace CyneDex
                             // Resets every row to the function's defaults first, so the stored
                             // str/chk values below overwrite them. Reversing the order would
                             // discard saved names.
-                            FillWithDefaultValues((int)cbMode.SelectedValue);
+                            FillWithDefaultValues(SelectedFid());
                             string s = obj.GetTagValue("obj");
                             if (s != null)
                             {
@@ -213,7 +213,7 @@ namespace CyneDex
                                             }
                                         }
                                     }
-                                    else if (dropdownValues != null && dropdownValues[(int)cbMode.SelectedValue] != null && i < ((EVLANOR_DROPDOWN_INFO[])dropdownValues[(int)cbMode.SelectedValue]).Length)
+                                    else if (dropdownValues != null && dropdownValues[SelectedFid()] != null && i < ((EVLANOR_DROPDOWN_INFO[])dropdownValues[SelectedFid()]).Length)
                                     {
                                         if (Controls["pnl1"].Controls["tb1_" + i] != null)
                                         {
@@ -244,7 +244,7 @@ namespace CyneDex
                             }
                             else
                             {
-                                FillWithDefaultValues((int)cbMode.SelectedValue);
+                                FillWithDefaultValues(SelectedFid());
                             }
                         }
                         else
@@ -425,7 +425,12 @@ namespace CyneDex
         }
         private void cbMode_SelectedIndexChanged(object sender, EventArgs e)
         {
-            FillWithDefaultValues((int)cbMode.SelectedValue);
+            FillWithDefaultValues(SelectedFid());
+        }
+
+        private int SelectedFid()
+        {
+            return cbMode.SelectedValue != null ? (int)cbMode.SelectedValue : -1;
         }
 
         /// <summary>
