@@ -333,6 +333,8 @@ namespace CyneDex.Ghost.vrscene
         selectedActionInfo = (CyneDex.Actions.ActionInfo)((ArrayList)componentsActions[componentType])[cbAction.SelectedIndex];
         
         string inputMask = selectedActionInfo.InputMask;
+        cbValue.Visible = false;
+        tbValue.Visible = true;
 
 
         if (inputMask != null && !inputMask.Trim().Equals(""))
