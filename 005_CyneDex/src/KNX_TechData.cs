@@ -146,7 +146,7 @@ namespace CyneDex
 
 			try
 			{
-				gateway = Convert.ToInt32(data.GetTagValue("gateway"));
+				gateway = data.GetTagValue("gateway") == null ? DEFAULT_GATEWAY_ID : Convert.ToInt32(data.GetTagValue("gateway"));
 			}
 			catch (FormatException)
 			{
@@ -252,17 +252,6 @@ namespace CyneDex
 									subComponent.SetTagValue("name",  "_Sub_" + techName);
 								}
 
-								if (subComponents == null)
-								{
-									subComponents = new IComponentTechData[1];
-								}
-								else
-								{
-									// The array grows by one before the class lookup, so an
-									// unknown subcomponent type leaves a null slot at the end.
-									Array.Resize(ref subComponents, subComponents.Length+1);
-								}
-
 								// Saved files may name the bus "Konnex"; it is mapped to "KNX" so
 								// the class name matches.
 								string tn = Assembly.GetExecutingAssembly().GetName().Name+"."+subComponent.GetTagValue("bus")+"_TechData_"+subComponent.GetTagValue("type");
@@ -271,7 +260,18 @@ namespace CyneDex
 
 								if (t != null)
 								{
-									subComponents[subComponents.Length-1] = (IComponentTechData)Activator.CreateInstance(t, new Object[]{subComponent});
+									IComponentTechData newSub = (IComponentTechData)Activator.CreateInstance(t, new Object[]{subComponent});
+									if (subComponents == null)
+									{
+										subComponents = new IComponentTechData[1];
+									}
+									else
+									{
+										// The array grows by one only after the subcomponent is
+										// created, so an unknown type leaves no null slot.
+										Array.Resize(ref subComponents, subComponents.Length+1);
+									}
+									subComponents[subComponents.Length-1] = newSub;
 								}
 
 								tn = null;
@@ -436,8 +436,8 @@ namespace CyneDex
 				{
 					VXMLObjectDescriptor vod1 = new VXMLObjectDescriptor();
 					// Each subcomponent is re-wrapped in a "sub" element so the constructor can
-					// find it again; a null slot here would throw.
-					if (vod1.LoadDataFromString("sub", subComponents[i].GetSerializedInfo().GetXmlData().OuterXml))
+					// find it again; null slots are skipped.
+					if (subComponents[i] != null && vod1.LoadDataFromString("sub", subComponents[i].GetSerializedInfo().GetXmlData().OuterXml))
 					{
 						vod.AddNode(vod1.GetXmlData());
 					}
