@@ -419,8 +419,10 @@ namespace CyneDex
             {
                 techData = value;
 
-                // ParseParameter runs before ParseTagValue. EveType is always forced to "switch".
+                // ParseTagValue builds the list before ParseParameter looks up the linked
+                // component, and runs again afterwards. EveType is always forced to "switch".
                 // The value must not be null, because its Param is read right away.
+                ParseTagValue();
                 ParseParameter(techData.Param);
 
                 ParseTagValue();

@@ -316,9 +316,10 @@ namespace CyneDex
             set
             {
                 this.techData = value;
-                // ParseParameter runs before ParseTagValue, so the linked-component lookup
-                // searches the list from the previous assignment; ParseTagValue then rebuilds the
-                // list and re-applies referenceSelectedIndex.
+                // ParseTagValue builds the list before ParseParameter looks up the linked
+                // component; it runs again afterwards to rebuild the list and re-apply
+                // referenceSelectedIndex.
+                this.ParseTagValue();
                 this.ParseParameter(TechData.Param);
                 this.ParseTagValue();
             }

@@ -469,10 +469,10 @@ namespace CyneDex
             set
             {
                 techData = value;
-                // ParseParameter runs before ParseTagValue, so the linkedsid search below it
-                // matches against the component list from the previous assignment (empty on the
-                // first one). ParseTagValue then rebuilds the list and reselects the index that
-                // was found.
+                // ParseTagValue builds the list before the linkedsid search in ParseParameter;
+                // it runs again afterwards to rebuild the list and reselect the index that was
+                // found.
+                ParseTagValue();
                 ParseParameter(TechData.Param);
                 ParseTagValue();
                 // EveType is set after parsing and matches GetEveType.
