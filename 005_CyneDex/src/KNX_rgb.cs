@@ -14,8 +14,8 @@ namespace CyneDex
     public partial class KNX_rgb : UserControl, IJalrovexComponent
     {
         /// <summary>
-        /// dptSwitch is used only in the "knx" branch of the static BuildAddressInfo. dptPick types
-        /// every other address entry, the "dpt" attributes written on save, and the bit size used
+        /// dptSwitch is not used by this panel. dptPick types
+        /// every address entry, the "dpt" attributes written on save, and the bit size used
         /// to filter the combo lists.
         /// </summary>
         private static EibDataPoint dptSwitch = new EibDataPoint(EEibDataPoint.DPT_Switch);
@@ -222,19 +222,19 @@ namespace CyneDex
                     wr_address = xml.GetNodeAttributes("r")["wrt"].Value;
                     if (fb_address != null && fb_address.Equals(wr_address))
                     {
-                        ai = new KNX_TechData.ADDRESS_INFO(fb_address, "rw", dptSwitch.GetData.DPT);
+                        ai = new KNX_TechData.ADDRESS_INFO(fb_address, "rw", dptPick.GetData.DPT);
                         al.Add(ai);
                     }
                     else
                     {
                         if (fb_address != null)
                         {
-                            ai = new KNX_TechData.ADDRESS_INFO(fb_address, "r", dptSwitch.GetData.DPT);
+                            ai = new KNX_TechData.ADDRESS_INFO(fb_address, "r", dptPick.GetData.DPT);
                             al.Add(ai);
                         }
                         if (wr_address != null)
                         {
-                            ai = new KNX_TechData.ADDRESS_INFO(wr_address, "w", dptSwitch.GetData.DPT);
+                            ai = new KNX_TechData.ADDRESS_INFO(wr_address, "w", dptPick.GetData.DPT);
                             al.Add(ai);
                         }
                     }
@@ -245,19 +245,19 @@ namespace CyneDex
                     wr_address = xml.GetNodeAttributes("g")["wrt"].Value;
                     if (fb_address != null && fb_address.Equals(wr_address))
                     {
-                        ai = new KNX_TechData.ADDRESS_INFO(fb_address, "rw", dptSwitch.GetData.DPT);
+                        ai = new KNX_TechData.ADDRESS_INFO(fb_address, "rw", dptPick.GetData.DPT);
                         al.Add(ai);
                     }
                     else
                     {
                         if (fb_address != null)
                         {
-                            ai = new KNX_TechData.ADDRESS_INFO(fb_address, "r", dptSwitch.GetData.DPT);
+                            ai = new KNX_TechData.ADDRESS_INFO(fb_address, "r", dptPick.GetData.DPT);
                             al.Add(ai);
                         }
                         if (wr_address != null)
                         {
-                            ai = new KNX_TechData.ADDRESS_INFO(wr_address, "w", dptSwitch.GetData.DPT);
+                            ai = new KNX_TechData.ADDRESS_INFO(wr_address, "w", dptPick.GetData.DPT);
                             al.Add(ai);
                         }
                     }
@@ -268,19 +268,19 @@ namespace CyneDex
                     wr_address = xml.GetNodeAttributes("b")["wrt"].Value;
                     if (fb_address != null && fb_address.Equals(wr_address))
                     {
-                        ai = new KNX_TechData.ADDRESS_INFO(fb_address, "rw", dptSwitch.GetData.DPT);
+                        ai = new KNX_TechData.ADDRESS_INFO(fb_address, "rw", dptPick.GetData.DPT);
                         al.Add(ai);
                     }
                     else
                     {
                         if (fb_address != null)
                         {
-                            ai = new KNX_TechData.ADDRESS_INFO(fb_address, "r", dptSwitch.GetData.DPT);
+                            ai = new KNX_TechData.ADDRESS_INFO(fb_address, "r", dptPick.GetData.DPT);
                             al.Add(ai);
                         }
                         if (wr_address != null)
                         {
-                            ai = new KNX_TechData.ADDRESS_INFO(wr_address, "w", dptSwitch.GetData.DPT);
+                            ai = new KNX_TechData.ADDRESS_INFO(wr_address, "w", dptPick.GetData.DPT);
                             al.Add(ai);
                         }
                     }
