@@ -221,14 +221,6 @@ namespace CyneDex
                                     #region Load component
                                     if (sub != null)
                                     {
-                                        if (subComponents == null)
-                                        {
-                                            subComponents = new IComponentTechData[1];
-                                        }
-                                        else
-                                        {
-                                            Array.Resize<IComponentTechData>(ref subComponents, subComponents.Length + 1);
-                                        }
                                         // Builds the name "<assembly name>.<bus>_TechData_<type>".
                                         // For example, bus "Melveto" and type "pswswitch" give
                                         // "<assembly name>.Melveto_TechData_pswswitch", so such
@@ -243,7 +235,16 @@ namespace CyneDex
                                             // Activator.CreateInstance uses public constructors
                                             // only. The class needs a public constructor that
                                             // takes a VXMLObjectDescriptor.
-                                            subComponents[subComponents.Length - 1] = (IComponentTechData)Activator.CreateInstance(t, new object[] { sub });
+                                            IComponentTechData newSub = (IComponentTechData)Activator.CreateInstance(t, new object[] { sub });
+                                            if (subComponents == null)
+                                            {
+                                                subComponents = new IComponentTechData[1];
+                                            }
+                                            else
+                                            {
+                                                Array.Resize<IComponentTechData>(ref subComponents, subComponents.Length + 1);
+                                            }
+                                            subComponents[subComponents.Length - 1] = newSub;
                                         }
                                         //
                                         strType = null;
