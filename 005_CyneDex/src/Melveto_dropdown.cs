@@ -487,7 +487,7 @@ namespace CyneDex
                             {
                                 // Control names are built from the group ID and the index, for
                                 // example gfid 2 and elem "3" give pnl2 and tb2_3.
-                                if (this.Controls["pnl" + gfid].Controls["tb" + gfid + "_" + elem] != null)
+                                if (this.Controls["pnl" + gfid] != null && this.Controls["pnl" + gfid].Controls["tb" + gfid + "_" + elem] != null)
                                 {
                                     if (xml_param.GetTagValue("str" + elem) != null)
                                     {
@@ -791,7 +791,7 @@ namespace CyneDex
                 // becomes "1,3".
                 for (int i = 0; i < 9; i++)
                 {
-                    if (this.Controls["pnl" + fidG].Controls["cb" + fidG + "_" + i] != null)
+                    if (this.Controls["pnl" + fidG] != null && this.Controls["pnl" + fidG].Controls["cb" + fidG + "_" + i] != null)
                     {
                         grplist += ((CheckBox)this.Controls["pnl" + fidG].Controls["cb" + fidG + "_" + i]).Checked ? i + "," : "";
                         xml_heating.AddTag("str" + i, (this.Controls["pnl" + fidG].Controls["tb" + fidG + "_" + i]).Text);
