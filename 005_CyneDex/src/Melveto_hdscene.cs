@@ -167,7 +167,7 @@ namespace CyneDex
 			// Data
 			VXMLObjectDescriptor xmlData = new VXMLObjectDescriptor("knx");
 			xmlData.SetTagAttribute("knx", "mid", mid.ToString());
-			xmlData.SetTagAttribute("knx", "pid", pid.ToString());
+			xmlData.SetTagAttribute("knx", "pid", techData.PID != null ? techData.PID : pid.ToString());
 
 			VXMLObjectDescriptor xmlRoot = new VXMLObjectDescriptor("grp");
 
@@ -229,7 +229,7 @@ namespace CyneDex
 				{
 					tbGA.Text = chData.GetNodeAttributes("val")["wrt"].Value;
 					tbScenarioValue.Text = chData.GetTagValue("val");
-					techData.PID = pid.ToString();
+					techData.PID = chData.GetNodeAttributes("knx")["pid"].Value;
 					mid = Convert.ToInt32(chData.GetNodeAttributes("knx")["mid"].Value);
 
 					tbPA.Text = chData.GetNodeAttributes("grp")["ref"].Value;
