@@ -157,21 +157,22 @@ namespace CyneDex
                             // so it never guards anything here.
                             if (subTech.GetXmlNodes("tech")[0] != null && subTech.LoadDataFromXML(subTech.GetXmlNodes("tech")[0]) && subTech != null)
                             {
-                                if (subComponents == null)
-                                    subComponents = new IComponentTechData[1];
-                                else
-                                    Array.Resize<IComponentTechData>(ref subComponents, subComponents.Length + 1);
-
                                 // The class name is the assembly name, then bus, "_TechData_",
                                 // then type, so bus "ODIC" and type "thermo" select
                                 // ODIC_TechData_thermo. The lookup ignores case.
                                 string rType = Assembly.GetExecutingAssembly().GetName().Name + "." + subTech.GetTagValue("bus") + "_TechData_" + subTech.GetTagValue("type");
                                 Type rr = Assembly.GetExecutingAssembly().GetType(rType, false, true);
 
-                                // If no class matches, the slot is kept but stays null, and later
-                                // loops over sub-devices will fail on it.
+                                // If no class matches, the sub-device is skipped and no slot is added.
                                 if (rr != null)
-                                    subComponents[subComponents.Length - 1] = (IComponentTechData)Activator.CreateInstance(rr, subTech);
+                                {
+                                    IComponentTechData created = (IComponentTechData)Activator.CreateInstance(rr, subTech);
+                                    if (subComponents == null)
+                                        subComponents = new IComponentTechData[1];
+                                    else
+                                        Array.Resize<IComponentTechData>(ref subComponents, subComponents.Length + 1);
+                                    subComponents[subComponents.Length - 1] = created;
+                                }
 
 
                             }
