@@ -146,16 +146,6 @@ namespace CyneDex
                                 //We found a component, so get its data
                                 if (od != null)
                                 {
-                                    if (this.subComponents == null)
-                                    {
-                                        this.subComponents = new IComponentTechData[1];
-                                    }
-                                    else
-                                    {
-                                        // The array grows before the class lookup, so a sub whose
-                                        // class is not found leaves a null slot.
-                                        Array.Resize<IComponentTechData>(ref this.subComponents, (this.subComponents.Length + 1));
-                                    }
                                     // The class name is assembly name + "." + bus + "_TechData_" +
                                     // type, matched ignoring case and built through its
                                     // constructor that takes a descriptor.
@@ -168,7 +158,18 @@ namespace CyneDex
                                     if (t != null)
                                     {
                                         //Give the data to the component
-                                        this.subComponents[this.subComponents.Length - 1] = (IComponentTechData)Activator.CreateInstance(t, new object[] { od });
+                                        IComponentTechData newSub = (IComponentTechData)Activator.CreateInstance(t, new object[] { od });
+                                        if (this.subComponents == null)
+                                        {
+                                            this.subComponents = new IComponentTechData[1];
+                                        }
+                                        else
+                                        {
+                                            // The array grows only after the class is found and
+                                            // created, so no slot stays null.
+                                            Array.Resize<IComponentTechData>(ref this.subComponents, (this.subComponents.Length + 1));
+                                        }
+                                        this.subComponents[this.subComponents.Length - 1] = newSub;
                                     }
 
                                     specific_tech_class = null;
@@ -408,7 +409,7 @@ namespace CyneDex
                     VXMLObjectDescriptor vsub = new VXMLObjectDescriptor();
                     // Each sub-component goes inside its own "sub" node, the shape the constructor
                     // looks for when loading.
-                    if (vsub.LoadDataFromString("sub", this.subComponents[i].GetSerializedInfo().GetXmlData().OuterXml))
+                    if (this.subComponents[i] != null && vsub.LoadDataFromString("sub", this.subComponents[i].GetSerializedInfo().GetXmlData().OuterXml))
                     {
                         serialized.AddNode(vsub.GetXmlData());
                     }
