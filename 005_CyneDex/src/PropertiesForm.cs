@@ -331,8 +331,8 @@ namespace CyneDex {
           ImportedData.COMPONENT current = DelegateContainer.KNX_DATA.GetByAddress(ad.address);
           DelegateContainer.KNX_DATA.ReplaceByAddress(ad.address, new ImportedData.COMPONENT(current.name, current.address, current.bits, true));
         }
-        // Cleared so a repeated Apply does not release the just-marked addresses again.
-        this.oldKNXAddress = null;
+        // Kept as the list to release on the next Apply.
+        this.oldKNXAddress = new ArrayList(((KNX_TechData)this.techData).Addresses);
       }
 
       this.componentIsUsable = true;
@@ -424,6 +424,7 @@ namespace CyneDex {
             this.lblArticle.Visible = true;
             this.cbArticles.Visible = true;
             this.CalculatePanelPosition(CONTROL_PANEL_TOP_OFFSET_WITH_ARTICLES_COMBO);
+            this.cbArticles.Sorted = false;
             this.cbArticles.DataSource = (ArrayList)articles[this.cbProtocol.SelectedItem.ToString()];
             this.cbArticles.DisplayMember = "Description";
 
