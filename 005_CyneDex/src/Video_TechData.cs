@@ -190,17 +190,9 @@ namespace CyneDex
                             // as this one.
                             if (childData.GetXmlNodes("tech")[0] != null && childData.LoadDataFromXML(childData.GetXmlNodes("tech")[0]) && childData != null)
                             {
-                                // The array grows by one slot before the class lookup. When no
-                                // class matches, the slot stays null, so later loops over
-                                // subComponents meet a null entry.
-                                if (subComponents == null)
-                                {
-                                    subComponents = new IComponentTechData[1];
-                                }
-                                else
-                                {
-                                    Array.Resize(ref subComponents, subComponents.Length + 1);
-                                }
+                                // The array grows by one slot only after the child instance has
+                                // been created, so later loops over subComponents never meet a
+                                // null entry.
                                 // The child class is resolved by name as "<assembly
                                 // name>.<bus>_TechData_<type>", looked up case-insensitively, with
                                 // a null return instead of an exception when no such class exists.
@@ -213,7 +205,16 @@ namespace CyneDex
                                 if (componentClass != null)
                                 {
                                     // create related component TechData instance when componet class is available.
-                                    subComponents[subComponents.Length - 1] = (IComponentTechData)Activator.CreateInstance(componentClass, childData);
+                                    IComponentTechData component = (IComponentTechData)Activator.CreateInstance(componentClass, childData);
+                                    if (subComponents == null)
+                                    {
+                                        subComponents = new IComponentTechData[1];
+                                    }
+                                    else
+                                    {
+                                        Array.Resize(ref subComponents, subComponents.Length + 1);
+                                    }
+                                    subComponents[subComponents.Length - 1] = component;
                                 }
                                 className = null;
                             }
