@@ -229,7 +229,7 @@ namespace CyneDex {
                         }
 
                         // RIMUOVO LA LOCAL IP
-                        sLocalIPList = sLocalIPList.Replace("," + h, "").Replace(h, "").Replace(",,", ",");
+                        sLocalIPList = string.Join(",", Array.FindAll(sLocalIPList.Split(','), x => x.Trim() != h));
                     }
 
                     tbLocalIPList.Text = sLocalIPList;
@@ -341,7 +341,7 @@ namespace CyneDex {
             if (tbLocalIPList.Text.Trim() == "")
                 vo.AddTag("local_url_list", ip);
             else
-                vo.AddTag("local_url_list", tbLocalIPList.Text.Trim() + (tbLocalIPList.Text.IndexOf(ip) == -1 ? "," + ip : ""));
+                vo.AddTag("local_url_list", tbLocalIPList.Text.Trim() + (!Array.Exists(tbLocalIPList.Text.Split(','), x => x.Trim() == ip) ? "," + ip : ""));
 
             // SIMULATE TECHDATA
             techData.Param = null;
