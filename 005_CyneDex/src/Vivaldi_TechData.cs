@@ -234,17 +234,6 @@ namespace CyneDex
                             {
                                 if (descriptor != null)
                                 {
-                                    if (subComponents == null)
-                                    {
-                                        // The array grows by one slot before the class is
-                                        // resolved, so a slot stays null when no matching class is
-                                        // found.
-                                        subComponents = new IComponentTechData[1];
-                                    }
-                                    else
-                                    {
-                                        Array.Resize<IComponentTechData>(ref subComponents, subComponents.Length + 1);
-                                    }
                                     String tdname = Assembly.GetExecutingAssembly().GetName().Name;
                                     // The class name is built as assembly name + "." + bus +
                                     // "_TechData_" + type, so a sub with bus "Vivaldi" and type
@@ -257,7 +246,18 @@ namespace CyneDex
                                         // The resolved class must have a public constructor taking
                                         // a VXMLObjectDescriptor, as the switch and dropdown
                                         // variants do.
-                                        subComponents[subComponents.Length - 1] = (IComponentTechData)Activator.CreateInstance(techClass, new object[] { descriptor });
+                                        IComponentTechData sub = (IComponentTechData)Activator.CreateInstance(techClass, new object[] { descriptor });
+                                        if (subComponents == null)
+                                        {
+                                            // The array grows by one slot only after the class is
+                                            // resolved and created, so no slot stays null.
+                                            subComponents = new IComponentTechData[1];
+                                        }
+                                        else
+                                        {
+                                            Array.Resize<IComponentTechData>(ref subComponents, subComponents.Length + 1);
+                                        }
+                                        subComponents[subComponents.Length - 1] = sub;
                                     }
                                     tdname = null;
                                 }
@@ -272,8 +272,7 @@ namespace CyneDex
         }
 
         /// <summary>
-        /// Setting the name also renames every sub-component; an unfilled null slot in the array
-        /// makes this throw.
+        /// Setting the name also renames every sub-component.
         /// </summary>
         public string TechName
         {

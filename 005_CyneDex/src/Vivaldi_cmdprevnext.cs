@@ -41,9 +41,8 @@ namespace CyneDex
                 return null;
 
             string[] a = { "iid", "pid", "sid1", "sid2" };
-            // sid2 is the first subcomponent's SID, or "-1" when that slot is null. SubComponent
-            // must have at least one element.
-            string[] b = { iid.ToString(), pid.ToString(), tech.SID.ToString(), tech.SubComponent[0] != null ? tech.SubComponent[0].SID.ToString() : "-1" };
+            // sid2 is the first subcomponent's SID, or "-1" when there is none.
+            string[] b = { iid.ToString(), pid.ToString(), tech.SID.ToString(), tech.SubComponent != null && tech.SubComponent[0] != null ? tech.SubComponent[0].SID.ToString() : "-1" };
             VXMLObjectDescriptor d = new VXMLObjectDescriptor(UI_NAME, a, b);
             d.SetTagValue(UI_NAME, descr, true);
             a = null;
