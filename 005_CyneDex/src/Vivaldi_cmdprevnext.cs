@@ -180,7 +180,9 @@ namespace CyneDex
             VXMLObjectDescriptor x = new VXMLObjectDescriptor("vivaldi");
             x.SetTagAttribute("vivaldi", "cid", CID.ToString());
             x.SetTagAttribute("vivaldi", "pid", techData.PID);
-            fid = ((FunctionalBlock)cbFunctionalBlock.SelectedItem).ID;
+            // A disabled combo with no block keeps the parsed fid.
+            if (cbFunctionalBlock.SelectedItem != null)
+                fid = ((FunctionalBlock)cbFunctionalBlock.SelectedItem).ID;
             x.SetTagAttribute("vivaldi", "fid", fid.ToString());
             // The + 1 undoes the - 1 applied when parsing, so saved addresses are 1-based.
             x.SetTagAttribute("vivaldi", "id", (cbRCRange.SelectedIndex + 1).ToString());
