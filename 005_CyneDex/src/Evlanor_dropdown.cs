@@ -219,6 +219,10 @@ namespace CyneDex
                                         {
                                             Controls["pnl1"].Controls["tb1_" + i].Visible = true;
                                             Controls["pnl1"].Controls["tb1_" + i].Enabled = false;
+                                            if (obj.GetTagValue("str" + i) != null)
+                                            {
+                                                Controls["pnl1"].Controls["tb1_" + i].Text = obj.GetTagValue("str" + i);
+                                            }
 
                                             if (Controls["pnl1"].Controls["cb1_" + i] != null)
                                             {

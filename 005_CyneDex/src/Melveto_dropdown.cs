@@ -429,9 +429,10 @@ namespace CyneDex
 
                     SelectGroupFunctionalBlock(gfid);
 
-                    // Every mode is first unchecked and disabled. Only the indices listed in grp
-                    // are re-checked below, so a mode left out of grp stays unchecked and keeps
-                    // its default name.
+                    // Every mode is first unchecked and disabled, and the selected group's modes
+                    // get their stored names. Only the indices listed in grp are re-checked below,
+                    // so a mode left out of grp stays unchecked but keeps its stored name (or its
+                    // default name when no str tag exists).
                     for (int i = 0; i < 9; i++)
                     {
                         if (this.Controls["pnl1"].Controls["tb1_" + i] != null)
@@ -472,6 +473,11 @@ namespace CyneDex
                         if (this.Controls["pnl7"].Controls["cb7_" + i] != null)
                         {
                             ((CheckBox)this.Controls["pnl7"].Controls["cb7_" + i]).Checked = false;
+                        }
+
+                        if (this.Controls["pnl" + gfid] != null && this.Controls["pnl" + gfid].Controls["tb" + gfid + "_" + i] != null && xml_param.GetTagValue("str" + i) != null)
+                        {
+                            this.Controls["pnl" + gfid].Controls["tb" + gfid + "_" + i].Text = xml_param.GetTagValue("str" + i);
                         }
                     }
 

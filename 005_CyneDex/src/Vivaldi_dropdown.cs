@@ -151,7 +151,11 @@ namespace CyneDex
                         for (int i = 0; i < 10; i++)
                         {
                             if (Controls["pnl1"].Controls["tb1_" + i] != null)
+                            {
                                 this.Controls["pnl1"].Controls["tb1_" + i].Enabled = false;
+                                if (od.GetTagValue("str" + i) != null)
+                                    this.Controls["pnl1"].Controls["tb1_" + i].Text = od.GetTagValue("str" + i);
+                            }
 
                             if (Controls["pnl1"].Controls["cb1_" + i] != null)
                                 ((CheckBox)Controls["pnl1"].Controls["cb1_" + i]).Checked = false;
