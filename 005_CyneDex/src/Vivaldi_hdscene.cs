@@ -226,7 +226,7 @@ namespace CyneDex
                         fid = UNKNOWN_FID;
                         cbFunctionalBlock.SelectedIndex = -1;
                         gid = -1;
-                        cbRCRange.SelectedIndex = gid;
+                        cbGioveID.SelectedIndex = gid;
                         id = -1;
                         cbRCRange.SelectedIndex = id;
                         val = -1;
@@ -238,7 +238,7 @@ namespace CyneDex
                     fid = UNKNOWN_FID;
                     cbFunctionalBlock.SelectedIndex = -1;
                     gid = -1;
-                    cbRCRange.SelectedIndex = gid;
+                    cbGioveID.SelectedIndex = gid;
                     id = -1;
                     cbRCRange.SelectedIndex = id;
                     val = -1;
@@ -299,7 +299,7 @@ namespace CyneDex
             xtd.SetTagAttribute("vivaldi", "pid", techData.PID);
             if (techData.PID == "1")     // Mode COMPACT.UI
             {
-                xtd.SetTagAttribute("vivaldi", "cid", ((FunctionalBlock)cbFunctionalBlock.SelectedItem).ID.ToString());
+                xtd.SetTagAttribute("vivaldi", "cid", (cbFunctionalBlock.SelectedItem != null ? ((FunctionalBlock)cbFunctionalBlock.SelectedItem).ID : fid).ToString());
                 xtd.SetTagAttribute("vivaldi", "id", (cbGioveID.SelectedIndex + GetNextServerID(0)).ToString());
             }
             else        // Mode HOUSE_DESIGNER.UI
@@ -310,7 +310,7 @@ namespace CyneDex
                 // HOUSE_DESIGNER.UI always writes the fixed CID_RC20 as cid. The chosen block goes
                 // into fid.
                 xtd.SetTagAttribute("vivaldi", "cid", CID_RC20.ToString());
-                xtd.SetTagAttribute("vivaldi", "fid", ((FunctionalBlock)cbFunctionalBlock.SelectedItem).ID.ToString());
+                xtd.SetTagAttribute("vivaldi", "fid", (cbFunctionalBlock.SelectedItem != null ? ((FunctionalBlock)cbFunctionalBlock.SelectedItem).ID : fid).ToString());
             }
             xtd.SetTagValue("val", (cbValue.SelectedIndex + GetNextServerID(0)).ToString());
             techData.Param = xtd.ToString();
