@@ -180,12 +180,13 @@ namespace CyneDex
 
                         if (tmp_data.GetXmlNodes("tech")[0] != null && tmp_data.LoadDataFromXML(tmp_data.GetXmlNodes("tech")[0]) && tmp_data!=null)
                         {
+                            IComponentTechData newSub = new KNX_TechData(tmp_data);
                             if (this.subComponents == null)
                                 subComponents = new IComponentTechData[1];
                             else
                                 Array.Resize<IComponentTechData>(ref subComponents, this.subComponents.Length + 1);
 
-                            subComponents[subComponents.Length - 1] = new KNX_TechData(tmp_data);
+                            subComponents[subComponents.Length - 1] = newSub;
                         }
                     }
                 }

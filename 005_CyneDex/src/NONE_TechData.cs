@@ -186,6 +186,10 @@ namespace CyneDex
                         // it never guards anything here.
                         if (subTech.GetXmlNodes("tech")[0] != null && subTech.LoadDataFromXML(subTech.GetXmlNodes("tech")[0]) && subTech != null)
                         {
+                            // Every sub-device under this bus is rebuilt as KNX data, whatever bus
+                            // or class was stored for it.
+                            IComponentTechData newSub = new KNX_TechData(subTech);
+
                             // The array grows by one for each sub-device, which keeps the order
                             // they had in the file.
                             if (subComponents == null)
@@ -193,9 +197,7 @@ namespace CyneDex
                             else
                                 Array.Resize<IComponentTechData>(ref subComponents, subComponents.Length + 1);
 
-                            // Every sub-device under this bus is rebuilt as KNX data, whatever bus
-                            // or class was stored for it.
-                            subComponents[subComponents.Length - 1] = new KNX_TechData(subTech);
+                            subComponents[subComponents.Length - 1] = newSub;
                         }
                     }
                 }

@@ -276,16 +276,17 @@ namespace CyneDex {
 									string c = Assembly.GetExecutingAssembly().GetName().Name + "." + node.GetTagValue("bus") + "_TechData_" + node.GetTagValue("type");
 									Type classCons = Assembly.GetExecutingAssembly().GetType(c, false, true);
 									if(classCons != null) {
+										// The created class must have a public constructor that
+										// takes a VXMLObjectDescriptor. If it does not,
+										// CreateInstance throws and the catch below stops reading
+										// any remaining subs.
+										IComponentTechData newSub = (IComponentTechData)Activator.CreateInstance(classCons, new object[] {node});
 										// The array grows by one for each sub that is accepted. It
 										// stays null when there are no subs, and the property
 										// loops check for that null.
 										if(subComponents == null) {subComponents = new IComponentTechData[1];}
 										else {Array.Resize(ref subComponents, subComponents.Length + 1);}
-										// The created class must have a public constructor that
-										// takes a VXMLObjectDescriptor. If it does not,
-										// CreateInstance throws and the catch below stops reading
-										// any remaining subs.
-										subComponents[subComponents.Length - 1] = (IComponentTechData)Activator.CreateInstance(classCons, new object[] {node});
+										subComponents[subComponents.Length - 1] = newSub;
 									}
 									c = null;
 								}
