@@ -41,6 +41,15 @@ namespace WhiteHorn.Tests
 			Assert.Equal(param, back.TechData.Param);
 			Assert.Equal("Hall " + type, back.UIName);
 			Assert.Equal(50, back.Icon.scale);
+
+			// A stored sub-component of a type that no class has is left out: the component still takes a name and serialises.
+			string stored = comp.GetSerializedInfo().ToString();
+			int end = stored.LastIndexOf("</tech>");
+			stored = stored.Substring(0, end) + "<sub><tech><bus>" + bus + "</bus><type>nosuch</type><id>1000</id><sid>11</sid><name>x</name></tech></sub>" + stored.Substring(end);
+			Assert.True(xml.LoadDataFromString(stored), xml.GetErrorDescription());
+			back = new Component(xml);
+			back.TechData.TechName = "Hall";
+			Assert.Contains("Hall", back.GetSerializedInfo().ToString());
 		}
 	}
 }

@@ -86,8 +86,13 @@ namespace WhiteHorn.Tests
 			Assert.Equal("48", tech.GetTagValue("val"));
 			Assert.Equal("1101", tech.GetNodeAttributes("grp")["ref"].Value);
 
-			// The same file again, or an ETS export after it, adds nothing to them.
-			Import(form, Data("melveto.xml"));
+			// The same file again, with a scene that has no group, or an ETS export after it, adds nothing to them.
+			string again = Path.Combine(Path.GetTempPath(), "melveto-" + System.Guid.NewGuid().ToString("N") + ".xml");
+			File.WriteAllText(again, File.ReadAllText(Data("melveto.xml")).Replace("</SystemManager>",
+				"<Scene ID=\"6\" B16Address=\"0831\"><Text Value=\"Empty\" /></Scene></SystemManager>"));
+			Import(form, again);
+			File.Delete(again);
+			Assert.Equal("Importation completed!", Ui.Messages[Ui.Messages.Count - 1]);
 			Import(form, Data("ets.txt"));
 			Assert.Single(Category(panel.GetComponentsToolbox(), "Melveto-Zone12_Switch"));
 			Assert.Single(All(panel.GetScenariesToolbox()));

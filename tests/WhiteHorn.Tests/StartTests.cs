@@ -55,6 +55,28 @@ namespace WhiteHorn.Tests
 			Assert.Equal("Kept", upgraded.ExecuteScalar("SELECT PROJECT_NAME FROM WH_PROJECTS WHERE PROJECT_ID = 77"));
 			Assert.Equal("pw", upgraded.ExecuteScalar("SELECT USR_PWS FROM USERS WHERE PROJECT_ID = 77 AND USR_NAME = 'anna'"));
 			upgraded.Dispose(true);
+
+			// Versions are compared as numbers: a working 1.10 is newer than a shipped 1.9 and is kept as it is.
+			FirebirdDT shipped = new FirebirdDT(UPGRADE_DB_DEFINE.ConnectionString);
+			Assert.True(shipped.ExecuteNonQuery("UPDATE VERSION SET MAJOR = 1, MINOR = 9"), shipped.ErrorDescription);
+			working = new FirebirdDT(DB_DEFINE.ConnectionString);
+			Assert.True(working.ExecuteNonQuery("UPDATE VERSION SET MAJOR = 1, MINOR = 10"), working.ErrorDescription);
+			working.Dispose(true);
+			try
+			{
+				Ui.StartMainWindow().Close();
+			}
+			finally
+			{
+				Assert.True(shipped.ExecuteNonQuery("UPDATE VERSION SET MAJOR = 1, MINOR = 0"), shipped.ErrorDescription);
+				shipped.Dispose(true);
+			}
+			Assert.False(REBOOT.VALUE);
+			working = new FirebirdDT(DB_DEFINE.ConnectionString);
+			version = working.ExecuteReader("SELECT MAJOR, MINOR FROM VERSION");
+			Assert.Equal("1.10", version.Rows[0][0] + "." + version.Rows[0][1]);
+			Assert.Equal("Kept", working.ExecuteScalar("SELECT PROJECT_NAME FROM WH_PROJECTS WHERE PROJECT_ID = 77"));
+			working.Dispose(true);
 		}
 
 		[Fact]

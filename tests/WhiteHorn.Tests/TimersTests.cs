@@ -109,6 +109,11 @@ namespace WhiteHorn.Tests
 				});
 				Ui.Click(Ui.Get<TimedEvents>(panel, "timedEvents"), "btnEditTimer_Click");
 				Assert.Equal(mask, again);
+
+				// Days stored for this year and two years on give lines only for the year they were chosen in.
+				days.RepetitionData = year.ToString("x3") + new string('0', 96) + (year + 2).ToString("x3") + "0000000000000000" + "00000004" + new string('0', 72);
+				timers.Add(days);
+				Assert.Equal(new[] { "45 21 3 3 *|" + (year + 2) }, timers.GetCronData(project, days.ID));
 			}
 			finally
 			{

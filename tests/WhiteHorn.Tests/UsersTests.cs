@@ -64,9 +64,14 @@ namespace WhiteHorn.Tests
 					Select(mu, "anna");
 					Apply(mu, null, "Anna R.", "pw2");
 
-					// The clone is deleted; admin is chosen as current user on close.
-					Select(mu, "bruno");
+					// The clone is deleted when the arrow keys moved the selection to it from the row clicked last (anna);
+					// admin is chosen as current user on close.
+					DataGridView grid = Ui.Get<DataGridView>(mu, "users");
+					grid.ClearSelection();
+					foreach (DataGridViewRow row in grid.Rows)
+						row.Selected = "bruno".Equals(row.Cells["userID"].Value);
 					Ui.Click(mu, "btnDelete_Click");
+					Assert.NotNull(eve.GetUser("anna"));
 					Select(mu, "admin");
 					Ui.Click(mu, "btnClose_Click");
 				}
