@@ -4,8 +4,8 @@
  * database is created by create-eve-db.sh at RES.DEFAULT_DB_PATH.
  *
  * Only the device tables and the columns that WhiteHorn reads and writes are here
- * (Data/Eve.cs RetrieveData, WhiteHornForm.ExportBHData.cs, WhiteHornForm.4.cs CreateTables,
- * SaveComponentsData, SaveKonnexComponentsData, WhiteHornForm.5.cs CleanBHData). The WH_*
+ * (Data/Eve.cs RetrieveData, WhiteHornForm.ExportBHData.cs, WhiteHornForm.LoadAndSave.cs CreateTables,
+ * SaveComponentsData, SaveKonnexComponentsData, WhiteHornForm.Handlers.cs CleanBHData). The WH_*
  * tables are created by the program's CreateTables on the first upload or load.
  *
  * PRM_ADDRESS (the component SID) is INTEGER: ExportBHData keys a Hashtable on the value read
@@ -104,7 +104,7 @@ CREATE TABLE BH_SCHEDULER (
 );
 
 /* The device's administrator, with the login that a new project gives its admin
-   (WhiteHornForm.5.cs btnNew_Click: admin / password, level USER_LEVEL.ADMIN). */
+   (WhiteHornForm.Handlers.cs btnNew_Click: admin / password, level USER_LEVEL.ADMIN). */
 INSERT INTO USERS (USR_NAME, USR_PWS, USR_LEVEL, USR_DESCR, USR_STATUS) VALUES ('admin', 'password', 1, 'Administrator', 1);
 
 COMMIT;
