@@ -69,12 +69,12 @@ namespace WhiteHorn
         /// <summary>
         /// Get toolbox
         /// </summary>
-        public vCommonTools.vToolbox GetToolbox(string tollboxID)
+        public vCommonTools.vToolbox GetToolbox(string toolboxID)
         {
             // Controls is looked up by control Name, so valid IDs are "vTbIcons", "vTbComponents"
             // and "vTbScenaries". An unknown name yields null, and a name of a non-toolbox control
             // such as "btnIcons" throws InvalidCastException.
-            return (vCommonTools.vToolbox)this.Controls[tollboxID];
+            return (vCommonTools.vToolbox)this.Controls[toolboxID];
         }
 
         /// <summary>

@@ -345,11 +345,11 @@ namespace WhiteHorn
                     projectQry = "update WH_COMPONENTS_TREE set COMP_DATA=@blobber, LAST_UPDATE=@now where PROJECT_ID=" + projectID;
                 else
                     projectQry = "insert into WH_COMPONENTS_TREE values (@projectID, @now, @blobber)";
-                System.Byte[] blobbber = null;
+                System.Byte[] blobData = null;
                 if (xmlComponentsToolboxData != null)
                 {
-                    blobbber = System.Text.Encoding.UTF8.GetBytes(xmlComponentsToolboxData);
-                    if (!dtBase.ExecuteNonQueryWithParameters(projectQry, new string[] { "@projectID", "@now", "@blobber" }, new object[] { projectID, DateTime.Now, blobbber }))
+                    blobData = System.Text.Encoding.UTF8.GetBytes(xmlComponentsToolboxData);
+                    if (!dtBase.ExecuteNonQueryWithParameters(projectQry, new string[] { "@projectID", "@now", "@blobber" }, new object[] { projectID, DateTime.Now, blobData }))
                     {
                         globalErrorMessage = (LANGUAGES.GetTranslation("1110")!=null? LANGUAGES.GetTranslation("1110") : "Saving error!\r\nCan't save components data:") + "\r\n" + dtBase.ErrorDescription;
                         if (dtBase != null)
@@ -370,11 +370,11 @@ namespace WhiteHorn
                     projectQry = "update WH_SCENARIES_TREE set SCENE_DATA=@blobber, LAST_UPDATE=@now where PROJECT_ID=" + projectID;
                 else
                     projectQry = "insert into WH_SCENARIES_TREE values (@projectID, @now, @blobber)";
-                blobbber = null;
+                blobData = null;
                 if (xmlScenariesToolboxData != null)
                 {
-                    blobbber = System.Text.Encoding.UTF8.GetBytes(xmlScenariesToolboxData);
-                    if (!dtBase.ExecuteNonQueryWithParameters(projectQry, new string[] { "@projectID", "@now", "@blobber" }, new object[] { projectID, DateTime.Now, blobbber }))
+                    blobData = System.Text.Encoding.UTF8.GetBytes(xmlScenariesToolboxData);
+                    if (!dtBase.ExecuteNonQueryWithParameters(projectQry, new string[] { "@projectID", "@now", "@blobber" }, new object[] { projectID, DateTime.Now, blobData }))
                     {
                         globalErrorMessage = (LANGUAGES.GetTranslation("1111")!=null? LANGUAGES.GetTranslation("1111") : "Saving error!\r\nCan't save scene data:") + "\r\n" + dtBase.ErrorDescription;
                         if (dtBase != null)
@@ -385,7 +385,7 @@ namespace WhiteHorn
                         }
                         return false;
                     }
-                    blobbber = null;
+                    blobData = null;
                 }
                 progressDialog.ProgressValue += 1;
                 Application.DoEvents();
@@ -400,11 +400,11 @@ namespace WhiteHorn
                             projectQry = "update WH_IMPORTED_KNX set KNX_DATA=@blobber, KNX_DATA_TYPE=@dtype, LAST_UPDATE=@now where PROJECT_ID=" + projectID;
                         else
                             projectQry = "insert into WH_IMPORTED_KNX values (@projectID, @blobber, @dtype, @now)";
-                        blobbber = null;
+                        blobData = null;
                         if (xmlComponentsToolboxData != null)
                         {
-                            blobbber = System.Text.Encoding.UTF8.GetBytes(opc.GetSerializedData);
-                            if (!dtBase.ExecuteNonQueryWithParameters(projectQry, new string[] { "@projectID", "@blobber", "@dtype", "@now" }, new object[] { projectID, blobbber, "OPC", DateTime.Now }))
+                            blobData = System.Text.Encoding.UTF8.GetBytes(opc.GetSerializedData);
+                            if (!dtBase.ExecuteNonQueryWithParameters(projectQry, new string[] { "@projectID", "@blobber", "@dtype", "@now" }, new object[] { projectID, blobData, "OPC", DateTime.Now }))
                             {
                                 globalErrorMessage = (LANGUAGES.GetTranslation("1109") != null ? LANGUAGES.GetTranslation("1109") : "Can't save project!") + "\r\n" + dtBase.ErrorDescription;
                                 if (dtBase != null)
@@ -490,8 +490,8 @@ namespace WhiteHorn
                             projectQry = "insert into WH_USER_INTERFACE values (@projectID, @user, @blobber)";
                         if (eve.Users[i].UI != null)
                         {
-                            blobbber = System.Text.Encoding.UTF8.GetBytes(eve.Users[i].UI);
-                            if (!dtBase.ExecuteNonQueryWithParameters(projectQry, new string[] { "@projectID", "@user", "@blobber" }, new object[] { projectID, eve.Users[i].Login, blobbber }))
+                            blobData = System.Text.Encoding.UTF8.GetBytes(eve.Users[i].UI);
+                            if (!dtBase.ExecuteNonQueryWithParameters(projectQry, new string[] { "@projectID", "@user", "@blobber" }, new object[] { projectID, eve.Users[i].Login, blobData }))
                             {
                                 globalErrorMessage = (LANGUAGES.GetTranslation("1112")!=null? LANGUAGES.GetTranslation("1112") : "Saving error!\r\nCan't save user '%s' interface:") + "\r\n" + dtBase.ErrorDescription;
                                 if (dtBase != null)

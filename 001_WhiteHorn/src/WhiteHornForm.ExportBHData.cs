@@ -640,7 +640,7 @@ namespace WhiteHorn
 				bool keep_IP = false;
 				bool keep_EVENTS = false;
 
-				Hashtable IP_converted_to_DEC = new Hashtable();
+				Hashtable oldPrmData = new Hashtable();
 				query = null;
 
 				keep_IP = dt.ExistTable( "COMPONENTS_EIB" ) && dt.ExistTable( "COMPONENTS_JALROVEX" );
@@ -655,9 +655,9 @@ namespace WhiteHorn
 					{
 						foreach( DataRow row in dTable.Rows )
 						{
-							if( row["PRM_DATA"] != null && !"".Equals( row["PRM_DATA"].ToString().Trim() ) && !IP_converted_to_DEC.ContainsKey( row["PRM_ADDRESS"] ) )
+							if( row["PRM_DATA"] != null && !"".Equals( row["PRM_DATA"].ToString().Trim() ) && !oldPrmData.ContainsKey( row["PRM_ADDRESS"] ) )
 							{
-								IP_converted_to_DEC.Add( row["PRM_ADDRESS"], row["PRM_DATA"] );
+								oldPrmData.Add( row["PRM_ADDRESS"], row["PRM_DATA"] );
 							}
 						}
 					}
@@ -702,9 +702,9 @@ namespace WhiteHorn
 					{
 						foreach( DataRow row in dTable.Rows )
 						{
-							if( row["PRM_DATA"] != null && !"".Equals( row["PRM_DATA"].ToString().Trim() ) && !IP_converted_to_DEC.ContainsKey( row["PRM_ADDRESS"] ) )
+							if( row["PRM_DATA"] != null && !"".Equals( row["PRM_DATA"].ToString().Trim() ) && !oldPrmData.ContainsKey( row["PRM_ADDRESS"] ) )
 							{
-								IP_converted_to_DEC.Add( row["PRM_ADDRESS"], row["PRM_DATA"] );
+								oldPrmData.Add( row["PRM_ADDRESS"], row["PRM_DATA"] );
 							}
 						}
 					}
@@ -974,9 +974,9 @@ namespace WhiteHorn
 					timedEvents = this.mainPanel1.GetTimedEvents();
 					if( timedEvents != null && timedEvents.GetEventsByProjectID( projectID ) != null )
 					{
-						const int SIZE = 101;
+						const int FIRST_EVENT_ID = 101;
 
-						int incremental = SIZE;
+						int nextEventID = FIRST_EVENT_ID;
 						string frequency = null;
 						string minutes = null;
 						SortedList events = timedEvents.GetEventsByProjectID( projectID );
@@ -1031,7 +1031,7 @@ namespace WhiteHorn
 											}
 
 											query = null;
-											query = "INSERT INTO EVE_SCHEDULER (EVENT_ID, EVENT_RULE, EVENT_PROC, EVENT_ARGS) VALUES (" + ( incremental++ ) + ", @rule, 'eve_event', @args)";
+											query = "INSERT INTO EVE_SCHEDULER (EVENT_ID, EVENT_RULE, EVENT_PROC, EVENT_ARGS) VALUES (" + ( nextEventID++ ) + ", @rule, 'eve_event', @args)";
 											if( !dt.ExecuteNonQueryWithParameters( query, new string[2] { "@rule", "@args" }, new object[2] { frequency, eventArgs } ) )
 											{
 												this.globalErrorMessage = ( LANGUAGES.GetTranslation( "1132" ) != null ? LANGUAGES.GetTranslation( "1132" ) : "Can't save new scheduled actions!" ) + "\r\n" + dt.ErrorDescription;
@@ -1243,14 +1243,14 @@ namespace WhiteHorn
 				
 					if( keep_IP )
 					{
-                        bool tethecomponent = false;   
+                        bool componentSaved = false;   
                         foreach (CyneDex.Component comp in allComponents_1.Values)
                         {
                             if (linkedScenes.Contains(comp.TechData.SID))
                             {
                                 linkedScenes.Remove(comp.TechData.SID);
                             }
-                            if (!SaveKonnexComponentsData(dt, comp.TechData, IP_converted_to_DEC, ref tethecomponent))
+                            if (!SaveKonnexComponentsData(dt, comp.TechData, oldPrmData, ref componentSaved))
                             {
                                 if (dt != null)
                                 {
@@ -1260,13 +1260,13 @@ namespace WhiteHorn
                                 }
                                 return false;
                             }
-                            componentsUpdated = (componentsUpdated == true ? true : tethecomponent);
+                            componentsUpdated = (componentsUpdated == true ? true : componentSaved);
 
                             if (comp.TechData.SubComponent != null)
                             {
                                 for (int i = 0; i < comp.TechData.SubComponent.Length; i++)
                                 {
-                                    if ( !SaveKonnexComponentsData(dt, comp.TechData.SubComponent[i], IP_converted_to_DEC, ref tethecomponent))
+                                    if ( !SaveKonnexComponentsData(dt, comp.TechData.SubComponent[i], oldPrmData, ref componentSaved))
                                     {
                                         if (dt != null)
                                         {
@@ -1276,7 +1276,7 @@ namespace WhiteHorn
                                         }
                                         return false;
                                     }
-                                    componentsUpdated = (componentsUpdated == true ? true : tethecomponent);
+                                    componentsUpdated = (componentsUpdated == true ? true : componentSaved);
                                 }
                             }
                             this.progressDialog.ProgressValue += 1;
@@ -1298,7 +1298,7 @@ namespace WhiteHorn
 
 					if( keep_EVENTS )
 					{
-                        bool tethecomponent = false;
+                        bool componentSaved = false;
 
                         foreach (CyneDex.Component comp in allComponents_2.Values)
                         {
@@ -1307,7 +1307,7 @@ namespace WhiteHorn
 								linkedScenes.Remove( comp.TechData.SID );
 							}
 
-							if( !SaveComponentsData( dt, comp.TechData, IP_converted_to_DEC, null, ref tethecomponent ) )
+							if( !SaveComponentsData( dt, comp.TechData, oldPrmData, null, ref componentSaved ) )
 							{
 								if( dt != null )
 								{
@@ -1317,14 +1317,14 @@ namespace WhiteHorn
 								}
 								return false;
 							}
-							componentsUpdated = ( componentsUpdated == true ? true : tethecomponent );
+							componentsUpdated = ( componentsUpdated == true ? true : componentSaved );
 
 							if( comp.TechData.SubComponent != null )
 							{
 								for( int i = 0; i < comp.TechData.SubComponent.Length; i++ )
 								{
-									SaveComponentsData( dt, comp.TechData.SubComponent[i], IP_converted_to_DEC, comp.TechData, ref tethecomponent );
-									componentsUpdated = ( componentsUpdated == true ? true : tethecomponent );
+									SaveComponentsData( dt, comp.TechData.SubComponent[i], oldPrmData, comp.TechData, ref componentSaved );
+									componentsUpdated = ( componentsUpdated == true ? true : componentSaved );
 								}
 							}
 
@@ -1360,14 +1360,14 @@ namespace WhiteHorn
 								{
 									if( keep_IP )
 									{
-										this.SaveKonnexComponentsData( dt, element.TechData, IP_converted_to_DEC, ref elementInSceneSaved );
+										this.SaveKonnexComponentsData( dt, element.TechData, oldPrmData, ref elementInSceneSaved );
 										componentsUpdated = ( componentsUpdated == true ? true : elementInSceneSaved );
 
 										if( element.TechData.SubComponent != null )
 										{
 											for( int i = 0; i < element.TechData.SubComponent.Length; i++ )
 											{
-												if( !this.SaveKonnexComponentsData( dt, element.TechData.SubComponent[i], IP_converted_to_DEC, ref elementInSceneSaved ) )
+												if( !this.SaveKonnexComponentsData( dt, element.TechData.SubComponent[i], oldPrmData, ref elementInSceneSaved ) )
 												{
 													if( dt != null )
 													{
@@ -1383,14 +1383,14 @@ namespace WhiteHorn
 									}
 									else
 									{
-										this.SaveComponentsData( dt, element.TechData, IP_converted_to_DEC, null, ref elementInSceneSaved );
+										this.SaveComponentsData( dt, element.TechData, oldPrmData, null, ref elementInSceneSaved );
 										componentsUpdated = ( componentsUpdated == true ? true : elementInSceneSaved );
 
 										if( element.TechData.SubComponent != null )
 										{
 											for( int i = 0; i < element.TechData.SubComponent.Length; i++ )
 											{
-												if( !this.SaveComponentsData( dt, element.TechData.SubComponent[i], IP_converted_to_DEC, element.TechData, ref elementInSceneSaved ) )
+												if( !this.SaveComponentsData( dt, element.TechData.SubComponent[i], oldPrmData, element.TechData, ref elementInSceneSaved ) )
 												{
 													if( dt != null )
 													{
@@ -1409,14 +1409,14 @@ namespace WhiteHorn
 								}
 								if( !"none".Equals( element.TechData.BusType ) )
 								{
-									this.SaveComponentsData( dt, element.TechData, IP_converted_to_DEC, null, ref elementInSceneSaved );
+									this.SaveComponentsData( dt, element.TechData, oldPrmData, null, ref elementInSceneSaved );
 									componentsUpdated = ( componentsUpdated == true ? true : elementInSceneSaved );
 
 									if( element.TechData.SubComponent != null )
 									{
 										for( int i = 0; i < element.TechData.SubComponent.Length; i++ )
 										{
-											this.SaveComponentsData( dt, element.TechData.SubComponent[i], IP_converted_to_DEC, element.TechData, ref elementInSceneSaved );
+											this.SaveComponentsData( dt, element.TechData.SubComponent[i], oldPrmData, element.TechData, ref elementInSceneSaved );
 											componentsUpdated = ( componentsUpdated == true ? true : elementInSceneSaved );
 										}
 									}
@@ -1426,8 +1426,8 @@ namespace WhiteHorn
 					}
 				}
 
-				IP_converted_to_DEC.Clear();
-				IP_converted_to_DEC = null;
+				oldPrmData.Clear();
+				oldPrmData = null;
 				linkedScenes = null;
 			}
 			else

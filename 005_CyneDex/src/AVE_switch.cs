@@ -58,13 +58,13 @@ namespace CyneDex
             // Key words (iid/pid/sid) * (REV) - they MUST be defined
             string[] compositeKey = new string[] { "iid", "pid", "sid", "rev" };
 
-            VXMLObjectDescriptor validate = new VXMLObjectDescriptor();
+            VXMLObjectDescriptor paramData = new VXMLObjectDescriptor();
             string rev = "0";   // default pass through value
             // Param holds the ave and wh elements side by side, so it is loaded under a "root"
             // wrapper. If loading fails or rev is absent, "0" is sent.
-            if (validate.LoadDataFromString("root", tech.Param))
-                rev = validate.GetTagValue("rev");
-            validate = null;
+            if (paramData.LoadDataFromString("root", tech.Param))
+                rev = paramData.GetTagValue("rev");
+            paramData = null;
 
             // Serialized data
             string[] data = new string[] { iid.ToString(), pid.ToString(), tech.SID.ToString(), rev != null ? rev : "0" };

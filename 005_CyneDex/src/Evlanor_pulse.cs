@@ -290,8 +290,8 @@ namespace CyneDex
                     // Parsed as a 16-bit number, so text out of that range fails like any
                     // non-number. The accepted range of 1..9999 matches the box's four-character
                     // limit.
-                    int aten = Convert.ToInt16(tbWaitingSeconds.Text);
-                    if (aten < 1 || aten > 9999) throw new Exception();
+                    int waitingSeconds = Convert.ToInt16(tbWaitingSeconds.Text);
+                    if (waitingSeconds < 1 || waitingSeconds > 9999) throw new Exception();
                 }
                 catch
                 {

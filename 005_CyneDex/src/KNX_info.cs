@@ -251,14 +251,14 @@ namespace CyneDex
                 {
                     for (int i = 0; i < myChildrenNodes.Length; i++)
                     {
-                        vCommonTools.Node[] myTrunk = myChildrenNodes[i].GetChildren;
-                        if (myTrunk != null && myTrunk.Length > 0)
+                        vCommonTools.Node[] groupChildren = myChildrenNodes[i].GetChildren;
+                        if (groupChildren != null && groupChildren.Length > 0)
                         {
-                            for (int j = 0; j < myTrunk.Length; j++)
+                            for (int j = 0; j < groupChildren.Length; j++)
                             {
                                 // Every leaf Value is cast to Component; only components
                                 // on the knx bus are listed.
-                                if (((Component)myTrunk[j].Value).TechData.BusType.ToLower().Equals("knx"))
+                                if (((Component)groupChildren[j].Value).TechData.BusType.ToLower().Equals("knx"))
                                 {
                                     string val = null;
                                     string extra = null;
@@ -267,20 +267,20 @@ namespace CyneDex
 
                                     // Display and composite types, and this component's own type,
                                     // cannot be referenced.
-                                    if (((Component)myTrunk[j].Value).TechData.Type != "labelinfo" &&
-                                        ((Component)myTrunk[j].Value).TechData.Type != "pwrcons" &&
-                                        ((Component)myTrunk[j].Value).TechData.Type != "gfxinfo" &&
-                                        ((Component)myTrunk[j].Value).TechData.Type != "thermoChronoWeek" &&
-                                        ((Component)myTrunk[j].Value).TechData.Type != UI_NAME &&
-                                        ((Component)myTrunk[j].Value).TechData.Type != "dropdown")
+                                    if (((Component)groupChildren[j].Value).TechData.Type != "labelinfo" &&
+                                        ((Component)groupChildren[j].Value).TechData.Type != "pwrcons" &&
+                                        ((Component)groupChildren[j].Value).TechData.Type != "gfxinfo" &&
+                                        ((Component)groupChildren[j].Value).TechData.Type != "thermoChronoWeek" &&
+                                        ((Component)groupChildren[j].Value).TechData.Type != UI_NAME &&
+                                        ((Component)groupChildren[j].Value).TechData.Type != "dropdown")
                                     {
                                         // alComponents and cbComponent.Items grow together, so a
                                         // combo index is also an index into alComponents;
                                         // TestValues relies on this.
-                                        alComponents.Add(myTrunk[j].Value);
+                                        alComponents.Add(groupChildren[j].Value);
                                         val = myChildrenNodes[i].Value + ": ";
-                                        type = ((Component)myTrunk[j].Value).TechData.BusType;
-                                        descr = ((Component)myTrunk[j].Value).TechData.Type;
+                                        type = ((Component)groupChildren[j].Value).TechData.BusType;
+                                        descr = ((Component)groupChildren[j].Value).TechData.Type;
 
                                         // extra is always null here, so the item reads "<group>:
                                         // (knx - <type>)".

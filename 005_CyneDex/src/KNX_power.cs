@@ -611,17 +611,17 @@ namespace CyneDex
             // being rebound.
             if (this.cbFeedback.SelectedIndex != -1 && !this.skipSelectedIndexChanged)
             {
-                string chain = ((CyneDex.Konnex.ImportedData.DisplayValuePair)this.cbFeedback.SelectedItem).Value;
-                if (chain != null)
+                string address = ((CyneDex.Konnex.ImportedData.DisplayValuePair)this.cbFeedback.SelectedItem).Value;
+                if (address != null)
                 {
-                    string[] test = chain.Split('/');
+                    string[] parts = address.Split('/');
                     // Only values with exactly three parts fill the feedback boxes. Anything else
                     // leaves them unchanged.
-                    if (test.Length == 3)
+                    if (parts.Length == 3)
                     {
-                        this.tbR1.Text = test[0];
-                        this.tbR2.Text = test[1];
-                        this.tbR3.Text = test[2];
+                        this.tbR1.Text = parts[0];
+                        this.tbR2.Text = parts[1];
+                        this.tbR3.Text = parts[2];
                     }
                 }
             }
@@ -643,17 +643,17 @@ namespace CyneDex
         {
             if (this.cbWrite.SelectedIndex != -1 && !this.skipSelectedIndexChanged)
             {
-                string chain = ((CyneDex.Konnex.ImportedData.DisplayValuePair)this.cbWrite.SelectedItem).Value;
-                if (chain != null)
+                string address = ((CyneDex.Konnex.ImportedData.DisplayValuePair)this.cbWrite.SelectedItem).Value;
+                if (address != null)
                 {
-                    string[] test = chain.Split('/');
+                    string[] parts = address.Split('/');
                     // Only values with exactly three parts fill the boxes. The name and TabIndex
                     // below are still updated for any non-null value.
-                    if (test.Length == 3)
+                    if (parts.Length == 3)
                     {
-                        this.tbW1.Text = test[0];
-                        this.tbW2.Text = test[1];
-                        this.tbW3.Text = test[2];
+                        this.tbW1.Text = parts[0];
+                        this.tbW2.Text = parts[1];
+                        this.tbW3.Text = parts[2];
                     }
 
                     string name = ((CyneDex.Konnex.ImportedData.DisplayValuePair)this.cbWrite.SelectedItem).Display;

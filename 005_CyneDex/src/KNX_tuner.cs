@@ -137,38 +137,38 @@ namespace CyneDex
 				}
 			}
 
-			ArrayList aiad=new ArrayList();
+			ArrayList addresses=new ArrayList();
 			KNX_TechData.ADDRESS_INFO ai=new KNX_TechData.ADDRESS_INFO();
 			// Same rule as the instance overload: identical read and write addresses yield one
 			// "rw" entry and return early.
 			if ( r != null && r.Equals( w ) )
 			{
 				ai = new KNX_TechData.ADDRESS_INFO( r, "rw", dpt.GetData.DPT );
-				aiad.Add( ai );
+				addresses.Add( ai );
 				r = null;
 				w = null;
-				return aiad;		// ------------------------->
+				return addresses;		// ------------------------->
 			}
 			if ( r != null )
 			{
 				ai = new KNX_TechData.ADDRESS_INFO(r,"r",dpt.GetData.DPT);
-				aiad.Add(ai);
+				addresses.Add(ai);
 			}
 			if ( w != null )
 			{
 				ai = new KNX_TechData.ADDRESS_INFO(w,"w",dpt.GetData.DPT);
-				aiad.Add(ai);
+				addresses.Add(ai);
 			}
 			r = null;
 			w = null;
 			// With neither address found the caller gets null, not an empty list, so callers must
 			// check for null.
-			if( aiad.Count <=0 )
+			if( addresses.Count <=0 )
 			{
 				// La lista está vacía y en el .NET 1.0 no tiene SetEmpty
 				return null;		// ------------------------->
 			}
-			return aiad;
+			return addresses;
 		}	//BuildAddressInfo
 
 
@@ -559,26 +559,26 @@ namespace CyneDex
 				return;		// ---------->
 
 			((KNX_TechData)techData).Addresses = new ArrayList();
-			KNX_TechData.ADDRESS_INFO addrass;
+			KNX_TechData.ADDRESS_INFO addressInfo;
 
 			// Equal feedback and write addresses collapse into a single "rw" entry so the same
 			// group address is never listed twice; the equality is case- and format-sensitive, so
 			// "1/2/3" and "01/2/3" stay separate.
 			if ( r != null  &&  r.Equals( w ) )		// Solo se hace el if exterior puesto que lo demás es lo equivalente para el read / write por separado
 			{
-				addrass = new KNX_TechData.ADDRESS_INFO( r, "rw", dpt.GetData.DPT );
-				((KNX_TechData)techData).Addresses.Add( addrass );
+				addressInfo = new KNX_TechData.ADDRESS_INFO( r, "rw", dpt.GetData.DPT );
+				((KNX_TechData)techData).Addresses.Add( addressInfo );
 				return; 	// -------------------->
 			}
 			if ( r != null )
 			{
-				addrass = new KNX_TechData.ADDRESS_INFO( r, "r", dpt.GetData.DPT );
-				((KNX_TechData)techData).Addresses.Add( addrass );
+				addressInfo = new KNX_TechData.ADDRESS_INFO( r, "r", dpt.GetData.DPT );
+				((KNX_TechData)techData).Addresses.Add( addressInfo );
 			}
 			if ( w != null )
 			{
-				addrass = new KNX_TechData.ADDRESS_INFO(w, "w", dpt.GetData.DPT);
-				((KNX_TechData)techData).Addresses.Add(addrass);
+				addressInfo = new KNX_TechData.ADDRESS_INFO(w, "w", dpt.GetData.DPT);
+				((KNX_TechData)techData).Addresses.Add(addressInfo);
 			}
 		}
 

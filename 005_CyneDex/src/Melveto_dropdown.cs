@@ -735,7 +735,7 @@ namespace CyneDex
             #endregion
 
             VXMLObjectDescriptor xml_param = new VXMLObjectDescriptor("knx");
-            VXMLObjectDescriptor xml_heating = new VXMLObjectDescriptor("wh");
+            VXMLObjectDescriptor xml_wh = new VXMLObjectDescriptor("wh");
 
             // mid is stored so that ParseParameter later accepts this Param only when its mid
             // matches.
@@ -800,8 +800,8 @@ namespace CyneDex
                     if (this.Controls["pnl" + fidG] != null && this.Controls["pnl" + fidG].Controls["cb" + fidG + "_" + i] != null)
                     {
                         grplist += ((CheckBox)this.Controls["pnl" + fidG].Controls["cb" + fidG + "_" + i]).Checked ? i + "," : "";
-                        xml_heating.AddTag("str" + i, (this.Controls["pnl" + fidG].Controls["tb" + fidG + "_" + i]).Text);
-                        xml_heating.AddTag("chk" + i, ((CheckBox)this.Controls["pnl" + fidG].Controls["cb" + fidG + "_" + i]).Checked ? "1" : "0");
+                        xml_wh.AddTag("str" + i, (this.Controls["pnl" + fidG].Controls["tb" + fidG + "_" + i]).Text);
+                        xml_wh.AddTag("chk" + i, ((CheckBox)this.Controls["pnl" + fidG].Controls["cb" + fidG + "_" + i]).Checked ? "1" : "0");
                     }
                 }
 
@@ -816,7 +816,7 @@ namespace CyneDex
 
             // ronly is written into the wh fragment, not under knx; both readers find it through
             // the root wrapper.
-            xml_heating.AddTag("ronly", cbReadonly.Checked ? "1" : "0");
+            xml_wh.AddTag("ronly", cbReadonly.Checked ? "1" : "0");
             xml_param.AddTagTo("val", "", "grp");
             xml_param.SetTagAttribute("val", "wrt", tbGA.Text.Trim());
             xml_param.AddNode(xml_obj.GetXmlData());
@@ -824,9 +824,9 @@ namespace CyneDex
             // Param is the knx fragment followed by the wh fragment, with no common root between
             // them; both GetXmlUIDescription and ParseParameter read it through LoadDataFromString
             // with "root", so any new data must go into one of these two fragments.
-            techData.Param = xml_param.ToString() + xml_heating.ToString();
+            techData.Param = xml_param.ToString() + xml_wh.ToString();
 
-            xml_obj = xml_heating = null;
+            xml_obj = xml_wh = null;
             xml_param = null;
 
             return null;

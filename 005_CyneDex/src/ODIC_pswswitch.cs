@@ -106,13 +106,13 @@ namespace CyneDex
             // Tags and values are matched by position, so both arrays must keep the same order.
             string[] tags = new string[] { "iid", "pid", "sid", "rev", "psw"};
 
-            vXML.VXMLObjectDescriptor test = new VXMLObjectDescriptor();
+            vXML.VXMLObjectDescriptor paramData = new VXMLObjectDescriptor();
             string rev = "0";
-            if (test.LoadDataFromString("root", tech.Param))
+            if (paramData.LoadDataFromString("root", tech.Param))
             {
-                rev = test.GetTagValue("rev");
+                rev = paramData.GetTagValue("rev");
             }
-            test = null;
+            paramData = null;
 
             // A null or whitespace-only panel password is replaced by
             // Component.DEFAULT_UI_PASSWORD.

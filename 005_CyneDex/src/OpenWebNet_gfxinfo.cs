@@ -359,17 +359,17 @@ namespace CyneDex
 
 
 
-            VXMLObjectDescriptor div = new VXMLObjectDescriptor("wh");
-            div.AddTag("color0", pbColor0.BackColor.ToArgb().ToString());
-            div.AddTag("color1", pbColor1.BackColor.ToArgb().ToString());
+            VXMLObjectDescriptor wh = new VXMLObjectDescriptor("wh");
+            wh.AddTag("color0", pbColor0.BackColor.ToArgb().ToString());
+            wh.AddTag("color1", pbColor1.BackColor.ToArgb().ToString());
 
             // Param is only overwritten when every check has passed. It holds the "openwn"
             // fragment followed directly by the "wh" colour fragment.
-            techData.Param = objData.ToString()+div.ToString();
+            techData.Param = objData.ToString()+wh.ToString();
 
 
             objData = null;
-            div = null;
+            wh = null;
 
 
             return null;

@@ -251,16 +251,16 @@ namespace CyneDex
             vivaldi.SetTagAttribute("vivaldi", "id", (cbRCRange.SelectedIndex + 1).ToString());
             vivaldi.SetTagAttribute("vivaldi", "gid", (cbGioveID.SelectedIndex + 1).ToString());
                 
-            VXMLObjectDescriptor wice = new VXMLObjectDescriptor("wh");
-            wice.AddTag("step", tbStep.Text);
-            wice.AddTag("decs", cbDecimals.Checked ? RES.VIVALDI_TUNER_DEFAULT_DECS : RES.ODIC_TUNER_DEFAULT_DECS);
+            VXMLObjectDescriptor wh = new VXMLObjectDescriptor("wh");
+            wh.AddTag("step", tbStep.Text);
+            wh.AddTag("decs", cbDecimals.Checked ? RES.VIVALDI_TUNER_DEFAULT_DECS : RES.ODIC_TUNER_DEFAULT_DECS);
 
             // Param is the "vivaldi" element followed by the "wh" element. ParseParameter and
             // GetXmlUIDescription load it with "root" as the root name.
-            techData.Param = vivaldi.ToString() + wice.ToString();
+            techData.Param = vivaldi.ToString() + wh.ToString();
 
             vivaldi = null;
-            wice = null;
+            wh = null;
             
             return null;
         }

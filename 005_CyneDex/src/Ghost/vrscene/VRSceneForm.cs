@@ -25,7 +25,7 @@ namespace CyneDex.Ghost.vrscene {
         private Color DEFAULT_COLOR = Color.FromArgb(217, 218, 222);
         private Color ODD_ROW_COLOR = Color.FromArgb(217, 218, 222);
         private Color EVEN_ROW_COLOR = Color.FromArgb(193, 194, 198);
-        private bool fickAll;
+        private bool flickAll;
         private int actionRowID;
 
 
@@ -705,7 +705,7 @@ namespace CyneDex.Ghost.vrscene {
         private void vTbComponents_QueryContinueDrag(object sender, QueryContinueDragEventArgs e) {
             // Only a drag from the components toolbox blinks both targets. Scenario and extra
             // items blink only the actions frame.
-            fickAll = true;
+            flickAll = true;
             // On drop the timer stops and both frames return to the default color.
             if (e.Action == DragAction.Drop) {
                 pictActions.BackColor = DEFAULT_COLOR;
@@ -722,7 +722,7 @@ namespace CyneDex.Ghost.vrscene {
         }
 
         private void vTbScenaries_QueryContinueDrag(object sender, QueryContinueDragEventArgs e) {
-            fickAll = false;
+            flickAll = false;
             if (e.Action == DragAction.Drop) {
                 pictActions.BackColor = DEFAULT_COLOR;
                 pictAttachedTo.BackColor = DEFAULT_COLOR;
@@ -738,7 +738,7 @@ namespace CyneDex.Ghost.vrscene {
         }
 
         private void vTbExtra_QueryContinueDrag(object sender, QueryContinueDragEventArgs e) {
-            fickAll = false;
+            flickAll = false;
             if (e.Action == DragAction.Drop) {
                 pictActions.BackColor = DEFAULT_COLOR;
                 pictAttachedTo.BackColor = DEFAULT_COLOR;
@@ -758,7 +758,7 @@ namespace CyneDex.Ghost.vrscene {
         /// every 500 ms.
         /// </summary>
         private void tmrFlick_Tick(object sender, EventArgs e) {
-            if (fickAll) {
+            if (flickAll) {
                 pictActions.BackColor = pictActions.BackColor == DEFAULT_COLOR ? DRAG_OVER_COLOR : DEFAULT_COLOR;
                 pictAttachedTo.BackColor = pictAttachedTo.BackColor == DEFAULT_COLOR ? DRAG_OVER_COLOR : DEFAULT_COLOR;
             }
