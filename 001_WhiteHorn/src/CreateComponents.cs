@@ -266,7 +266,7 @@ namespace WhiteHorn
 						int tex_id=Convert.ToInt32(dr["TEXTURE_ID"]);
 						// The scale is kept as a whole percent and divided by 100 again when
 						// drawn. For example, 0.5 becomes 50.
-						int tex_scale=(int)((float)Convert.ToSingle(dr["TEXTURE_SCALE_FACTOR"])*100.0f);
+						int tex_scale=(int)(Convert.ToSingle(dr["TEXTURE_SCALE_FACTOR"])*100.0f);
 						string itemDesc=dr["DESCRIPTION"].ToString();
 						string categDesc=dr["CATEG_DESCR"].ToString();
 						// A data class column equal to the text "<null>" means there is no class,

@@ -172,14 +172,14 @@ namespace WhiteHorn
             if (_days == null)
                 ReadDaysData(ref _days);
             // dayNum must be 0 to 6, otherwise the index throws.
-            return _days[(byte)dayNum].fullName;
+            return _days[dayNum].fullName;
         }
 
         public static string GetDayShortName(byte dayNum)
         {
             if (_days == null)
                 ReadDaysData(ref _days);
-            return _days[(byte)dayNum].shortName;
+            return _days[dayNum].shortName;
         }
         #endregion
     }

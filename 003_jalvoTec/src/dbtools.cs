@@ -186,8 +186,7 @@ namespace jalvoTec
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
 			if (conn == null || !connected || connectionStringChanged)
 			{
-				bool vOK = Open();
-				if (!vOK)
+				if (!Open())
 					return false;
 			}
 	
@@ -280,8 +279,7 @@ namespace jalvoTec
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
 			if (conn == null || !connected || connectionStringChanged)
 			{
-				bool vOK = Open();
-				if (!vOK)
+				if (!Open())
 					return false;
 			}
 	
@@ -343,8 +341,7 @@ namespace jalvoTec
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
 			if (conn == null || !connected || connectionStringChanged)
 			{
-				bool vOK = Open();
-				if (!vOK)
+				if (!Open())
 					return null;
 			}
 	
@@ -472,8 +469,7 @@ namespace jalvoTec
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
 			if (conn == null || !connected || connectionStringChanged)
 			{
-				bool vOK = Open();
-				if (!vOK)
+				if (!Open())
 					return null;
 			}
 	
@@ -876,8 +872,7 @@ namespace jalvoTec
 			{
 				// Opens the connection before checking the list, so a null or empty list still
 				// leaves it open.
-				bool vOK = Open();
-				if (!vOK)
+				if (!Open())
 					return false;
 			}
 	
@@ -968,8 +963,7 @@ namespace jalvoTec
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
 			if (conn == null || !connected || connectionStringChanged)
 			{
-				bool vOK = Open();
-				if (!vOK)
+				if (!Open())
 					return false;
 			}
 	
@@ -1028,8 +1022,7 @@ namespace jalvoTec
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
 			if (conn == null || !connected || connectionStringChanged)
 			{
-				bool vOK = Open();
-				if (!vOK)
+				if (!Open())
 					return false;
 			}
 	
@@ -1098,8 +1091,7 @@ namespace jalvoTec
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
 			if (conn == null || !connected || connectionStringChanged)
 			{
-				bool vOK = Open();
-				if (!vOK)
+				if (!Open())
 					return null;
 			}
 	
@@ -1163,8 +1155,7 @@ namespace jalvoTec
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
 			if (conn == null || !connected || connectionStringChanged)
 			{
-				bool vOK = Open();
-				if (!vOK)
+				if (!Open())
 					return null;
 			}
 	
@@ -1235,8 +1226,7 @@ namespace jalvoTec
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
 			if (conn == null || !connected || connectionStringChanged)
 			{
-				bool vOK = Open();
-				if (!vOK)
+				if (!Open())
 					return null;
 			}
 	
@@ -1291,8 +1281,7 @@ namespace jalvoTec
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
 			if (conn == null || !connected || connectionStringChanged)
 			{
-				bool vOK = Open();
-				if (!vOK)
+				if (!Open())
 					return null;
 			}
 	
@@ -1360,8 +1349,7 @@ namespace jalvoTec
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
 			if (conn == null || !connected || connectionStringChanged)
 			{
-				bool vOK = Open();
-				if (!vOK)
+				if (!Open())
 					return false;
 			}
 	
@@ -1398,8 +1386,7 @@ namespace jalvoTec
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
 			if (conn == null || !connected || connectionStringChanged)
 			{
-				bool vOK = Open();
-				if (!vOK)
+				if (!Open())
 					return false;
 			}
 	
@@ -1435,8 +1422,7 @@ namespace jalvoTec
 			// controllo qualora non sia stata aperta la connessione e in caso lo sia l'apro
 			if (conn == null || !connected || connectionStringChanged)
 			{
-				bool vOK = Open();
-				if (!vOK)
+				if (!Open())
 					return false;
 			}
 	

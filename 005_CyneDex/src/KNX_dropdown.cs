@@ -481,25 +481,25 @@ namespace CyneDex
             if (techData == null)
                 return;
 
-            ((KNX_TechData)(object)techData).Addresses = new System.Collections.ArrayList();
+            ((KNX_TechData)techData).Addresses = new System.Collections.ArrayList();
             KNX_TechData.ADDRESS_INFO address_info;
 
             if (r != null && r.Equals(w))
             {
                 address_info = new KNX_TechData.ADDRESS_INFO(r, "rw", dpt.GetData.DPT);
-                ((KNX_TechData)(object)techData).Addresses.Add(address_info);
+                ((KNX_TechData)techData).Addresses.Add(address_info);
                 return;
             }
 
             if (r != null)
             {
                 address_info = new KNX_TechData.ADDRESS_INFO(r, "r", dpt.GetData.DPT);
-                ((KNX_TechData)(object)techData).Addresses.Add(address_info);
+                ((KNX_TechData)techData).Addresses.Add(address_info);
             }
             if (w != null)
             {
                 address_info = new KNX_TechData.ADDRESS_INFO(w, "w", dpt.GetData.DPT);
-                ((KNX_TechData)(object)techData).Addresses.Add(address_info);
+                ((KNX_TechData)techData).Addresses.Add(address_info);
             }
         }
 

@@ -508,7 +508,7 @@ namespace CyneDex
             public ADDRESS_INFO(VXMLObjectDescriptor info)
             {
                 address = flags = dpt = null;
-                if ((object)info != null)
+                if (info != null)
                 {
                     XmlAttributeCollection coll = info.GetNodeAttributes("address");       //#0.0.7
                     if (coll != null)

@@ -76,7 +76,7 @@ namespace CyneDex
 				{
 					if(param.GetTagValue("color0") != null && !"".Equals(param.GetTagValue("color0")))
 					{
-						Color clr0_ = Color.FromArgb((int)Convert.ToInt32(param.GetTagValue("color0")));
+						Color clr0_ = Color.FromArgb(Convert.ToInt32(param.GetTagValue("color0")));
 						// This drops alpha and writes 0xRRGGBB, e.g. -65536 gives "0xFF0000".
 						clr0 = "0x" + clr0_.R.ToString("X2") + clr0_.G.ToString("X2") + clr0_.B.ToString("X2");
 					}
@@ -86,7 +86,7 @@ namespace CyneDex
 				{
 					if(param.GetTagValue("color1") != null && !"".Equals(param.GetTagValue("color1")))
 					{
-						Color clr1_ = Color.FromArgb((int)Convert.ToInt32(param.GetTagValue("color1")));
+						Color clr1_ = Color.FromArgb(Convert.ToInt32(param.GetTagValue("color1")));
 						clr1 = "0x" + clr1_.R.ToString("X2") + clr1_.G.ToString("X2") + clr1_.B.ToString("X2");
 					}
 				}

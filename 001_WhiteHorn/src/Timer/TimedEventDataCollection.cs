@@ -89,22 +89,22 @@ namespace WhiteHorn.Timer {
                 if (l == null) {
                     SortedList newList = new SortedList();
                     newList.Add(te.ID, te);
-                    projects[te.ProjectID] = (object)newList;
+                    projects[te.ProjectID] = newList;
                 } else {
                     if (!l.ContainsKey(te.ID)) {
                         l.Add(te.ID, te);
-                        projects[te.ProjectID] = (object)l;
+                        projects[te.ProjectID] = l;
                     } else {
                         // SetByIndex replaces the value under the same key, so the order of events
                         // is unchanged.
                         l.SetByIndex(l.IndexOfKey(te.ID), te);
-                        projects[te.ProjectID] = (object)l;
+                        projects[te.ProjectID] = l;
                     }
                 }
             } else {
                 SortedList newList = new SortedList();
                 newList.Add(te.ID, te);
-                projects.Add(te.ProjectID, (object)newList);
+                projects.Add(te.ProjectID, newList);
             }
             dirty = true;
         }
@@ -118,7 +118,7 @@ namespace WhiteHorn.Timer {
                 if (l == null) return;
                 if (!l.ContainsKey(te.ID)) return;
                 l.Remove(te.ID);
-                projects[te.ProjectID] = (object)l;
+                projects[te.ProjectID] = l;
                 dirty = true;
             }
         }
@@ -131,7 +131,7 @@ namespace WhiteHorn.Timer {
                 if (l == null) return;
                 if (!l.ContainsKey(eventID)) return;
                 l.Remove(eventID);
-                projects[projID] = (object)l;
+                projects[projID] = l;
                 dirty = true;
             }
         }
@@ -154,18 +154,18 @@ namespace WhiteHorn.Timer {
                     // TIMED_EVENT is a struct stored boxed in the list, so a changed copy must be
                     // written back under the same key for the change to be kept.
                     l[eventID] = new TIMED_EVENT(te.ProjectID, te.ID, te.Description, te.TimerID, newList);
-                    projects[projectID] = (object)l;
+                    projects[projectID] = l;
                 } else {
                     if (!acts.ContainsKey(act.ID)) {
                         acts.Add(act.ID, act);
                         TIMED_EVENT te = (TIMED_EVENT)l[eventID];
                         l[eventID] = new TIMED_EVENT(te.ProjectID, te.ID, te.Description, te.TimerID, acts);
-                        projects[projectID] = (object)l;
+                        projects[projectID] = l;
                     } else {
                         acts.SetByIndex(acts.IndexOfKey(act.ID), act);
                         TIMED_EVENT te = (TIMED_EVENT)l[eventID];
                         l[eventID] = new TIMED_EVENT(te.ProjectID, te.ID, te.Description, te.TimerID, acts);
-                        projects[projectID] = (object)l;
+                        projects[projectID] = l;
                     }
                 }
                 dirty = true;
@@ -189,7 +189,7 @@ namespace WhiteHorn.Timer {
                 acts.Remove(actionID);
                 TIMED_EVENT te = (TIMED_EVENT)l[eventID];
                 l[eventID] = new TIMED_EVENT(te.ProjectID, te.ID, te.Description, te.TimerID, acts);
-                projects[projID] = (object)l;
+                projects[projID] = l;
             }
             dirty = true;
             return true;
@@ -204,7 +204,7 @@ namespace WhiteHorn.Timer {
             if (!l.ContainsKey(eventID)) return false;
             TIMED_EVENT te = ((TIMED_EVENT)l[eventID]);
             l[eventID] = new TIMED_EVENT(te.ProjectID, te.ID, te.Description, timerID, te.Actions);
-            projects[projID] = (object)l;
+            projects[projID] = l;
             dirty = true;
             return true;
         }
@@ -215,7 +215,7 @@ namespace WhiteHorn.Timer {
                 if (!l.ContainsKey(eventID)) return false;
                 TIMED_EVENT te = ((TIMED_EVENT)l[eventID]);
                 l[eventID] = new TIMED_EVENT(te.ProjectID, te.ID, te.Description, -1, te.Actions);
-                projects[projID] = (object)l;
+                projects[projID] = l;
                 dirty = true;
             }
             return true;
@@ -234,7 +234,7 @@ namespace WhiteHorn.Timer {
             if (projects.ContainsKey(oldPrjID) && !projects.ContainsKey(newPrjID)) {
                 SortedList el = (SortedList)projects[oldPrjID];
                 projects.Remove(oldPrjID);
-                projects.Add(newPrjID, (object)el);
+                projects.Add(newPrjID, el);
                 dirty = true;
                 return true;
             } else return false;
