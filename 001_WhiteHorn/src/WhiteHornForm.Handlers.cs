@@ -368,7 +368,7 @@ namespace WhiteHorn
         {
             // Only a left-button press in the top 40 pixels starts a drag. This band stands in for
             // the title bar of the borderless window.
-            if ((e.Button == MouseButtons.Left) && (e.Y < 40))
+            if ((e.Button == MouseButtons.Left) && (e.Y < DRAG_MAIN_FORM_Y_HEIGHT))
             {
                 MainFormDragStartPoint = new System.Drawing.Point (e.X, e.Y);
                 mainFormDrag = true;

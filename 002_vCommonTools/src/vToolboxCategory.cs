@@ -554,7 +554,7 @@ namespace vCommonTools
 			// the header.
 			Rectangle r = new Rectangle(bounds.X, bounds.Y, LEFT_PADDING + DEFAULT_SENSITIVE_WITDH + MIDDLE_PADDING, bounds.Height);
 			if (icon != null)
-				r.Width += icon.Width + 7;
+				r.Width += icon.Width + MIDDLE_PADDING;
 			return r.Contains(p);
 		}
 		#endregion

@@ -120,7 +120,7 @@ namespace CyneDex {
 					gadr = desc.GetTagValue("w");
 				}
 				else if (desc.GetTagValue("knx") != null) {
-					if (desc.GetNodeAttributes("knx")["mid"].Value == "0")
+					if (desc.GetNodeAttributes("knx")["mid"].Value == MID)
 						gadr = desc.GetNodeAttributes("val")["wrt"].Value;
 				}
 			}
@@ -189,7 +189,7 @@ namespace CyneDex {
 					}
 				}
 				else if (desc.GetTagValue("knx") != null) {
-					if (desc.GetNodeAttributes("knx")["mid"].Value == "0") {
+					if (desc.GetNodeAttributes("knx")["mid"].Value == MID) {
 						String gadr = desc.GetNodeAttributes("val")["wrt"].Value;
 						if (gadr != null) {
 							try {
@@ -327,7 +327,7 @@ namespace CyneDex {
 			}
 
 			VXMLObjectDescriptor knx = new VXMLObjectDescriptor("knx");
-			knx.SetTagAttribute("knx", "mid", "0");
+			knx.SetTagAttribute("knx", "mid", MID);
 			VXMLObjectDescriptor desc = new VXMLObjectDescriptor("grp");
 			desc.AddTag("val", tbScene.Text.Trim());
 

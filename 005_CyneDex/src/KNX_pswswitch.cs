@@ -129,7 +129,7 @@ namespace CyneDex
 				{
 					r = xml.GetTagValue("r");
 					w = xml.GetTagValue("w");
-				}else if (xml.GetTagValue("knx") != null && xml.GetNodeAttributes("knx")["mid"].Value == "0")
+				}else if (xml.GetTagValue("knx") != null && xml.GetNodeAttributes("knx")["mid"].Value == MID)
 				{
 					// "r"
 					r = xml.GetNodeAttributes("val")["fbk"].Value;

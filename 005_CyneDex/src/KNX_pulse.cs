@@ -107,7 +107,7 @@ namespace CyneDex {
 					r = vxml.GetTagValue("r");
 					w = vxml.GetTagValue("w");
 				}
-				else if (vxml.GetTagValue("knx") != null && vxml.GetNodeAttributes("knx")["mid"].Value == "0") {
+				else if (vxml.GetTagValue("knx") != null && vxml.GetNodeAttributes("knx")["mid"].Value == MID) {
 					r = vxml.GetNodeAttributes("val")["fbk"].Value;
 					w = vxml.GetNodeAttributes("val")["wrt"].Value;
 				}

@@ -113,7 +113,7 @@ namespace CyneDex
                 }
                 else if (xml.GetTagValue("knx") != null)
                 {
-                    if (xml.GetNodeAttributes("knx")["mid"].Value == "0")
+                    if (xml.GetNodeAttributes("knx")["mid"].Value == MID)
                     {
                         feedback = xml.GetNodeAttributes("val")["fbk"].Value;
                         write = xml.GetNodeAttributes("val")["wrt"].Value;
@@ -248,7 +248,7 @@ namespace CyneDex
                     feedback = null;
                     write = null;
                 }
-                else if (xml.GetTagValue("knx") != null && xml.GetNodeAttributes("knx")["mid"].Value == "0")
+                else if (xml.GetTagValue("knx") != null && xml.GetNodeAttributes("knx")["mid"].Value == MID)
                 {
                     // Same order as the eib branch: write first, then feedback overwrites the
                     // mirrored tbR* text. Here the string is kept even if splitting fails, so it

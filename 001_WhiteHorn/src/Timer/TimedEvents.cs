@@ -123,8 +123,7 @@ namespace WhiteHorn.Timer
 			lblSelectedTimer.Top			= pictSelectedTimerRow.Top - lblSelectedTimer.Height;
 
 			pictActions.BackColor		= DEFAULT_COLOR;
-			// The offset 3 equals BORDER, which the width and height use.
-			pictActions.Location		= new Point(pnlActions.Left - 3, pnlActions.Top - 3);
+			pictActions.Location		= new Point(pnlActions.Left - BORDER, pnlActions.Top - BORDER);
 			pictActions.Width			= pnlActions.Width + 2*BORDER;
 			pictActions.Height			= pnlActions.Height + 2*BORDER;
 			pictActions.SendToBack();
