@@ -118,6 +118,21 @@ namespace WhiteHorn.Tests
 				Toolboxes.ClickItem(scenes, catID, item.ID);
 				Ui.Click(ghost, "btnApply_Click");
 				Assert.Equal(lamp.TechData.SID + ":2:0 " + CyneDex.RES.WAITING_COMPONENT_SID + ":10:5 " + dimmer.TechData.SID + ":3:0 3 rows", steps);
+
+				// The dimmer's step stays when the dimmer is in no toolbox, and a step dropped then takes a new ID.
+				foreach (Node g in panel.GetComponentsToolbox().GetChildren)
+					foreach (Node n in g.GetChildren)
+						if (n.Value == dimmer)
+							g.RemoveChild(n);
+				Ui.Expect<VRSceneForm>(f => f.BeginInvoke((Action)(() =>
+				{
+					Toolboxes.Drop(f, "pnlActions_DragDrop", Ui.Get<FlowLayoutPanel>(f, "pnlActions"), Toolboxes.ItemData(Ui.Get<vToolbox>(f, "vTbComponents"), "switch_" + lamp.TechData.SID));
+					steps = Steps(f);
+					Ui.Click(f, "btnOk_Click");
+				})));
+				Toolboxes.ClickItem(scenes, catID, item.ID);
+				Ui.Click(ghost, "btnApply_Click");
+				Assert.Equal(lamp.TechData.SID + ":2:0 " + CyneDex.RES.WAITING_COMPONENT_SID + ":10:5 " + dimmer.TechData.SID + ":3:0 " + lamp.TechData.SID + ":1:1 3 rows", steps);
 			}
 			finally
 			{

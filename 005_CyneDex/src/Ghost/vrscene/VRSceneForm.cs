@@ -289,12 +289,12 @@ namespace CyneDex.Ghost.vrscene {
                             arow.BackColor = ODD_ROW_COLOR;
                         }
                         pnlActions.Controls.Add(arow);
-                        // Keeps actionRowID one past the highest loaded ID, so a newly dropped
-                        // action never reuses an existing ID. For example, loaded IDs 0, 4 and 2
-                        // leave actionRowID at 5.
-                        if (actionRowID <= ca.ID) {
-                            actionRowID = ca.ID + 1;
-                        }
+                    }
+                    // Keeps actionRowID one past the highest loaded ID, rows or not, so a newly
+                    // dropped action never reuses an existing ID. For example, loaded IDs 0, 4
+                    // and 2 leave actionRowID at 5.
+                    if (actionRowID <= ca.ID) {
+                        actionRowID = ca.ID + 1;
                     }
                 }
             }
