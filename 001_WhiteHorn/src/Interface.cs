@@ -885,13 +885,14 @@ namespace WhiteHorn {
                 // loops above read Value, Tag, Extra and Parent from it.
                 this.menu = null;
                 this.menu = newMenu;
-                // Rows below the reordered one are hidden and their selections reset to -1, so the
-                // user picks a parent again.
+                // Rows below the reordered one are hidden. Their selections and the reordered
+                // row's own, whose index has moved, reset to -1, so the user picks a parent again.
                 switch( ( ( Control )sender ).Name ) {
                     case "vpMenu":
                         vpSubmenu.HideAll( );
                         vpComponentsMain.HideAll( );
                         vpComponentsSub.HideAll( );
+                        this.selectedMenuIndex = -1;
                         this.selectedSubMenuIndex = -1;
                         this.selectedComponentMainIndex = -1;
                         this.selectedComponentSubIndex = -1;
@@ -899,11 +900,13 @@ namespace WhiteHorn {
                     case "vpSubmenu":
                         vpComponentsMain.HideAll( );
                         vpComponentsSub.HideAll( );
+                        this.selectedSubMenuIndex = -1;
                         this.selectedComponentMainIndex = -1;
                         this.selectedComponentSubIndex = -1;
                         break;
                     case "vpComponentsMain":
                         vpComponentsSub.HideAll( );
+                        this.selectedComponentMainIndex = -1;
                         this.selectedComponentSubIndex = -1;
                         break;
                     case "vpComponentsSub":
@@ -916,10 +919,15 @@ namespace WhiteHorn {
 
         /// <summary>
         /// Subtree IDs are read while the node is still in the tree that GetNode searches. A
-        /// top-level entry's parent is the root, so it is removed from menu directly.
+        /// top-level entry's parent is the root, so it is removed from menu directly. The row
+        /// drops its selection on removal, so the selections kept here are reset as well.
         /// </summary>
         private void vpMenu_Delete( object sender, int objectIndex, string objectID ) {
             vpSubmenu.HideAll( );
+            this.selectedMenuIndex = -1;
+            this.selectedSubMenuIndex = -1;
+            this.selectedComponentMainIndex = -1;
+            this.selectedComponentSubIndex = -1;
 
             string[] subtreeids = menu.GetSubtreeIDs( menu.GetNode( objectID ) );
 
@@ -940,6 +948,9 @@ namespace WhiteHorn {
         private void vpSubmenu_Delete( object sender, int objectIndex, string objectID ) {
             vpComponentsMain.HideAll( );
             vpComponentsSub.HideAll( );
+            this.selectedSubMenuIndex = -1;
+            this.selectedComponentMainIndex = -1;
+            this.selectedComponentSubIndex = -1;
 
             string[] subtreeids = menu.GetSubtreeIDs( menu.GetNode( objectID ) );
 
@@ -960,7 +971,9 @@ namespace WhiteHorn {
             bool isMain = ( ( vHLayoutPanel )sender ).Name.Equals( "vpComponentsMain" );
             if( isMain ) {
                 vpComponentsSub.HideAll( );
+                this.selectedComponentMainIndex = -1;
             }
+            this.selectedComponentSubIndex = -1;
 
             string[] subtreeids = menu.GetSubtreeIDs( menu.GetNode( objectID ) );
             if( menu.GetNode( objectID ) != null ) {
@@ -976,7 +989,8 @@ namespace WhiteHorn {
 
         /// <summary>
         /// Removes each ID from all four rows and from the tree, along with the controls of every
-        /// descendant. An ID missing from the tree is skipped for the tree step.
+        /// descendant. An ID missing from the tree is skipped for the tree step. A row that loses a
+        /// tile drops its selection, and the selection kept here for that row follows.
         /// </summary>
         public void RemoveRange( string[ ] ids ) {
             if( ids == null || ids.Length == 0 ) {
@@ -1000,6 +1014,18 @@ namespace WhiteHorn {
                     vpComponentsSub.RemoveRange( subtreeids );
                     subtreeids = null;
                 }
+            }
+            if( vpMenu.SelectedIndex == -1 ) {
+                this.selectedMenuIndex = -1;
+            }
+            if( vpSubmenu.SelectedIndex == -1 ) {
+                this.selectedSubMenuIndex = -1;
+            }
+            if( vpComponentsMain.SelectedIndex == -1 ) {
+                this.selectedComponentMainIndex = -1;
+            }
+            if( vpComponentsSub.SelectedIndex == -1 ) {
+                this.selectedComponentSubIndex = -1;
             }
             isDirty = true;
         }

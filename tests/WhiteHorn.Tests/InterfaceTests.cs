@@ -96,6 +96,35 @@ namespace WhiteHorn.Tests
 			// A menu tile holding components takes no submenu.
 			Assert.Equal(DragDropEffects.None, Editor.DropOnRow(ui, "vpSubmenu", Editor.SideBarIcon(ui, 1)));
 			Assert.Equal(2, ui.Count);
+			// Once the selected main component is deleted, the sub row has no parent and takes nothing.
+			vHLayoutPanel vpMain = Ui.Get<vHLayoutPanel>(ui, "vpComponentsMain");
+			Editor.ClickTile(vpMain, 0);
+			Ui.MessageAnswer = DialogResult.Yes;
+			Editor.Hover(vpMain, 0);
+			Ui.Click(vpMain, "btnRemove_Click");
+			Assert.Equal(DragDropEffects.None, Editor.DropOnRow(ui, "vpComponentsSub", Editor.SideBarItem(ui, sw)));
+			Assert.Equal(1, ui.Count);
+			// The same when the selected main component's tile goes with its component, removed from the group.
+			Component lamp = UsableComponent(cc, group, "switch_1", "1/1/2");
+			ui = Editor.Layout(panel);
+			Assert.Equal(DragDropEffects.Copy, Editor.DropOnRow(ui, "vpComponentsMain", Editor.SideBarItem(ui, sw)));
+			Editor.ClickTile(vpMain, 0);
+			cc = Editor.Components(panel);
+			Editor.Select(cc, sw);
+			Ui.Click(cc, "btnRemove_Click");
+			ui = Editor.Layout(panel);
+			Assert.Equal(DragDropEffects.None, Editor.DropOnRow(ui, "vpComponentsSub", Editor.SideBarItem(ui, lamp)));
+			Assert.Equal(1, ui.Count);
+			// And once the selected submenu tile is deleted, a component dropped goes under the menu tile.
+			Assert.Equal(DragDropEffects.Copy, Editor.DropOnRow(ui, "vpMenu", Editor.SideBarIcon(ui, 2)));
+			vHLayoutPanel vpMenu = Ui.Get<vHLayoutPanel>(ui, "vpMenu"), vpSubmenu = Ui.Get<vHLayoutPanel>(ui, "vpSubmenu");
+			Editor.ClickTile(vpMenu, 1);
+			Assert.Equal(DragDropEffects.Copy, Editor.DropOnRow(ui, "vpSubmenu", Editor.SideBarIcon(ui, 3)));
+			Editor.ClickTile(vpSubmenu, 0);
+			Editor.Hover(vpSubmenu, 0);
+			Ui.Click(vpSubmenu, "btnRemove_Click");
+			Assert.Equal(DragDropEffects.Copy, Editor.DropOnRow(ui, "vpComponentsMain", Editor.SideBarItem(ui, lamp)));
+			Assert.Equal(lamp.TechData.SID, ((Component)Assert.Single(ui.GetUserInterfaceTree().GetChildren[1].GetChildren).Value).TechData.SID);
 			form.Close();
 		}
 
@@ -127,8 +156,11 @@ namespace WhiteHorn.Tests
 			for (int i = 0; i < 3; i++)
 				Assert.Equal(names[(i + 1) % 3], ((vControl)vpMenu.GetElementAt(i)).Text);
 			Assert.Single(order[1].GetChildren);
+			// The selected index has moved, so the submenu row takes nothing until a tile is clicked again.
+			Assert.Equal(DragDropEffects.None, Editor.DropOnRow(ui, "vpSubmenu", Editor.SideBarIcon(ui, 3)));
 
-			// Delete the tile that holds the submenu: asked first, then gone with its submenu tile.
+			// Delete the selected tile that holds the submenu: asked first, then gone with its submenu tile.
+			Editor.ClickTile(vpMenu, 1);
 			Ui.MessageAnswer = DialogResult.Yes;
 			Editor.Hover(vpMenu, 1);
 			Ui.Click(vpMenu, "btnRemove_Click");
@@ -136,6 +168,9 @@ namespace WhiteHorn.Tests
 			Assert.Equal(2, vpMenu.Count);
 			Assert.Equal(0, vpSubmenu.Count);
 			Assert.Equal(new[] { names[1], names[0] }, Array.ConvertAll(ui.GetUserInterfaceTree().GetChildren, n => n.Extra));
+			Assert.Equal(2, ui.Count);
+			// No tile is selected any more, so the submenu row takes nothing.
+			Assert.Equal(DragDropEffects.None, Editor.DropOnRow(ui, "vpSubmenu", Editor.SideBarIcon(ui, 3)));
 			Assert.Equal(2, ui.Count);
 			Assert.True(ui.IsDirty);
 			form.Close();
