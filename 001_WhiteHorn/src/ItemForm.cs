@@ -8,8 +8,8 @@ namespace WhiteHorn
 	public static class ItemForm
 	{
 		/// <summary>
-		/// Returns null for an empty or null name; any non-empty name yields the same
-		/// PropertiesForm type, created with parms, or null if construction fails.
+		/// Returns null for an empty or null name; otherwise the CyneDex type of that name,
+		/// created with parms, or null if the type is absent or construction fails.
 		/// </summary>
 		public static Control GetControl(string jalrovexComponents, object[] parms)
 		{
@@ -18,7 +18,7 @@ namespace WhiteHorn
             
             // Lookup is case-insensitive and returns null rather than throwing when the type is
             // absent.
-            Type component = Assembly.GetAssembly(typeof(Component)).GetType("CyneDex.PropertiesForm", false, true);
+            Type component = Assembly.GetAssembly(typeof(Component)).GetType("CyneDex." + jalrovexComponents, false, true);
             if (component != null)
             {
                 try

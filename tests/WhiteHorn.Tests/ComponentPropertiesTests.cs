@@ -66,6 +66,8 @@ namespace WhiteHorn.Tests
 			// Every bus with component panels (Datagram has scene panels only).
 			Assert.Equal(new[] { "AVE", "Evlanor", "Ghost", "KNX", "Melveto", "ODIC", "OpenWebNet", "Video", "Vivaldi" }, new SortedSet<string>(shown));
 			Assert.Empty(Ui.Messages.FindAll(m => m != "Delete selected item?"));
+			// ItemForm builds the class it is asked for, not always the properties form.
+			Assert.IsType<Ghost_rgb>(ItemForm.GetControl("Ghost_rgb", new object[0]));
 			form.Close();
 		}
 
