@@ -838,7 +838,7 @@ namespace WhiteHorn
 									FID = -1;
 									fb = null;
 								}
-								ai = new ArticleInfo(r["MANUFACTURER"].ToString(), r["BUS"].ToString(), r["ID"].ToString(), r["JALROVEX_TYPE"].ToString(), r["DESCRIPTION"].ToString(), r["MEMO"].ToString(), Convert.ToInt32(r["ADDRESS_NUM"]));
+								ai = new ArticleInfo(r["MANUFACTURER"].ToString(), r["BUS"].ToString(), r["ID"].ToString(), r["JALROVEX_TYPE"].ToString(), r["DESCRIPTION"].ToString(), r["MEMO"].ToString(), r["ADDRESS_NUM"] == DBNull.Value ? 1 : Convert.ToInt32(r["ADDRESS_NUM"]));
 							}
 
 							// Functional Block info

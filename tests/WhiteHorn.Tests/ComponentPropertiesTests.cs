@@ -1,6 +1,8 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Reflection;
 using System.Windows.Forms;
 using CyneDex;
 using jalvoTec;
@@ -69,6 +71,28 @@ namespace WhiteHorn.Tests
 			// ItemForm builds the class it is asked for, not always the properties form.
 			Assert.IsType<Ghost_rgb>(ItemForm.GetControl("Ghost_rgb", new object[0]));
 			form.Close();
+		}
+
+		[Fact]
+		public void AnArticleWithoutItsProductRowKeepsItsOwnFunctionalBlock()
+		{
+			// A mapping whose product row is missing reads a NULL ADDRESS_NUM from the left join, and sorts first.
+			ProgramRoot.NewWorkingDatabase();
+			ProgramRoot.Isql("localhost:" + DB_DEFINE.Database, "INSERT INTO PRODUCTS_AS_JALROVEX_TYPE VALUES ('0002', 'slider', 3, 1); commit;");
+			FieldInfo loaded = typeof(ARTICLES).GetField("articles", BindingFlags.NonPublic | BindingFlags.Static);
+			loaded.SetValue(null, null);
+			try
+			{
+				ArrayList articles = ARTICLES.GetArticles();
+				Assert.Equal(new[] { "0002", "0001" }, Array.ConvertAll(articles.ToArray(), a => ((ArticleInfo)a).ID));
+				foreach (ArticleInfo a in articles)
+					Assert.Single(a.FunctionalBlocks);
+			}
+			finally
+			{
+				loaded.SetValue(null, null);
+				ProgramRoot.NewWorkingDatabase();
+			}
 		}
 
 		[Fact]
