@@ -81,6 +81,19 @@ namespace WhiteHorn.Tests
 				Assert.Equal("Mondays", selected.TimerData.Name);
 				Control row = Ui.Get<FlowLayoutPanel>(te, "pnlActions").Controls[act.ID.ToString()];
 				Assert.Equal("Lamp", ((WhiteHorn.Timer.ActionRow)row).ComponentName);
+
+				// An action whose component is in no toolbox stays, and an action dropped then takes a new ID.
+				foreach (Node g in panel.GetComponentsToolbox().GetChildren)
+					foreach (Node n in g.GetChildren)
+						if (((Component)n.Value).TechData.SID == lamp.TechData.SID)
+							g.RemoveChild(n);
+				Component dimmer = ScenariosTests.AddGhostComponent(panel, "Lights", "slider_1", "Dimmer");
+				Ui.Click(panel, "btnCreateEvents_Click");
+				Ui.Get<DataGridView>(te, "eventsGrid").ClearSelection();
+				Ui.Get<DataGridView>(te, "eventsGrid").Rows[0].Selected = true;
+				Toolboxes.Drop(te, "pnlActions_DragDrop", Ui.Get<FlowLayoutPanel>(te, "pnlActions"), Toolboxes.ItemData(Ui.Get<vToolbox>(te, "vTbComponents"), "slider_" + dimmer.TechData.SID));
+				ev = (TimedEventDataCollection.TIMED_EVENT)panel.GetTimedEvents().GetEventsByProjectID(project).GetByIndex(0);
+				Assert.Equal(new[] { lamp.TechData.SID, dimmer.TechData.SID }, Array.ConvertAll(new System.Collections.ArrayList(ev.Actions.Values).ToArray(), a => ((TimedEventDataCollection.COMPONENT_ACTION)a).ComponentSID));
 			}
 			finally
 			{

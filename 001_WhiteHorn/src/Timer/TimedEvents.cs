@@ -631,11 +631,11 @@ namespace WhiteHorn.Timer
 							ar.BackColor = ODD_ROW_COLOR;
 
 						pnlActions.Controls.Add(ar);
-
-						//set the actionRowID to the next row
-						if(actionRowID <= cData.ID)
-							actionRowID = cData.ID + 1;
 					}
+
+					//set the actionRowID past every stored action, shown or not
+					if(actionRowID <= cData.ID)
+						actionRowID = cData.ID + 1;
 				}
 			}
 
